@@ -1,0 +1,16 @@
+namespace CrossCutting.Enums
+{
+    /// <summary>
+    /// Values follow declaration order, so new members belong at the end.
+    /// </summary>
+    public enum InfoState
+    {
+        SyncFinished,
+        ProjectDownloadSuccess,
+        ProjectDeletedSuccess,
+        SubProjectUnassigned,
+        SubProjectDeactivated,
+        ImagesDownloadSuccess,
+        SurveyAvailable
+    }
+}

@@ -1,0 +1,10 @@
+namespace CrossCutting.Interfaces
+{
+    /// <summary>
+    /// Opens this app's system settings page.
+    /// </summary>
+    public interface IDeviceSettingsOpener
+    {
+        void OpenApplicationSettings();
+    }
+}

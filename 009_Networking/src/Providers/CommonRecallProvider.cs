@@ -1,0 +1,40 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using CrossCutting;
+using CrossCutting.Exceptions;
+using CrossCutting.Interfaces;
+using Models;
+using Models.BaseEntities;
+using Networking.Exceptions;
+using Refit;
+
+namespace Networking.Providers
+{
+    public abstract class CommonRecallProvider : CommonProvider
+    {
+        protected abstract Task<TResult> ReloginIfUnauthorizedAndRepeatRequest<TResult>(ApiException apiException, Func<Task<TResult>> destinationRequest);
+
+        protected CommonRecallProvider(IConnection connection)
+            : base(connection)
+        {
+        }
+
+        /// <summary>
+        /// On ApiException the same delegate goes to the subclass retry policy, so it may run twice
+        /// and must build its request fresh each time. Other exceptions propagate unchanged.
+        /// </summary>
+        protected async Task<TResult> ExecuteHttpCall<TResult>(Func<Task<TResult>> destinationRequest, CancellationToken? token = null)
+        {
+            try
+            {
+                return await destinationRequest.Invoke().ConfigureAwait(false);
+            }
+            catch (ApiException exception)
+            {
+                return await ReloginIfUnauthorizedAndRepeatRequest(exception, destinationRequest)
+                    .ConfigureAwait(false);
+            }
+        }
+    }
+}

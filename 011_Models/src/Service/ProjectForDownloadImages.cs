@@ -1,0 +1,9 @@
+namespace Models.Service
+{
+    public class ProjectForDownloadImages
+    {
+        public long Id { get; set; }
+
+        public string ProjectName { get; set; }
+    }
+}
