@@ -2,7 +2,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using BusinessLogic.Interfaces;
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 using Models.Messages;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;

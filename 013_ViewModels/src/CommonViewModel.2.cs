@@ -4,7 +4,7 @@ using BusinessLogic.Interfaces;
 using CrossCutting.Enums;
 using CrossCutting.Events;
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.Logging;

@@ -5,7 +5,7 @@ using BusinessLogic.Services;
 using CrossCutting.Enums;
 using CrossCutting.Helpers.ExtensionMethods;
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 using MvvmCross.Commands;
 using MvvmCross.Logging;
 using MvvmCross.ViewModels;

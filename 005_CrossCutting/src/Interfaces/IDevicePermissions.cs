@@ -1,4 +1,4 @@
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

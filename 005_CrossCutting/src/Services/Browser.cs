@@ -35,7 +35,7 @@ namespace CrossCutting.Services
                 {
                     notificationQueue.SetError(ErrorState.UnknownException);
                     logger.ErrorException($"{nameof(Browser)} There is no browser to open url {url}", ex);
-                    metrics.TrackError("Failed open url", ex: ex);
+                    metrics.TrackError("Failed open url", exception: ex);
                 }
             });
         }

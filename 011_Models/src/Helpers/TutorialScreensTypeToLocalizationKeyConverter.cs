@@ -5,12 +5,12 @@ namespace Models.Helpers
     /// <summary>
     /// Maps each tutorial screen to the localization keys for its title and its body text.
     /// </summary>
-    public class TutorialScreensTypeToLocalizationKeyConverter
+    public static class TutorialScreensTypeToLocalizationKeyConverter
     {
         /// <summary>
         /// Any value without a case returns an empty string rather than throwing.
         /// </summary>
-        public static string ToTitleKey(TutorialScreenType type)
+        public static string ToTitleKey(this TutorialScreenType type)
         {
             var result = string.Empty;
             switch (type)
@@ -48,7 +48,7 @@ namespace Models.Helpers
         /// Keep this in step with ToTitleKey so that every screen has both a title key and a text
         /// key.
         /// </summary>
-        public static string ToTextKey(TutorialScreenType type)
+        public static string ToTextKey(this TutorialScreenType type)
         {
             var result = string.Empty;
             switch (type)

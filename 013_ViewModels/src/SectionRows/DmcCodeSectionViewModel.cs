@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using BusinessLogic.Interfaces;
 using CrossCutting.Enums;
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 using Models;
 using Models.Enums;
 using Models.Extensions;

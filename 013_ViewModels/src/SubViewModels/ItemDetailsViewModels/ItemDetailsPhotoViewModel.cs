@@ -11,7 +11,7 @@ using MvvmCross.ViewModels;
 using DataAccess.Interfaces;
 
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 
 using Models;
 using Models.Messages;

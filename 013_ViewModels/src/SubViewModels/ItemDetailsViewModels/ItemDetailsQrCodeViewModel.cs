@@ -4,7 +4,7 @@ using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 
 using CrossCutting.Interfaces;
-using CrossCutting.Services.DevicePermissions;
+using static CrossCutting.Services.DevicePermissions;
 
 using Models;
 using Models.Messages;

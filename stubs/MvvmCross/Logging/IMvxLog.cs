@@ -1,0 +1,20 @@
+// Stands in for MvvmCross's logging: the log the project writes to.
+using System;
+
+namespace MvvmCross.Logging
+{
+    public enum MvxLogLevel
+    {
+        Trace,
+        Debug,
+        Info,
+        Warn,
+        Error,
+        Fatal
+    }
+
+    public interface IMvxLog
+    {
+        bool Log(MvxLogLevel logLevel, Func<string> messageFunc, Exception exception = null, params object[] formatParameters);
+    }
+}
