@@ -1,0 +1,30 @@
+// Stands in for MvvmCross.Commands: the command interfaces (plain, typed, async) over ICommand.
+using System.Threading.Tasks;
+using System.Windows.Input;
+
+namespace MvvmCross.Commands
+{
+    public interface IMvxCommand : ICommand
+    {
+        void RaiseCanExecuteChanged();
+        void Execute();
+        bool CanExecute();
+    }
+
+    public interface IMvxCommand<in T> : ICommand
+    {
+        void RaiseCanExecuteChanged();
+        void Execute(T parameter);
+        bool CanExecute(T parameter);
+    }
+
+    public interface IMvxAsyncCommand : IMvxCommand
+    {
+        Task ExecuteAsync(object parameter = null);
+    }
+
+    public interface IMvxAsyncCommand<T> : IMvxCommand<T>
+    {
+        Task ExecuteAsync(T parameter);
+    }
+}

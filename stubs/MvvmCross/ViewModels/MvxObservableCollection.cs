@@ -1,0 +1,17 @@
+// Stands in for MvvmCross.ViewModels' MvxObservableCollection<T>: an ObservableCollection the view models fill from a sequence.
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+namespace MvvmCross.ViewModels
+{
+    public class MvxObservableCollection<T> : ObservableCollection<T>
+    {
+        public MvxObservableCollection()
+        {
+        }
+
+        public MvxObservableCollection(IEnumerable<T> items) : base(items)
+        {
+        }
+    }
+}
