@@ -36,6 +36,7 @@ namespace CrossCutting.Enums
         DmcCodeIsEmpty,
         DmcQrCodeInvalid,
         DmcQrCodeHaveInvalidArticle,
-        SyncRequired
+        SyncRequired,
+        GeneralNetworkException
     }
 }

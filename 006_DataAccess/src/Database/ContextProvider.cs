@@ -102,6 +102,9 @@ namespace DataAccess.Database
             Context.DeleteAll<SyncCommandEntity>();
             Context.DeleteAll<ProjectDetailsEntity>();
 
+            Context.DeleteAll<AuditHierarchyEntity>();
+            Context.DeleteAll<AuditPenetrationEntity>();
+
             Context.DeleteAll<FloorPlanAssignmentEntity>();
 
             Context.DeleteAll<FloorPlanMetaDataEntity>();

@@ -21,17 +21,13 @@ namespace DataAccess.Providers
 
         public long GetApplyOrder()
         {
-            // The increment is atomic, but the field is read again afterwards, so two threads
-            // calling at once can both get the later value.
-            Interlocked.Increment(ref lastApplyOrder);
-            return lastApplyOrder;
+            return Interlocked.Increment(ref lastApplyOrder);
         }
 
         public long GetId()
         {
             // Decrementing keeps every new id below the starting value, which is already negative.
-            Interlocked.Decrement(ref lastId);
-            return lastId;
+            return Interlocked.Decrement(ref lastId);
         }
 
         public Guid GetLocalUniqueId() => Guid.NewGuid();

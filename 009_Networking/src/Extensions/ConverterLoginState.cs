@@ -20,11 +20,11 @@ namespace Networking.Extensions
                 case LoginState.CompanyExpired:
                     return ErrorState.CompanyExpired;
                 case LoginState.InactiveCompany:
-                    return ErrorState.CompanyInactive;
+                    return ErrorState.InactiveCompany;
                 case LoginState.InvalidCredentials:
-                    return ErrorState.LoginInvalid;
+                    return ErrorState.InvalidCredentials;
                 case LoginState.AccountLocked:
-                    return ErrorState.AccountBlocked;
+                    return ErrorState.AccountLocked;
                 case LoginState.GeneralException:
                     return ErrorState.GeneralNetworkException;
                 default:

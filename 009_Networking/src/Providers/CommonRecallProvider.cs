@@ -5,7 +5,6 @@ using CrossCutting;
 using CrossCutting.Exceptions;
 using CrossCutting.Interfaces;
 using Models;
-using Models.BaseEntities;
 using Networking.Exceptions;
 using Refit;
 

@@ -5,7 +5,7 @@ using CrossCutting.Interfaces;
 using Refit;
 using CrossCutting.Exceptions;
 using Networking.Exceptions;
-using Models.BaseEntities;
+using Models;
 using Networking.Authenticators;
 
 namespace Networking.Providers

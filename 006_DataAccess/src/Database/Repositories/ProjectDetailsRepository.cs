@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using CrossCutting.Services;
-using DataAccess.Api.Services;
 using DataAccess.Interfaces;
 using Models;
 using Models.Service;

@@ -83,24 +83,24 @@ namespace DataAccess.Database.Repositories
 
             var query = connection.Table<T>();
 
-            // Id <= 0 counts as created, and Id > 0 as updated. Only Uploaded rows are collected.
+            // Id <= 0 counts as created, and Id > 0 as updated. Only Updated rows are collected.
             // Deleted rows go only into Deleted, whatever their Id.
             result.Created = await query.Where(entity => entity.Id <= 0
                                                       && entity.ProjectId == projectId
-                                                      && entity.SyncStatus == SyncStatus.Uploaded
+                                                      && entity.SyncStatus == SyncStatus.Updated
                                                       && !entity.IsDeleted)
                                         .ToListAsync()
                                         .ConfigureAwait(false);
 
             result.Updated = await query.Where(entity => entity.Id > 0 
                                                       && entity.ProjectId == projectId 
-                                                      && entity.SyncStatus == SyncStatus.Uploaded 
+                                                      && entity.SyncStatus == SyncStatus.Updated 
                                                       && !entity.IsDeleted)
                                         .ToListAsync()
                                         .ConfigureAwait(false);
             result.Deleted = await query.Where(entity => entity.IsDeleted
                                                       && entity.ProjectId == projectId
-                                                      && entity.SyncStatus == SyncStatus.Uploaded)
+                                                      && entity.SyncStatus == SyncStatus.Updated)
                                         .ToListAsync()
                                         .ConfigureAwait(false);
             return result;
@@ -120,14 +120,14 @@ namespace DataAccess.Database.Repositories
         }
 
         /// <summary>
-        /// Rows marked Sent for the project are put back to Uploaded, so the next
+        /// Rows marked Sent for the project are put back to Updated, so the next
         /// GetChangedEntityFor picks them up again for resending.
         /// </summary>
         public async Task SetSyncStatusToUpdateFor<T>(long projectId) where T : SynchronizationProjectReferencedEntity, new()
         {
             var query = contextProvider.AsyncContext.Table<T>();
             var result = await query.Where(x => x.SyncStatus == SyncStatus.Sent && x.ProjectId == projectId).ToListAsync().ConfigureAwait(false);
-            await SetSyncStatus(result, SyncStatus.Uploaded).ConfigureAwait(false);
+            await SetSyncStatus(result, SyncStatus.Updated).ConfigureAwait(false);
         }
 
         IEnumerable<T> GetItemsToUpdate<T>(HashSet<long> hashSet, IEnumerable<T> source) where T : VersionedEntity
@@ -179,12 +179,12 @@ namespace DataAccess.Database.Repositories
 
             // A product with Id 0 that is not deleted lands in neither the created nor the updated
             // list.
-            var createdBean = results.Where(p => p.Id < 0 && p.SyncStatus == SyncStatus.Uploaded && p.IsDeleted == false).ToList();
-            var updatedBean = results.Where(p => p.Id > 0 && p.SyncStatus == SyncStatus.Uploaded && p.IsDeleted == false).ToList();
+            var createdBean = results.Where(p => p.Id < 0 && p.SyncStatus == SyncStatus.Updated && p.IsDeleted == false).ToList();
+            var updatedBean = results.Where(p => p.Id > 0 && p.SyncStatus == SyncStatus.Updated && p.IsDeleted == false).ToList();
 
             // Deleted products are chosen whatever the sign of their Id, and the IsDeleted checks
             // above keep them out of the created and updated lists.
-            var deletedBean = results.Where(p => p.IsDeleted == true && p.SyncStatus == SyncStatus.Uploaded).ToList();
+            var deletedBean = results.Where(p => p.IsDeleted == true && p.SyncStatus == SyncStatus.Updated).ToList();
 
             return new Bean<PenetrationProductEntity>() { Created = createdBean, Updated = updatedBean, Deleted = deletedBean };
         }
@@ -196,7 +196,7 @@ namespace DataAccess.Database.Repositories
             // the same reset as SetSyncStatusToUpdateFor.
             var results = await connection.QueryAsync<PenetrationProductEntity>(
                 "SELECT \"Product\".\"Name\", \"Product\".\"Id\", \"Product\".\"PenetrationId\", \"Product\".\"PenetrationLocalUniqueId\", \"Product\".\"ApplyOrder\", \"Product\".\"IsDeleted\", \"Product\".\"SyncStatus\", \"Product\".\"UpdatedDate\", \"Product\".\"CreatedDate\", \"Product\".\"Version\", \"Product\".\"Quantity\" FROM PenetrationProductEntity AS \"Product\" INNER JOIN \"PenetrationEntity\" AS \"Penetration\" ON \"Product\".\"PenetrationId\" = \"Penetration\".\"Id\" WHERE (\"Penetration\".\"ProjectId\" = ?) AND (\"Product\".\"SyncStatus\" = 2)", projectId).ConfigureAwait(false);
-            await SetSyncStatus(results, SyncStatus.Uploaded).ConfigureAwait(false);
+            await SetSyncStatus(results, SyncStatus.Updated).ConfigureAwait(false);
         }
     }
 }
