@@ -3,6 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.CompilerServices;
 using MvvmCross.Logging;
+using Xunit;
+
+// The app's IoC container, settings and server clients are process-wide, as on a phone: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace RentaNia.Tests
 {
