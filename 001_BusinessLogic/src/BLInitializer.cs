@@ -10,7 +10,6 @@ using Models;
 using MvvmCross;
 using MvvmCross.IoC;
 using Networking.Authenticators;
-using Networking.Helpers;
 using Networking.Interfaces;
 using Networking.Providers;
 

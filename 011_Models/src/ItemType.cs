@@ -9,6 +9,9 @@ namespace Models
         Penetration = 0,
         Joint,
         Anchor,
-        CustomType
+        CustomType,
+        Level,
+        FloorPlan,
+        NotSet
     }
 }

@@ -1,25 +1,16 @@
 using DataAccess.Database;
 using DataAccess.Database.Repositories;
-using DataAccess.Database.Repositories.UploadRepositories;
-using DataAccess.NetworkingModels.Repositories;
 using MvvmCross;
 using MvvmCross.IoC;
 using Networking;
 using Networking.Interfaces;
 using Networking.Interfaces.UploadEntitiesProviders;
-using Networking.Models;
 using Networking.Providers;
 using Networking.Providers.UploadEntitiesProviders;
 using SyncMachine.CommandHandlers;
-using SyncMachine.Commands.DownloadCommands;
-using SyncMachine.Commands.UploadCommands;
-using SyncMachine.Features;
 using SyncMachine.Helpers;
 using SyncMachine.Interfaces;
 using SyncMachine.Services;
-using SyncMachine.Services.UploadServices;
-using SyncMachine.Syncronization.PenetrationSaveServices;
-using SyncMachine.Syncronization.UploadMaxVersionsHelp;
 
 namespace SyncMachine
 {

@@ -150,14 +150,19 @@ namespace Server
         static object TransactionResponse(Transaction t)
             => new { TransactionId = t.Id, Expires = t.Expires, Status = t.Status };
 
-        /// <summary>Stages each uploaded record in the transaction; it reaches the project on commit.</summary>
-        static Handler Upload<T>(Func<T, int> rank, Action<ServerStore, T> apply) => async call =>
+        /// <summary>
+        /// Stages each uploaded record in the transaction; it reaches the project on commit. A record the store refuses
+        /// (refuse gives its sync error) fails the whole upload with 409 and the errors.
+        /// </summary>
+        static Handler Upload<T>(Func<T, int> rank, Action<ServerStore, T> apply, Func<ServerStore, T, SyncFailedErrorResponse> refuse = null) => async call =>
         {
             var items = await call.Body<List<T>>();
             lock (call.Store.Gate)
             {
                 var (transaction, refused) = call.OpenTransaction();
                 if (transaction == null) return refused;
+                var errors = (items ?? new List<T>()).Select(item => refuse?.Invoke(call.Store, item)).Where(error => error != null).ToList();
+                if (errors.Any()) return Results.Content(JsonConvert.SerializeObject(errors), "application/json", statusCode: StatusCodes.Status409Conflict);
                 foreach (var item in items ?? new List<T>())
                     transaction.Steps.Add((rank(item), store => apply(store, item)));
             }
@@ -236,12 +241,15 @@ namespace Server
             {
                 var (transaction, refused) = call.OpenTransaction();
                 if (transaction == null) return refused;
-                call.Store.Commit(transaction);
+                call.Store.StartCommit(transaction);
                 return Results.Text(transaction.Status);
             }),
             ["RollbackAsyncTransaction"] = Locked(call =>
             {
                 var (transaction, refused) = call.OpenTransaction();
+                // A transaction whose commit failed can still be rolled back, so the app can send its changes again.
+                if (transaction == null && call.Store.Transactions.TryGetValue(call.Long("transactionId"), out var failed) && failed.User == call.User && failed.Status == "COMMIT_FAIL")
+                    transaction = failed;
                 if (transaction == null) return refused;
                 transaction.Steps.Clear();
                 transaction.Status = "ROLLBACK_SUCCESS";
@@ -268,14 +276,14 @@ namespace Server
                     penetration.PenetrationNumber = project.Live<PenetrationEntity>().Select(p => p.PenetrationNumber).DefaultIfEmpty(0).Max() + 1;
                 ResolveHierarchy(store, project, penetration);
                 project.Stamp(penetration, true);
-            }),
+            }, (store, penetration) => store.QrCodeConflict(penetration)),
             ["UpdatePenetrations"] = Upload<PenetrationEntity>(_ => 11, (store, penetration) =>
             {
                 var (project, existing) = store.FindPenetration(penetration.Id, penetration.LocalUniqueId);
                 penetration.Id = existing.Id;
                 ResolveHierarchy(store, project, penetration);
                 project.Stamp(penetration, false);
-            }),
+            }, (store, penetration) => store.QrCodeConflict(penetration)),
             ["CreatePenetrationAttributes"] = Upload<PenetrationAttributeEntity>(_ => 20, (store, attribute) =>
             {
                 var (project, penetration) = store.FindPenetration(attribute.PenetrationId, attribute.PenetrationLocalUniqueId);

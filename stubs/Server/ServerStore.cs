@@ -112,8 +112,10 @@ namespace Server
         public readonly Dictionary<long, StoredImage> Images = new Dictionary<long, StoredImage>();
         public readonly Dictionary<long, Transaction> Transactions = new Dictionary<long, Transaction>();
         public readonly List<string> SurveyApplications;
-        public readonly string MinimalClientVersion;
+        public string MinimalClientVersion;
         public TimeSpan SessionLifetime = TimeSpan.FromMinutes(30);
+        /// <summary>How long a commit takes; while it runs the transaction reports COMMIT_IN_PROGRESS.</summary>
+        public TimeSpan CommitDelay = TimeSpan.Zero;
         public int Logins;
 
         readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();
@@ -197,7 +199,11 @@ namespace Server
             return details;
         }
 
-        /// <summary>The records changed after a version, each in its bean: created, updated or deleted.</summary>
+        /// <summary>
+        /// The records changed after a version, each in its bean: created, updated or deleted. Every bean is
+        /// there; a list with nothing in it is left out (null), which is how the app tells that a bean,
+        /// such as the project itself, did not change.
+        /// </summary>
         public BeansContainer Delta(Project project, long version)
         {
             var container = new BeansContainer();
@@ -212,9 +218,9 @@ namespace Server
                     else (isNew ? created : updated).Add(row.Entity);
                 }
                 var bean = Activator.CreateInstance(property.PropertyType);
-                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Created)).SetValue(bean, created);
-                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Updated)).SetValue(bean, updated);
-                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Deleted)).SetValue(bean, deleted);
+                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Created)).SetValue(bean, created.Count > 0 ? created : null);
+                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Updated)).SetValue(bean, updated.Count > 0 ? updated : null);
+                property.PropertyType.GetProperty(nameof(Bean<ProjectEntity>.Deleted)).SetValue(bean, deleted.Count > 0 ? deleted : null);
                 property.SetValue(container, bean);
             }
             return container;
@@ -238,6 +244,33 @@ namespace Server
                 ? id
                 : project.Live<HierarchyValueEntity>().FirstOrDefault(h => h.LocalUniqueId == localUniqueId)?.Id
                   ?? throw new InvalidOperationException($"Unknown hierarchy value {localUniqueId}");
+
+        /// <summary>
+        /// The sync error (211) for a penetration whose QR code an item of another label in its
+        /// project already carries; items of one label may share a code. Null when there is none.
+        /// </summary>
+        public SyncFailedErrorResponse QrCodeConflict(PenetrationEntity penetration)
+        {
+            if (string.IsNullOrEmpty(penetration.QrCode) || !Projects.TryGetValue(penetration.ProjectId, out var project))
+                return null;
+            var taken = project.Live<PenetrationEntity>().Any(p => p.QrCode == penetration.QrCode && p.PenetrationLabel != penetration.PenetrationLabel
+                                                                   && p.Id != penetration.Id && p.LocalUniqueId != penetration.LocalUniqueId);
+            return taken
+                ? new SyncFailedErrorResponse { EntityType = "Penetration", ErrorCode = 211, Operation = penetration.Id > 0 ? "UPDATE" : "CREATE", ErrorItemBody = JObject.FromObject(penetration) }
+                : null;
+        }
+
+        /// <summary>Commits now or, with a commit delay, in the background once the delay has passed, as a busy server does.</summary>
+        public void StartCommit(Transaction transaction)
+        {
+            if (CommitDelay <= TimeSpan.Zero)
+            {
+                Commit(transaction);
+                return;
+            }
+            transaction.Status = "COMMIT_IN_PROGRESS";
+            System.Threading.Tasks.Task.Delay(CommitDelay).ContinueWith(_ => { lock (Gate) Commit(transaction); });
+        }
 
         /// <summary>Applies a committed transaction's uploads in dependency order; a failure marks it failed.</summary>
         public void Commit(Transaction transaction)

@@ -43,11 +43,11 @@ namespace BusinessLogic.Services
             {
                 if (connection.IsOnline)
                 {
-                    notificationQueue.SetError(ErrorState.ProjectIsSyncing);
+                    notificationQueue.SetError(ErrorState.ErrorApplyChangesUntilSync);
                 }
                 else
                 {
-                    notificationQueue.SetError(ErrorState.ProjectIsWaitingSyncing);
+                    notificationQueue.SetError(ErrorState.SyncRequired);
                 }
             }
 
@@ -74,7 +74,7 @@ namespace BusinessLogic.Services
                 return true;
             }
 
-            return await commandRepositoty.AnyAsync(x => x.Type == Models.ServerEntityType.Project && x.ProjectId == projectId).ConfigureAwait(false);
+            return await commandRepositoty.AnyAsync(x => x.ProjectId == projectId).ConfigureAwait(false);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace BusinessLogic.Services
 {
     /// <summary>
     /// Builds audit records for hierarchy values and penetrations, tagged with device details and a
-    /// local timestamp, and sets SyncStatus to New.
+    /// local timestamp, and sets SyncStatus to Updated.
     /// </summary>
     public class AuditService : IAuditService
     {
@@ -61,8 +61,8 @@ namespace BusinessLogic.Services
                 HierarchyValueName = hierarchyValue.Name,
                 MobileLocalDate = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'"),
                 ProjectId = hierarchyValue.ProjectId,
-                Status = AuditItemStatus.New,
-                SyncStatus = SyncStatus.New,
+                Status = AuditItemStatus.Created,
+                SyncStatus = SyncStatus.Updated,
                 UserId = hierarchyValue.UserId,
                 Uuid = deviceInfoService.DeviceId,
             };
@@ -95,7 +95,7 @@ namespace BusinessLogic.Services
                 ProjectId = penetration.ProjectId,
                 MobileLocalDate = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture.DateTimeFormat),
                 Status = auditItemStatus,
-                SyncStatus = SyncStatus.New,
+                SyncStatus = SyncStatus.Updated,
                 UserId = penetration.UserId,
                 Uuid = deviceInfoService.DeviceId,
             };
@@ -129,7 +129,7 @@ namespace BusinessLogic.Services
                 ProjectId = penetration.ProjectId,
                 MobileLocalDate = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture.DateTimeFormat),
                 Status = auditItemStatus,
-                SyncStatus = SyncStatus.New,
+                SyncStatus = SyncStatus.Updated,
                 UserId = penetration.UserId,
                 Uuid = deviceInfoService.DeviceId,
             };

@@ -45,7 +45,7 @@ namespace BusinessLogic.Services
             catch (IOException ex)
             {
                 log.Info($"BackupDataService Possible problem with disk spaсe during backup : {ex.Message}");
-                notificationQueue.SetError(ErrorState.NotEnoughDiskSpaceForDbBackup);
+                notificationQueue.SetError(ErrorState.NotEnoughSpace);
             }
             catch (Exception ex)
             {

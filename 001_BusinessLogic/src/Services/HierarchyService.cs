@@ -82,8 +82,8 @@ namespace BusinessLogic.Services
             hierarchyValue.Hierarchy = null;
             hierarchyValue.Parent = null;
             hierarchyValue.Project = null;
-            // New rows are marked New so they are picked up as unsynced.
-            hierarchyValue.SyncStatus = SyncStatus.New;
+            // New rows are marked Updated so they are picked up as unsynced.
+            hierarchyValue.SyncStatus = SyncStatus.Updated;
 
             await this.hierarchyValueRepository.AddAsync(hierarchyValue).ConfigureAwait(false);
 
@@ -194,7 +194,7 @@ namespace BusinessLogic.Services
                 if (parent == null)
                 {
                     this.logger.Error($"Failed to find parent Hierarchy Value to indentify hierarchy level, Id={hierarchyValueEntity.ParentId.Value}, LocalId={hierarchyValueEntity.ParentLocalUniqueId}");
-                    this.notificationQueue.SetError(ErrorState.CommonServerIssue);
+                    this.notificationQueue.SetError(ErrorState.UnknownException);
                     return false;
                 }
 
@@ -225,7 +225,7 @@ namespace BusinessLogic.Services
             if (hierarchyValueEntity == null)
             {
                 this.logger.Error($"Hierarhy value is null");
-                this.notificationQueue.SetError(ErrorState.CommonServerIssue);
+                this.notificationQueue.SetError(ErrorState.UnknownException);
                 return false;
             }
 
@@ -238,7 +238,7 @@ namespace BusinessLogic.Services
             if (!await this.CheckIfUnique(hierarchyValueEntity).ConfigureAwait(false))
             {
                 // exists the value with same name
-                this.notificationQueue.SetError(ErrorState.NotUniqueHierarchyValue);
+                this.notificationQueue.SetError(ErrorState.HierarchyValueIsNotUnique);
                 return false;
             }
 

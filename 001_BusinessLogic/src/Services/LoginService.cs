@@ -70,9 +70,9 @@ namespace BusinessLogic.Services
                 // must keep the same numbering.
                 var state = (Networking.Enums.LoginState)loginResponseModel.ErrorId;
 
-                // Any state other than LoginOk is turned into an error for the notification queue
+                // Any state other than Success is turned into an error for the notification queue
                 // and the method returns false.
-                if (state != Networking.Enums.LoginState.LoginOk)
+                if (state != Networking.Enums.LoginState.Success)
                 {
                     this.notificationQueue.SetError(ConverterLoginState.ConvertToErrorState(state));
                 }
@@ -83,12 +83,12 @@ namespace BusinessLogic.Services
             }
             catch (Exception ex) when (ex is RequestException || ex is NoConnectionException)
             {
-                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.NoInternetException);
+                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.BadConnections);
             }
             catch (Exception ex)
             {
                 this.log.ErrorException("Login Service ", ex);
-                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.CommonServerIssue);
+                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.UnknownException);
             }
 
             return result;
@@ -112,12 +112,12 @@ namespace BusinessLogic.Services
             }
             catch (Exception ex) when (ex is RequestException || ex is NoConnectionException)
             {
-                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.NoInternetException);
+                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.BadConnections);
             }
             catch (Exception ex)
             {
                 this.log.ErrorException("Login Service ", ex);
-                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.CommonServerIssue);
+                this.notificationQueue.SetError(CrossCutting.Enums.ErrorState.UnknownException);
             }
 
             return isSuccess;

@@ -50,9 +50,9 @@ namespace BusinessLogic.Services
             var addedAttributes = new List<PenetrationAttributeEntity>();
             var updatedAttributes = new List<PenetrationAttributeEntity>();
 
-            // Only attributes marked Created are persisted; attributes with any other sync status
-            // are skipped, so callers must set Created on anything they edit.
-            var changedAttributes = attributes.Where(x => x.SyncStatus == SyncStatus.Created);
+            // Only attributes marked Updated are persisted; attributes with any other sync status
+            // are skipped, so callers must set Updated on anything they edit.
+            var changedAttributes = attributes.Where(x => x.SyncStatus == SyncStatus.Updated);
             foreach (var attribute in changedAttributes)
             {
                 // Each save stamps a fresh apply order, so the most recently saved attribute
@@ -132,7 +132,7 @@ namespace BusinessLogic.Services
         }
 
         /// <summary>
-        /// Returns new records with fresh ids, Created status and the target penetration's id,
+        /// Returns new records with fresh ids, Updated status and the target penetration's id,
         /// local id and number. Source values are copied, but Date is then reset to today and
         /// Installer to the current user. Nothing is saved here.
         /// </summary>
@@ -149,7 +149,7 @@ namespace BusinessLogic.Services
                     CategoryId = attribute.CategoryId,
                     LocalUniqueId = idProvider.GetLocalUniqueId().ToString(),
                     Id = idProvider.GetId(),
-                    SyncStatus = SyncStatus.Created,
+                    SyncStatus = SyncStatus.Updated,
                     IsBackOfficeOnly = attribute.IsBackOfficeOnly,
                     IsEditable = attribute.IsEditable,
                     Name = attribute.Name,
@@ -222,11 +222,11 @@ namespace BusinessLogic.Services
             }
 
             // Existing values are kept; only a null or empty value is replaced. The attribute is
-            // then marked Created so SavePenetrationAttributes picks it up.
+            // then marked Updated so SavePenetrationAttributes picks it up.
             if (string.IsNullOrEmpty(installerAttribute.SelectedValue))
             {
                 installerAttribute.SelectedValue = userDataService.UserName;
-                installerAttribute.SyncStatus = SyncStatus.Created;
+                installerAttribute.SyncStatus = SyncStatus.Updated;
                 penetrationWithHandleChanges.IsItemChanged = true;
             }
         }
@@ -258,7 +258,7 @@ namespace BusinessLogic.Services
                 // Invariant culture keeps the stored date as yyyy-MM-dd on every device, for
                 // example "2024-03-07", whatever the local calendar settings.
                 dateAttribute.SelectedValue = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture.DateTimeFormat);
-                dateAttribute.SyncStatus = SyncStatus.Created;
+                dateAttribute.SyncStatus = SyncStatus.Updated;
                 penetrationWithHandleChanges.IsItemChanged = true;
             }
         }
@@ -287,7 +287,7 @@ namespace BusinessLogic.Services
         }
 
         /// <summary>
-        /// New attributes get fresh ids and Created status but no PenetrationId, so
+        /// New attributes get fresh ids and Updated status but no PenetrationId, so
         /// SavePenetrationAttributes treats them as inserts.
         /// </summary>
         private PenetrationAttributeEntity CreatePenetrationAttribute(PenetrationEntity penetration, PenetrationStandardAttributesEntity standartAttribute)
@@ -298,7 +298,7 @@ namespace BusinessLogic.Services
                 CategoryId = penetration.CategoryId,
                 LocalUniqueId = idProvider.GetLocalUniqueId().ToString(),
                 Id = idProvider.GetId(),
-                SyncStatus = SyncStatus.Created,
+                SyncStatus = SyncStatus.Updated,
                 Penetration = null,
                 PenetrationLocalUniqueId = penetration.LocalUniqueId,
                 PenetrationNumber = penetration.PenetrationNumber,

@@ -14,7 +14,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using DataAccess.Helpers;
 
 namespace BusinessLogic.Services
 {
@@ -191,7 +190,7 @@ namespace BusinessLogic.Services
             // Trim throws if PenetrationLabel is null, so callers must always set a label before
             // saving.
             penetration.PenetrationLabel = penetration.PenetrationLabel.Trim();
-            penetration.SyncStatus = SyncStatus.Created;
+            penetration.SyncStatus = SyncStatus.Updated;
             // Keep the child collections in locals before ResetLazyLoadingValues clears them. They
             // are saved after the parent, and reading them from the entity at that point would
             // give null.
@@ -216,7 +215,7 @@ namespace BusinessLogic.Services
             else
             {
                 await penetrationRepository.UpdateAsync(penetration).ConfigureAwait(false);
-                await auditService.CreateAuditPenetrationEntity(penetration, AuditItemStatus.Update).ConfigureAwait(false);
+                await auditService.CreateAuditPenetrationEntity(penetration, AuditItemStatus.Updated).ConfigureAwait(false);
             }
 
             // Propagation to records sharing the QR code runs after this record is stored, so the
@@ -241,7 +240,7 @@ namespace BusinessLogic.Services
                 {
                     foreach (var mixedItem in localPenetrations)
                     {
-                        // Only differing siblings are marked Created and given an apply order, so
+                        // Only differing siblings are marked Updated and given an apply order, so
                         // unchanged ones are not queued for sync. The whole list is still written
                         // back.
                         if (IsMixedItemWasUpdated(mixedItem, penetration))
@@ -250,7 +249,7 @@ namespace BusinessLogic.Services
                             mixedItem.PenetrationNumber = penetration.PenetrationNumber;
                             mixedItem.Coordinates = penetration.Coordinates;
                             mixedItem.FloorPlanEntityId = penetration.FloorPlanEntityId;
-                            mixedItem.SyncStatus = SyncStatus.Created;
+                            mixedItem.SyncStatus = SyncStatus.Updated;
                             if (mixedItem.ApplyOrder <= 0)
                             {
                                 mixedItem.ApplyOrder = idProvider.GetApplyOrder();
@@ -289,7 +288,7 @@ namespace BusinessLogic.Services
                     penetrationImage.PenetrationLocalUniqueId = penetration.LocalUniqueId;
                     penetrationImage.ProjectId = penetration.ProjectId;
                     penetrationImage.Location = GetImageLocationFromPath(penetrationImage.Path);
-                    penetrationImage.SyncStatus = SyncStatus.Created;
+                    penetrationImage.SyncStatus = SyncStatus.Updated;
                     penetrationImage.ApplyOrder = idProvider.GetApplyOrder();
                     penetrationImage.CreatedDate = DateTime.UtcNow;
 
@@ -318,13 +317,13 @@ namespace BusinessLogic.Services
             var updatedAdditionalProducts = new List<PenetrationProductEntity>();
             var deletedAdditionalProducts = new List<PenetrationProductEntity>();
 
-            // Only products marked Created are touched. Every one of them gets a new apply order,
+            // Only products marked Updated are touched. Every one of them gets a new apply order,
             // including updates and removals.
-            foreach (var penetrationProduct in additionalproducts.Where(x => x.SyncStatus == SyncStatus.Created))
+            foreach (var penetrationProduct in additionalproducts.Where(x => x.SyncStatus == SyncStatus.Updated))
             {
                 penetrationProduct.ApplyOrder = idProvider.GetApplyOrder();
 
-                // A Created product with no Id, or Id 0, that is not deleted is new. It gets a
+                // An Updated product with no Id, or Id 0, that is not deleted is new. It gets a
                 // real id and is linked to the parent's current Id and LocalUniqueId.
                 if ((penetrationProduct.Id == 0 || penetrationProduct.Id == null) && !penetrationProduct.IsDeleted)
                 {
@@ -338,7 +337,7 @@ namespace BusinessLogic.Services
                 // A deleted product with a negative, temporary id was never stored remotely, so
                 // its local row is removed outright. Deleted products with other ids fall through
                 // to update, which keeps the deleted flag on the row.
-                if (penetrationProduct.Id < 0 && penetrationProduct.IsDeleted && penetrationProduct.SyncStatus == SyncStatus.Created)
+                if (penetrationProduct.Id < 0 && penetrationProduct.IsDeleted && penetrationProduct.SyncStatus == SyncStatus.Updated)
                 {
                     deletedAdditionalProducts.Add(penetrationProduct);
                     continue;
@@ -615,7 +614,7 @@ namespace BusinessLogic.Services
                 LocalUniqueId = idProvider.GetLocalUniqueId().ToString(),
                 PenetrationNumber = penetrationNumber,
                 ApplyOrder = idProvider.GetApplyOrder(),
-                SyncStatus = SyncStatus.Created,
+                SyncStatus = SyncStatus.Updated,
                 CreatedDate = DateTime.UtcNow,
                 UpdatedDate = DateTime.UtcNow,
                 ProductName = penetration.ProductName,

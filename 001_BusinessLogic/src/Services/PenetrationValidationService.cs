@@ -50,12 +50,12 @@ namespace BusinessLogic.Services
         {
             if (string.IsNullOrWhiteSpace(penetration.PenetrationLabel))
             {
-                this.notificationQueue.SetError(ErrorState.EmptyPenetrationItemLabel);
+                this.notificationQueue.SetError(ErrorState.PenetrationLabelCanNotBeEmpty);
                 return false;
             }
 
             // This rejection queues no error of its own. The caller, Validate, then queues
-            // EmptyPenetrationItemLabelProperty.
+            // InvalidItemLabel.
             if (penetration.PenetrationLabel.Length > this.ItemLabelMaxLength)
             {
                 return false;
@@ -66,7 +66,7 @@ namespace BusinessLogic.Services
             if (!await this.CheckIfUnique(penetration)
                 .ConfigureAwait(false))
             {
-                this.notificationQueue.SetError(ErrorState.NotUniquePenetrationLabel);
+                this.notificationQueue.SetError(ErrorState.PenetrationLabelIsNotUnique);
                 return false;
             }
 
@@ -81,7 +81,7 @@ namespace BusinessLogic.Services
         {
             if (penetration == null)
             {
-                this.notificationQueue.SetError(ErrorState.GeneralError);
+                this.notificationQueue.SetError(ErrorState.UnknownException);
                 return false;
             }
 
@@ -91,7 +91,7 @@ namespace BusinessLogic.Services
             {
                 // This runs after ValidatePenetrationLabel may already have queued a more specific
                 // label error. Every label failure also ends with this generic one.
-                this.notificationQueue.SetError(ErrorState.EmptyPenetrationItemLabelProperty);
+                this.notificationQueue.SetError(ErrorState.InvalidItemLabel);
                 return false;
             }
 
@@ -99,7 +99,7 @@ namespace BusinessLogic.Services
             // format.
             if (!this.qrCodeService.ValidateQrCode(penetration.QrCode))
             {
-                this.notificationQueue.SetError(ErrorState.QrCodeFormatIsNotValid);
+                this.notificationQueue.SetError(ErrorState.NotEltezaQrCode);
                 return false;
             }
 
@@ -108,7 +108,7 @@ namespace BusinessLogic.Services
             if (!string.IsNullOrEmpty(penetration.Coordinates)
                 && !await this.floorPlanRepository.AnyAsync(f => f.Id == penetration.FloorPlanEntityId))
             {
-                this.notificationQueue.SetError(ErrorState.CoordinatesAreInvalid);
+                this.notificationQueue.SetError(ErrorState.UnassignedFloorplan);
                 return false;
             }
 
@@ -131,20 +131,20 @@ namespace BusinessLogic.Services
         {
             if (penetration.Product == null)
             {
-                this.notificationQueue.SetError(ErrorState.AnchorProductIsRequired);
+                this.notificationQueue.SetError(ErrorState.MainProductNotSelected);
                 return false;
             }
 
             if (this.IsDmcCodeEmpty(penetration))
             {
-                this.notificationQueue.SetError(ErrorState.AnchorDmcIsRequired);
+                this.notificationQueue.SetError(ErrorState.DmcCodeIsEmpty);
                 return false;
             }
 
             if (!await this.IsUniqueDmcCode(penetration)
                 .ConfigureAwait(false))
             {
-                this.notificationQueue.SetError(ErrorState.AnchorDmcMustBeUnique);
+                this.notificationQueue.SetError(ErrorState.AnchorDmcIsNotUnique);
                 return false;
             }
 

@@ -91,14 +91,14 @@ namespace BusinessLogic.Services
             var penetrationProducts = new List<PenetrationProductEntity>();
             foreach (var penetrationProductEntity in penetrationProductEntities)
             {
-                // Each copy gets a fresh Id and ApplyOrder and is marked Created, so sync uploads
+                // Each copy gets a fresh Id and ApplyOrder and is marked Updated, so sync uploads
                 // it as a new record. It is linked to the copy's Id and LocalUniqueId, not to the
                 // source penetration. Only name and quantity are carried over.
                 var newPenetrationProduct = new PenetrationProductEntity
                 {
                     Name = penetrationProductEntity.Name,
                     Quantity = penetrationProductEntity.Quantity,
-                    SyncStatus = SyncStatus.Created,
+                    SyncStatus = SyncStatus.Updated,
                     ApplyOrder = this.idProvider.GetApplyOrder(),
                     Id = this.idProvider.GetId(),
                     PenetrationId = copyPenetration.Id,

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using DataAccess.Database.Repositories;
 using Models;
-using Models.Service.Responses;
 using Networking.Exceptions;
 using Networking.Extensions;
 using Networking.Interfaces;
@@ -113,11 +112,11 @@ namespace BusinessLogic.Services
             }
             catch (NoConnectionException)
             {
-                this.notificationQueue.SetError(ErrorState.NoInternetConnection);
+                this.notificationQueue.SetError(ErrorState.BadConnections);
             }
             catch (Exception)
             {
-                this.notificationQueue.SetError(ErrorState.GeneralError);
+                this.notificationQueue.SetError(ErrorState.UnknownException);
             }
 
             return projectDetails;
@@ -144,11 +143,11 @@ namespace BusinessLogic.Services
             }
             catch (NoConnectionException)
             {
-                this.notificationQueue.SetError(ErrorState.NoInternetConnection);
+                this.notificationQueue.SetError(ErrorState.BadConnections);
             }
             catch (Exception)
             {
-                this.notificationQueue.SetError(ErrorState.GeneralError);
+                this.notificationQueue.SetError(ErrorState.UnknownException);
             }
         }
 
@@ -182,7 +181,7 @@ namespace BusinessLogic.Services
                 this.semaphoreSlim.Release();
             }
 
-            await this.syncMachineService.AddAsync(new SyncCommandEntity { ProjectId = projectDetails.ProjectId, Type = SyncType.Download }).ConfigureAwait(false);
+            await this.syncMachineService.AddAsync(new SyncCommandEntity { ProjectId = projectDetails.ProjectId, Type = SyncType.DownLoadZeroDelta }).ConfigureAwait(false);
         }
 
         public async Task SynchronizeProjectAsync(long projectId)

@@ -71,7 +71,7 @@ namespace BusinessLogic.Services
             }
             else if (!this.IsQrRightLength(qrCode))
             {
-                this.notificationQueue.SetError(ErrorState.QrCodeLengthIsNotValid);
+                this.notificationQueue.SetError(ErrorState.QrCodeLengthError);
             }
             else
             {
@@ -104,7 +104,7 @@ namespace BusinessLogic.Services
                 // Only the first conflicting penetration is reported. The error message depends on
                 // whether it is on the same three hierarchy levels.
                 var existingPenetration = existingForAnotherPenetrations.First();
-                var qrError = this.IsTheSameHierarchyLevel(penetration, existingPenetration) ? ErrorState.QrCodeAlreadyUsedOnTheSameHierarchy : ErrorState.QrCodeAlreadyUsedOnAnotherHirarchy;
+                var qrError = this.IsTheSameHierarchyLevel(penetration, existingPenetration) ? ErrorState.QrCodeMixedPenetration : ErrorState.QrCodeHierarchyError;
                 this.notificationQueue.SetError(qrError, existingPenetration.PenetrationLabel, qrCode);
                 return false;
             }
@@ -116,7 +116,7 @@ namespace BusinessLogic.Services
                          penetration.QrCode).ConfigureAwait(false))
                 .Any(x => x.Id != penetration.Id))
             {
-                var qrError = ErrorState.QrCodeNotUniqueOnPenetrationLevel;
+                var qrError = ErrorState.QrCodeDeleteFromMixedPenetration;
                 this.notificationQueue.SetError(qrError, penetration.PenetrationLabel, qrCode);
                 return false;
             }

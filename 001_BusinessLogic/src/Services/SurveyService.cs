@@ -67,7 +67,7 @@ namespace BusinessLogic.Services
 					log.Info($"{nameof(SurveyService)} Availability {surveyAvailable}");
 					if (surveyAvailable)
 					{
-						notificationQueue.SetInfo(InfoState.Survey);
+						notificationQueue.SetInfo(InfoState.SurveyAvailable);
 					}
 					// Cleared whether or not a survey was found, so a successful check happens
 					// once until something sets the flag again.
@@ -90,7 +90,7 @@ namespace BusinessLogic.Services
 		{
 			if (!connection.IsOnline)
 			{
-				notificationQueue.SetError(ErrorState.Offline);
+				notificationQueue.SetError(ErrorState.BadConnectionsWithOffline);
 				metrics.TrackEvent("Offline Attempt", new System.Collections.Generic.Dictionary<string, string> { { "Offline Activity", "Get Survey Configuration" } });
 				return null;
 			}
@@ -117,7 +117,7 @@ namespace BusinessLogic.Services
 			}
 			catch (NoConnectionException)
 			{
-				notificationQueue.SetError(ErrorState.Offline);
+				notificationQueue.SetError(ErrorState.BadConnectionsWithOffline);
 			}
 			catch (Exception e)
 			{

@@ -126,7 +126,7 @@ namespace BusinessLogic.Services
 			catch (Exception e)
 			{
 				log.ErrorException($"{nameof(UserDataService)} Data erasing failed", e);
-				notificationQueue.SetError(ErrorState.InvalidEmailOrPassword);
+				notificationQueue.SetError(ErrorState.InvalidCredentials);
 			}
 		}
 	}

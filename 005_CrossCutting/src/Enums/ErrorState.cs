@@ -37,6 +37,8 @@ namespace CrossCutting.Enums
         DmcQrCodeInvalid,
         DmcQrCodeHaveInvalidArticle,
         SyncRequired,
-        GeneralNetworkException
+        GeneralNetworkException,
+        CopyingFailed,
+        NotReady
     }
 }

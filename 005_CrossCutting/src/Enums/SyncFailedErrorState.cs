@@ -15,6 +15,8 @@ namespace CrossCutting.Enums
         ProjectInactive = 600,
         SubProjectInactive = 601,
         ProjectDeleted = 602,
-        ProjectUnassigned = 700
+        ProjectUnassigned = 700,
+        // The sync code for it is not known; 404 ("not found") stands in for it.
+        AdditionalProductNotFound = 404
     }
 }

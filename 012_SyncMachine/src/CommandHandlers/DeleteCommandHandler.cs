@@ -34,13 +34,13 @@ namespace SyncMachine.CommandHandlers
         {
             try
             {
-                if (command.Type == SyncType.ProjectDelete)
+                if (command.Type == SyncType.Delete)
                 {
                     // The project details are read before deletion, because the name and id for
                     // the notification are no longer available afterwards.
                     var projectDetails = await this.projectDetailsRepository.GetAsync(x => x.ProjectId == command.ProjectId).ConfigureAwait(false);
                     await this.deleteService.DeleteProjectDataByIdAsync(command.ProjectId).ConfigureAwait(false);
-                    this.notificationQueue.SetInfo(InfoState.ProjectDeleted, projectDetails.ProjectId, projectDetails.ProjectName);
+                    this.notificationQueue.SetInfo(InfoState.ProjectDeletedSuccess, projectDetails.ProjectId, projectDetails.ProjectName);
                 }
                 else
                 {

@@ -64,7 +64,7 @@ namespace SyncMachine.Interfaces
 
                     switch (errorType)
                     {
-                        case SyncFailedErrorState.QrCodeExisted:
+                        case SyncFailedErrorState.QrCodeAlredyExisted:
                             // Unlike the other cases, the result here depends on finding the
                             // penetration's sub-project, so a missing category still reports
                             // false.
@@ -74,21 +74,20 @@ namespace SyncMachine.Interfaces
                             this.AddErrorToQueue(errorType);
                             errorProcessed = true;
                             break;
-                        case SyncFailedErrorState.UnsupportedCustomCategories:
-                        case SyncFailedErrorState.UnsupportedCustomCategoriesAttribute:
+                        case SyncFailedErrorState.UnsupportedCustomTypeAdding:
+                        case SyncFailedErrorState.UnsupportedCustomTypeUpdating:
                             await this.ProccessUnsupportedCustomCategories(syncError, errorType).ConfigureAwait(false);
                             errorProcessed = true;
                             break;
-                        case SyncFailedErrorState.UnsyncedHierarchiesError:
+                        case SyncFailedErrorState.UnsyncedHierarchies:
                             await this.ProccessUnsyncedHierarchiesError(syncError, errorType).ConfigureAwait(false);
                             errorProcessed = true;
                             break;
-                        case SyncFailedErrorState.AddAnchorError:
+                        case SyncFailedErrorState.DmcCodeAlredyExist:
                             await this.ProccesDmcAlreadyExisteError(syncError, errorType).ConfigureAwait(false);
                             errorProcessed = true;
                             break;
-                        case SyncFailedErrorState.UnauthorizedAccess:
-                        case SyncFailedErrorState.UnauthorizedAccessError:
+                        case SyncFailedErrorState.ProjectUnassigned:
                         case SyncFailedErrorState.ProjectInactive:
                         case SyncFailedErrorState.ProjectDeleted:
                             await this.ProcessProjectInactive(errorType, projectId).ConfigureAwait(false);
@@ -125,6 +124,19 @@ namespace SyncMachine.Interfaces
 
             await additionaProductRepository.RemoveRangeAsync(additionalProductsToRemove.ToList()).ConfigureAwait(false);
             return true;
+        }
+
+        /// <summary>
+        /// Tells the user that the project's sync failed on the server; without a local project
+        /// nothing is raised.
+        /// </summary>
+        public async Task HandleProjectSynchronizationExceptionAsync(long projectId)
+        {
+            var project = await this.projectRepository.GetByIdAsync(projectId).ConfigureAwait(false);
+            if (project != null)
+            {
+                this.notificationQueue.SetError(ErrorState.SyncFailed, projectId, project.ProjectName);
+            }
         }
 
         private async Task ProcessProjectInactive(SyncFailedErrorState errorState, long? projectId)

@@ -11,5 +11,6 @@ namespace SyncMachine.Interfaces
         /// </summary>
         Task<bool> HandleConflictAsync(RequestException requestException, long? projectId = null);
         Task<bool> HandleInvalidAdditionalProductConflict(long projectId);
+        Task HandleProjectSynchronizationExceptionAsync(long projectId);
     }
 }

@@ -70,7 +70,7 @@ namespace SyncMachine.Services
                 if (isNeedToUpdate && needNotifyUser)
 
                 {
-                    notificationQueue.SetError(ErrorState.AppVersionNotSupported);
+                    notificationQueue.SetError(ErrorState.MandatoryUpdate);
                 }
             }
             catch (Exception ex) when (ex is RequestException || ex is NoConnectionException || ex is TaskCanceledException)
@@ -85,7 +85,7 @@ namespace SyncMachine.Services
 
                 // Any other failure is surfaced to the user as an API error, and the method still
                 // returns false.
-                notificationQueue.SetError(ErrorState.ApiError);
+                notificationQueue.SetError(ErrorState.GeneralNetworkException);
             }
 
             return isNeedToUpdate;

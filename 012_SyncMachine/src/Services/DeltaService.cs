@@ -93,7 +93,7 @@ namespace SyncMachine.Services
         public async Task DeleteUploadedCreatedData(long projectId)
         {
             var penetrationsImages = await this.imageRepository.GetAllAsync(i => i.Id < 0 &&
-                    i.SyncStatus == SyncStatusEnum.Uploaded &&
+                    i.SyncStatus == SyncStatus.Sent &&
                     i.ProjectId == projectId).ConfigureAwait(false);
 
             this.log.Info($"{nameof(DeltaService)} Delete uploaded images {penetrationsImages?.Count}");

@@ -143,7 +143,7 @@ namespace SyncMachine.Services
       var projects = await this.projectDetailsRepository.GetProjectsForImagesForDownload().ConfigureAwait(false);
       // Projects currently in a SynchronizeProject sync are skipped so images are not downloaded
       // for them mid-sync.
-      var deletingProjects = await syncMachineService.GetSyncingProjects(SyncType.SynchronizeProject);
+      var deletingProjects = await syncMachineService.GetSyncingProjects(SyncType.Synchronize);
 
       if (!projects.Any())
       {
@@ -170,7 +170,7 @@ namespace SyncMachine.Services
             this.log.Info($"{nameof(DownloadImageService)} started download images for {project.Id}");
             if (await GetAndSaveImages(project.Id).ConfigureAwait(false))
             {
-              notificationQueue.SetInfo(InfoState.DownloadImagesCompleted, project.Id, project.ProjectName);
+              notificationQueue.SetInfo(InfoState.ImagesDownloadSuccess, project.Id, project.ProjectName);
               this.log.Info($"{nameof(DownloadImageService)} finished download images for {project.Id}");
             }
           }
@@ -244,7 +244,7 @@ namespace SyncMachine.Services
     private async void SyncMachine_SyncFinished(object sender, SyncEventArgs eventArgs)
     {
       // Only syncs that bring in new project data can add images to download.
-      if (eventArgs.SyncType == SyncType.NewProject || eventArgs.SyncType == SyncType.DownloadProjectData)
+      if (eventArgs.SyncType == SyncType.DownLoadZeroDelta || eventArgs.SyncType == SyncType.Synchronize)
       {
         await this.StartDownloadImages().ConfigureAwait(false);
       }

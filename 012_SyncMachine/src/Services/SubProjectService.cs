@@ -107,7 +107,7 @@ namespace SyncMachine.Services
         await syncMachineService.AddAsync(new SyncCommandEntity
         {
           ProjectId = projectId,
-          Type = SyncType.DeleteUnassignedSubprojects
+          Type = SyncType.DeleteUnassignedSubProject
         });
       }
 

@@ -207,7 +207,7 @@ namespace SyncMachine.Services
         private async Task CommonExceptionHandler(SyncCommandEntity command, Exception ex)
         {
             logger.ErrorException($"{nameof(SyncMachineService)} Sync command failed with exception:", ex);
-            notificationQueue.SetError(ErrorState.SynchronizationError);
+            notificationQueue.SetError(ErrorState.SyncFailed);
             await CallSyncFinished(command).ConfigureAwait(false);
         }
 
@@ -218,14 +218,14 @@ namespace SyncMachine.Services
         {
             logger.InfoException($"{nameof(SyncMachineService)} Sync command NoConnectionException:", ex);
             await RestartSyncAfterConnectionChanged().ConfigureAwait(false);
-            notificationQueue.SetError(ErrorState.NoConnection);
+            notificationQueue.SetError(ErrorState.BadConnections);
         }
 
         private Task RemoveSyncCommands()
         {
             logger.Info($"{nameof(SyncMachineService)} Removing Sync commands");
             // Only persisted commands are removed; the in-memory queue is pruned separately.
-            return commandRepositoty.RemoveRangeAsync(x => x.Type == SyncType.Synchronization);
+            return commandRepositoty.RemoveRangeAsync(x => x.Type == SyncType.Synchronize);
         }
 
         private async Task CallSyncFinished(SyncCommandEntity command)
@@ -253,7 +253,7 @@ namespace SyncMachine.Services
             // Id order, so other commands are dropped from memory but deletes keep running.
             var deleteCommands = syncQueue
                                 .ToList()
-                                .Where(x => x.Type == SyncType.Delete || x.Type == SyncType.DeleteUnsendedProject)
+                                .Where(x => x.Type == SyncType.Delete || x.Type == SyncType.DeleteUnassignedSubProject)
                                 .OrderBy(x => x.Id);
 
             while (!syncQueue.IsEmpty)
@@ -270,7 +270,7 @@ namespace SyncMachine.Services
             // While offline, synchronization and zero-delta download commands are not loaded;
             // deletes still are.
             if (!connection.IsOnline)
-                projectSyncCommands.RemoveAll(x => x.Type == SyncType.Synchronization || x.Type == SyncType.DownloadZeroDelta);
+                projectSyncCommands.RemoveAll(x => x.Type == SyncType.Synchronize || x.Type == SyncType.DownLoadZeroDelta);
 
             // Commands run in ascending Id order; one already queued with the same type and
             // project is not queued twice.
@@ -290,10 +290,10 @@ namespace SyncMachine.Services
         {
             return command.Type switch
             {
-                SyncType.DownloadZeroDelta => Mvx.IoCProvider.Resolve<IDownloadZeroDeltaCommandHandler>(),
-                SyncType.Synchronization => Mvx.IoCProvider.Resolve<ISynchronizeCommandHandler>(),
+                SyncType.DownLoadZeroDelta => Mvx.IoCProvider.Resolve<IDownloadZeroDeltaCommandHandler>(),
+                SyncType.Synchronize => Mvx.IoCProvider.Resolve<ISynchronizeCommandHandler>(),
                 SyncType.Delete => Mvx.IoCProvider.Resolve<IDeleteCommandHandler>(),
-                SyncType.DeleteUnsendedProject => Mvx.IoCProvider.Resolve<IDeleteCommandHandler>(),
+                SyncType.DeleteUnassignedSubProject => Mvx.IoCProvider.Resolve<IDeleteCommandHandler>(),
                 _ => throw new NotImplementedException(),
             };
         }
@@ -335,7 +335,7 @@ namespace SyncMachine.Services
         {
             // The update check is only made when a synchronization or zero-delta download is
             // queued, so a queue of deletes never waits on it.
-            var needToCleanQueue = syncQueue.Any(x => x.Type == SyncType.DownloadZeroDelta || x.Type == SyncType.Synchronization);
+            var needToCleanQueue = syncQueue.Any(x => x.Type == SyncType.DownLoadZeroDelta || x.Type == SyncType.Synchronize);
 
             if (needToCleanQueue)
                 needToCleanQueue = await appUpdateService.IsNeededToUpdate(true).ConfigureAwait(false);
@@ -357,7 +357,7 @@ namespace SyncMachine.Services
 
             foreach (var command in syncQueueCopy)
             {
-                if (command.Type == SyncType.DownloadZeroDelta)
+                if (command.Type == SyncType.DownLoadZeroDelta)
                 {
                     await deleteService.DeleteProjectDataByIdAsync(command.ProjectId);
                     await commandRepositoty.RemoveAsync(command).ConfigureAwait(false);

@@ -50,7 +50,7 @@ namespace SyncMachine.Services
             // Only an InProgress result is retried. Exceptions from the status request are not
             // handled by this policy and go straight to the caller. Waits are 2, 4, 8, 16, 32 and
             // 64 seconds, about 126 seconds in total.
-            trasnactionStatusRetryPolicy = Policy.HandleResult<TransactionStatus>(transactionStatus => transactionStatus == TransactionStatus.InProgress)
+            trasnactionStatusRetryPolicy = Policy.HandleResult<TransactionStatus>(transactionStatus => transactionStatus == TransactionStatus.CommitInProgress)
                 .WaitAndRetryAsync(AttemptsUntilCommited - 1, retryAttempt =>
                 {
                     return TimeSpan.FromSeconds(Math.Pow(2, retryAttempt));
@@ -120,7 +120,7 @@ namespace SyncMachine.Services
             // committed again on the next LoadOrInitTransaction.
             var transactionStatus = await GetTransactionStatus(transaction).ConfigureAwait(false);
 
-            if (transactionStatus == TransactionStatus.Commited)
+            if (transactionStatus == TransactionStatus.CommitSuccess)
             {
                 // Uploaded created data is deleted before the transaction record, so an
                 // interruption in between leaves the record in place to drive a retry.
@@ -173,9 +173,9 @@ namespace SyncMachine.Services
 
                 // When the transaction is locally flagged committed, Completed is turned into
                 // InProgress and retried, so only Commited can end the wait successfully.
-                if (transactionResponse.Status == TransactionStatus.Completed && transaction.IsCommited)
+                if (transactionResponse.Status == TransactionStatus.DataUploadToServerInProgress && transaction.IsCommited)
                 {
-                    transactionResponse.Status = TransactionStatus.InProgress;
+                    transactionResponse.Status = TransactionStatus.CommitInProgress;
                     log.Warn($"{nameof(TransactionManagmentService)} Sync Trasnsaction status overridden with local data");
                     metrics.TrackEvent("Transaction has been overridden by local info. Review server load");
                 }
@@ -184,7 +184,7 @@ namespace SyncMachine.Services
             }).ConfigureAwait(false);
 
             // Still InProgress after all 7 checks means the retries ran out.
-            if (commitStatus == TransactionStatus.InProgress)
+            if (commitStatus == TransactionStatus.CommitInProgress)
             {
                 throw new Exception($"Transaction commit has not been handled during {AttemptsUntilCommited} status checks");
             }

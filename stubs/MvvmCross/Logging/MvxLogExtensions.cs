@@ -21,6 +21,8 @@ namespace MvvmCross.Logging
 
         public static void ErrorException(this IMvxLog log, string message, Exception exception, params object[] args) => Write(log, MvxLogLevel.Error, message, exception, args);
 
+        public static void Error(this IMvxLog log, Exception exception, string message, params object[] args) => Write(log, MvxLogLevel.Error, message, exception, args);
+
         private static void Write(IMvxLog log, MvxLogLevel level, string message, Exception exception, object[] args)
             => log.Log(level, () => message, exception, args);
     }

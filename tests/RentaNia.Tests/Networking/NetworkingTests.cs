@@ -89,8 +89,8 @@ namespace RentaNia.Tests.Networking
             Assert.Equal(3, delta.HierarchyValueBean.Created.Count);
             Assert.Equal("P-1", delta.PenetrationItemBean.Created.Single().PenetrationLabel);
             Assert.Equal("Concrete", delta.ItemAttributeBean.Created.Single().SelectedValue);
-            Assert.Empty(delta.SubProjectBean.Updated);
-            Assert.Empty((await app.Sync.GetProjectDeltaAsync(101, details.Version)).HierarchyValueBean.Created);
+            Assert.Null(delta.SubProjectBean.Updated);
+            Assert.Null((await app.Sync.GetProjectDeltaAsync(101, details.Version)).HierarchyValueBean.Created);
 
             var image = await app.Sync.GetImage(delta.ImageBean.Created.Single().Id.Value);
             Assert.Equal("image/png", image.Headers.ContentType.MediaType);
@@ -128,7 +128,7 @@ namespace RentaNia.Tests.Networking
         {
             await app.LogInAsync();
 
-            Assert.True(await app.Survey.GetSurveyAvailability("mobile-field", 1033, 1, ServerFixture.Email, ServerFixture.Email));
+            Assert.True(await app.Survey.GetSurveyAvailability("YOUR_SURVEY_APPLICATION_ID", 1033, 1, ServerFixture.Email, ServerFixture.Email));
             Assert.False(await app.Survey.GetSurveyAvailability("other-app", 1033, 1, ServerFixture.Email, ServerFixture.Email));
         }
     }

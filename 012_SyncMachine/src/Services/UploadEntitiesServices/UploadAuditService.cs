@@ -40,10 +40,10 @@ namespace SyncMachine.Services.UploadEntitiesServices
             // Both lists are read before anything is uploaded, so records added during the upload
             // wait for the next sync.
             var auditHierarchies = await auditHierarchyEntityRepository.GetAllAsync(a =>
-                a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.ReadyForSync).ConfigureAwait(false);
+                a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.Updated).ConfigureAwait(false);
 
             var auditPenetrations = await auditPenetrationEntityRepository.GetAllAsync(a =>
-                a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.ReadyForSync).ConfigureAwait(false);
+                a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.Updated).ConfigureAwait(false);
 
             // Hierarchy audits are all uploaded before penetration audits. A failure in the
             // hierarchy audits means no penetration audits are sent.
@@ -54,14 +54,14 @@ namespace SyncMachine.Services.UploadEntitiesServices
         private async Task UploadAuditHierarchies(List<AuditHierarchyEntity> auditHierarchiesList, TransactionEntity transaction)
         {
             await ChunkedUploadData(auditHierarchiesList, transaction.Id.Value,
-                uploadAuditProvider.UploadAuditHierarchiesAsync,
+                uploadAuditProvider.CreateHierarchiesAudit,
                 auditHierarchyEntityRepository.UpdateRangeAsync).ConfigureAwait(false);
         }
 
         private async Task UploadAuditPenetrations(List<AuditPenetrationEntity> auditPenetrationsList, TransactionEntity transaction)
         {
             await ChunkedUploadData(auditPenetrationsList, transaction.Id.Value,
-                uploadAuditProvider.UploadAuditPenetrationsAsync,
+                uploadAuditProvider.CreatePenetrationsAudit,
                 auditPenetrationEntityRepository.UpdateRangeAsync).ConfigureAwait(false);
         }
 
@@ -106,7 +106,7 @@ namespace SyncMachine.Services.UploadEntitiesServices
             var list = await auditHierarchyEntityRepository.GetAllAsync(a => a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.Sent).ConfigureAwait(false);
             foreach(var item in list)
             {
-                item.SyncStatus = SyncStatus.ReadyForSync;
+                item.SyncStatus = SyncStatus.Updated;
             }
             await auditHierarchyEntityRepository.UpdateRangeAsync(list).ConfigureAwait(false);
         }
@@ -116,7 +116,7 @@ namespace SyncMachine.Services.UploadEntitiesServices
             var list = await auditPenetrationEntityRepository.GetAllAsync(a => a.ProjectId == transaction.ProjectId && a.SyncStatus == SyncStatus.Sent).ConfigureAwait(false);
             foreach (var item in list)
             {
-                item.SyncStatus = SyncStatus.ReadyForSync;
+                item.SyncStatus = SyncStatus.Updated;
             }
             await auditPenetrationEntityRepository.UpdateRangeAsync(list).ConfigureAwait(false);
         }

@@ -69,6 +69,15 @@ namespace SyncMachine.Services.UploadEntitiesServices
         }
 
         /// <summary>
+        /// Sends one created hierarchy value as its upload copy, then marks the local row sent.
+        /// </summary>
+        private async Task UploadAndSetStatus(long transactionId, HierarchyValueEntity hierarchyValue)
+        {
+            await uploadHierarchyValueProvider.CreateHierarchyValues(new[] { MapHierarchyValueModel(hierarchyValue) }, transactionId).ConfigureAwait(false);
+            await SyncMachineRepository.SetSyncStatusToSentFor(hierarchyValue).ConfigureAwait(false);
+        }
+
+        /// <summary>
         /// Builds a copy with Id cleared; a ParentId of zero or below becomes null so only a server
         /// parent id is sent, with ParentLocalUniqueId kept for local links.
         /// </summary>

@@ -99,6 +99,25 @@ namespace SyncMachine.Services.UploadEntitiesServices
         }
 
         /// <summary>
+        /// Sends one attribute, then marks the local row sent: one created on the device (Id of 0
+        /// or below, as the repository sorts them) goes as its upload copy, an updated one as it
+        /// is, with its server id.
+        /// </summary>
+        private async Task UploadAndSetStatus(long transactionId, PenetrationAttributeEntity penetrationAttribute)
+        {
+            if (penetrationAttribute.Id <= 0)
+            {
+                await uploadPenetrationAttributeProvider.CreatePenetrationAttributes(new[] { MapPenetrationAttributeModel(penetrationAttribute) }, transactionId).ConfigureAwait(false);
+            }
+            else
+            {
+                await uploadPenetrationAttributeProvider.UpdatePenetrationAttributes(new[] { penetrationAttribute }, transactionId).ConfigureAwait(false);
+            }
+
+            await SyncMachineRepository.SetSyncStatusToSentFor(penetrationAttribute).ConfigureAwait(false);
+        }
+
+        /// <summary>
         /// Builds a copy with Id cleared; a negative PenetrationId is a local-only id and is sent
         /// as null, leaving PenetrationLocalUniqueId to identify the penetration, while zero is
         /// still sent.

@@ -116,6 +116,24 @@ namespace SyncMachine.Services.UploadEntitiesServices
         }
 
         /// <summary>
+        /// Sends one product, then marks the local row sent: a deleted one goes as it is, with the
+        /// server id the server deletes by, a created one as its upload copy.
+        /// </summary>
+        private async Task UploadAndSetStatus(long transactionId, PenetrationProductEntity penetrationProduct)
+        {
+            if (penetrationProduct.IsDeleted)
+            {
+                await uploadPenetrationProductProvider.DeletePenetrationProducts(new[] { penetrationProduct }, transactionId).ConfigureAwait(false);
+            }
+            else
+            {
+                await uploadPenetrationProductProvider.CreatePenetrationProducts(new[] { MapPenetrationProductModel(penetrationProduct) }, transactionId).ConfigureAwait(false);
+            }
+
+            await SyncMachineRepository.SetSyncStatusToSentFor(penetrationProduct).ConfigureAwait(false);
+        }
+
+        /// <summary>
         /// Builds a copy with Id cleared; a negative PenetrationId is local-only and sent as null,
         /// with PenetrationLocalUniqueId kept to link the product.
         /// </summary>

@@ -3,7 +3,6 @@ using Models;
 using MvvmCross.Logging;
 using Networking.Interfaces.UploadEntitiesProviders;
 using DataAccess.Database.Repositories;
-using SyncMachine.Extensions;
 using Models.Transactions;
 using Models.Enums;
 using System;

@@ -1,0 +1,59 @@
+// Stands in for Xamarin.Forms.Platform.Android's Forms.Init(Context, Bundle[, Assembly]) and the Export* attributes it registers.
+using System;
+using System.Reflection;
+using Xamarin.Forms.Internals;
+
+namespace Xamarin.Forms
+{
+    // The Android start: the headless platform start, then, as Forms.Init does on a phone, the renderers, cells, image source
+    // handlers and fonts that the loaded assemblies export (nothing creates renderers here; the registrations can be looked up).
+    public static partial class Forms
+    {
+        private static bool handlersRegistered;
+
+        public static Android.Content.Context Context { get; private set; }
+
+        public static void Init(Android.Content.Context activity, Android.OS.Bundle bundle) => Init(activity, bundle, null);
+
+        public static void Init(Android.Content.Context activity, Android.OS.Bundle bundle, Assembly resourceAssembly)
+        {
+            Context = activity;
+            Init();
+            lock (gate)
+            {
+                if (handlersRegistered)
+                    return;
+                Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute), typeof(ExportImageSourceHandlerAttribute), typeof(ExportFontAttribute) });
+                handlersRegistered = true;
+            }
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+        {
+        }
+
+        public ExportRendererAttribute(Type handler, Type target, Type[] supportedVisuals) : base(handler, target, supportedVisuals)
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportCellAttribute : HandlerAttribute
+    {
+        public ExportCellAttribute(Type handler, Type target) : base(handler, target)
+        {
+        }
+    }
+
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportImageSourceHandlerAttribute : HandlerAttribute
+    {
+        public ExportImageSourceHandlerAttribute(Type handler, Type target) : base(handler, target)
+        {
+        }
+    }
+}
