@@ -13,7 +13,7 @@ namespace Acr.UserDialogs
         Task<bool> ConfirmAsync(string message, string title = null, string okText = null, string cancelText = null, CancellationToken? cancelToken = null);
     }
 
-    public class UserDialogs : IUserDialogs
+    public partial class UserDialogs : IUserDialogs
     {
         public static IUserDialogs Instance { get; set; } = new UserDialogs();
 

@@ -1,0 +1,413 @@
+// Stands in for Xamarin.Forms.Platform.Android's renderer bases: a renderer is a view group that takes an element (SetElement), raises
+// OnElementChanged, follows the element's PropertyChanged and focus requests, and holds its native control as its child.
+using System;
+using System.ComponentModel;
+using System.Threading;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.Widget;
+using AListView = Android.Widget.ListView;
+using AView = Android.Views.View;
+
+namespace Xamarin.Forms.Platform.Android
+{
+    public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
+    {
+        public ElementChangedEventArgs(TElement oldElement, TElement newElement)
+        {
+            OldElement = oldElement;
+            NewElement = newElement;
+        }
+
+        public TElement OldElement { get; }
+
+        public TElement NewElement { get; }
+    }
+
+    public interface IPickerRenderer
+    {
+        void OnClick();
+    }
+
+    public interface IImageViewHandler : IRegisterable
+    {
+        Task LoadImageAsync(ImageSource imagesource, ImageView imageView, CancellationToken cancellationToken = default);
+    }
+
+    public abstract class PlatformEffect : PlatformEffect<global::Android.Views.ViewGroup, AView>
+    {
+    }
+
+    public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IRegisterable where TElement : VisualElement
+    {
+        protected VisualElementRenderer(Context context) : base(context)
+        {
+        }
+
+        public TElement Element { get; private set; }
+
+        public global::Android.Views.ViewGroup ViewGroup => this;
+
+        protected bool AutoPackage { get; set; } = true;
+
+        public event EventHandler<ElementChangedEventArgs<TElement>> ElementChanged;
+
+        public event EventHandler<PropertyChangedEventArgs> ElementPropertyChanged;
+
+        public void SetElement(TElement element)
+        {
+            var oldElement = Element;
+            if (oldElement != null)
+                oldElement.PropertyChanged -= OnElementPropertyChangedHandler;
+            Element = element;
+            if (element != null)
+                element.PropertyChanged += OnElementPropertyChangedHandler;
+            OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
+        }
+
+        protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) => ElementChanged?.Invoke(this, e);
+
+        protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e) => ElementPropertyChanged?.Invoke(this, e);
+
+        private void OnElementPropertyChangedHandler(object sender, PropertyChangedEventArgs e) => OnElementPropertyChanged(sender, e);
+    }
+
+    public class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView> where TView : View where TNativeView : AView
+    {
+        protected ViewRenderer(Context context) : base(context)
+        {
+        }
+
+        public TNativeView Control { get; private set; }
+
+        protected virtual TNativeView CreateNativeControl() => default;
+
+        protected void SetNativeControl(TNativeView control)
+        {
+            if (Control != null)
+                RemoveView(Control);
+            Control = control;
+            if (control != null)
+                AddView(control);
+        }
+
+        // The controls of the stock renderers below are made as theirs are: on the first element.
+        protected void EnsureNativeControl()
+        {
+            if (Element != null && Control == null)
+                SetNativeControl(CreateNativeControl());
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<TView> e)
+        {
+            if (e.OldElement != null)
+                e.OldElement.FocusChangeRequested -= OnFocusChangeRequested;
+            if (e.NewElement != null)
+                e.NewElement.FocusChangeRequested += OnFocusChangeRequested;
+            base.OnElementChanged(e);
+        }
+
+        protected virtual void OnFocusChangeRequested(object sender, VisualElement.FocusRequestArgs e)
+        {
+            if (Control == null)
+                return;
+            if (e.Focus)
+                e.Result = Control.RequestFocus();
+            else
+                Control.ClearFocus();
+        }
+    }
+
+    public class PageRenderer : VisualElementRenderer<Page>
+    {
+        public PageRenderer(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ProgressBarRenderer : ViewRenderer<ProgressBar, global::Android.Widget.ProgressBar>
+    {
+        public ProgressBarRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override global::Android.Widget.ProgressBar CreateNativeControl() => new global::Android.Widget.ProgressBar(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<ProgressBar> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+    }
+
+    public class ImageRenderer : ViewRenderer<Image, ImageView>
+    {
+        public ImageRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override ImageView CreateNativeControl() => new ImageView(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Image> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+    }
+
+    public class LabelRenderer : ViewRenderer<Label, TextView>
+    {
+        public LabelRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override TextView CreateNativeControl() => new TextView(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Label> e)
+        {
+            EnsureNativeControl();
+            if (e.NewElement != null)
+                Control.Text = e.NewElement.Text;
+            base.OnElementChanged(e);
+        }
+
+        protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == Label.TextProperty.PropertyName && Control != null)
+                Control.Text = Element.Text;
+            base.OnElementPropertyChanged(sender, e);
+        }
+    }
+
+    public class SearchBarRenderer : ViewRenderer<SearchBar, SearchView>
+    {
+        public SearchBarRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override SearchView CreateNativeControl() => new SearchView(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<SearchBar> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+    }
+
+    public class ListViewRenderer : ViewRenderer<ListView, AListView>
+    {
+        public ListViewRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override AListView CreateNativeControl() => new AListView(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+    }
+
+    public class TableViewRenderer : ViewRenderer<TableView, AListView>
+    {
+        public TableViewRenderer(Context context) : base(context)
+        {
+        }
+
+        public TableViewModelRenderer Adapter { get; private set; }
+
+        protected override AListView CreateNativeControl() => new AListView(Context);
+
+        protected virtual TableViewModelRenderer GetModelRenderer(AListView listView, TableView view) => new TableViewModelRenderer(Context, listView, view);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<TableView> e)
+        {
+            EnsureNativeControl();
+            if (e.NewElement != null)
+                Adapter = GetModelRenderer(Control, e.NewElement);
+            base.OnElementChanged(e);
+        }
+    }
+
+    public abstract class DatePickerRendererBase<TControl> : ViewRenderer<DatePicker, TControl>, IPickerRenderer where TControl : AView
+    {
+        protected DatePickerRendererBase(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<DatePicker> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+
+        protected virtual DatePickerDialog CreateDatePickerDialog(int year, int month, int day) => new DatePickerDialog(Context);
+
+        void IPickerRenderer.OnClick()
+        {
+            var date = Element?.Date ?? DateTime.Today;
+            CreateDatePickerDialog(date.Year, date.Month - 1, date.Day).Show();
+        }
+    }
+
+    public class DatePickerRenderer : DatePickerRendererBase<EditText>
+    {
+        public DatePickerRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override EditText CreateNativeControl() => new EditText(Context);
+    }
+
+    public class CellRenderer : IRegisterable
+    {
+        protected Cell Cell { get; private set; }
+
+        public AView GetCell(Cell item, AView convertView, global::Android.Views.ViewGroup parent, Context context)
+        {
+            Cell = item;
+            return GetCellCore(item, convertView, parent, context);
+        }
+
+        // As Forms' BaseCellView: [image, [text, detail]].
+        protected virtual AView GetCellCore(Cell item, AView convertView, global::Android.Views.ViewGroup parent, Context context)
+        {
+            var text = new TextView(context) { Text = (item as TextCell)?.Text ?? (item as SwitchCell)?.Text };
+            var detail = new TextView(context) { Text = (item as TextCell)?.Detail };
+            var texts = new LinearLayout(context);
+            texts.AddView(text);
+            texts.AddView(detail);
+            var cell = new LinearLayout(context);
+            cell.AddView(new ImageView(context));
+            cell.AddView(texts);
+            return cell;
+        }
+    }
+
+    public class SwitchCellRenderer : CellRenderer
+    {
+    }
+
+    public class TextCellRenderer : CellRenderer
+    {
+    }
+
+    // A table's rows: each section's title as a TextCell, then its cells; each row as Forms lays it: [cell view, divider].
+    public class TableViewModelRenderer : BaseAdapter
+    {
+        protected readonly Context Context;
+        private readonly TableView view;
+
+        public TableViewModelRenderer(Context context, AListView listView, TableView view)
+        {
+            Context = context;
+            this.view = view;
+        }
+
+        public override int Count
+        {
+            get
+            {
+                var count = 0;
+                foreach (var section in view.Root)
+                    count += 1 + section.Count;
+                return count;
+            }
+        }
+
+        protected virtual Cell GetCellForPosition(int position)
+        {
+            foreach (var section in view.Root)
+            {
+                if (position == 0)
+                    return new TextCell { Text = section.Title };
+                if (position <= section.Count)
+                    return section[position - 1];
+                position -= 1 + section.Count;
+            }
+            return null;
+        }
+
+        public override AView GetView(int position, AView convertView, global::Android.Views.ViewGroup parent)
+        {
+            var row = new LinearLayout(Context);
+            var cell = new CellRenderer().GetCell(GetCellForPosition(position), null, row, Context);
+            cell.LayoutParameters = new global::Android.Views.ViewGroup.LayoutParams(-1, -2);
+            row.AddView(cell);
+            row.AddView(new AView(Context));
+            return row;
+        }
+    }
+}
+
+namespace Xamarin.Forms.Platform.Android.AppCompat
+{
+    public class ViewRenderer<TView, TNativeView> : Xamarin.Forms.Platform.Android.ViewRenderer<TView, TNativeView> where TView : View where TNativeView : AView
+    {
+        protected ViewRenderer(Context context) : base(context)
+        {
+        }
+    }
+
+    public class ButtonRenderer : ViewRenderer<Button, AndroidX.AppCompat.Widget.AppCompatButton>
+    {
+        public ButtonRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override AndroidX.AppCompat.Widget.AppCompatButton CreateNativeControl() => new AndroidX.AppCompat.Widget.AppCompatButton(Context);
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Button> e)
+        {
+            EnsureNativeControl();
+            if (e.NewElement != null)
+                Control.Text = e.NewElement.Text;
+            base.OnElementChanged(e);
+        }
+    }
+
+    public abstract class PickerRendererBase<TControl> : ViewRenderer<Picker, TControl>, IPickerRenderer where TControl : AView
+    {
+        protected PickerRendererBase(Context context) : base(context)
+        {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<Picker> e)
+        {
+            EnsureNativeControl();
+            base.OnElementChanged(e);
+        }
+
+        void IPickerRenderer.OnClick()
+        {
+        }
+    }
+
+    public class PickerRenderer : PickerRendererBase<EditText>
+    {
+        public PickerRenderer(Context context) : base(context)
+        {
+        }
+
+        protected override EditText CreateNativeControl() => new EditText(Context);
+    }
+
+    public class NavigationPageRenderer : VisualElementRenderer<NavigationPage>
+    {
+        public NavigationPageRenderer(Context context) : base(context)
+        {
+        }
+    }
+}
+
+namespace Xamarin.Forms.Platform.Android.FastRenderers
+{
+    public class ImageRenderer : ImageView
+    {
+        public ImageRenderer(Context context) : base(context)
+        {
+        }
+    }
+}
