@@ -12,6 +12,10 @@ namespace Models
         CustomType,
         Level,
         FloorPlan,
-        NotSet
+        NotSet,
+        // Named by the view models (013); no category maps to them (see CategoryToType).
+        Accessory,
+        Hole,
+        Point
     }
 }

@@ -131,7 +131,7 @@ namespace ViewModels
         /// </summary>
         protected override void OnError(object sender, ErrorEventArgs errorEventArgs)
         {
-            if (errorEventArgs.Error == ErrorState.DuplicateValueException)
+            if (errorEventArgs.Error == ErrorState.HierarchyValueIsNotUnique)
             {
                 IsHierarchyValueNotValid = true;
                 IsAddEnabled = false;

@@ -71,7 +71,7 @@ namespace ViewModels
             Title = parameter.Title;
             // The source is copied into a list so the section holds a stable snapshot instead of
             // re-enumerating the caller's sequence.
-            ChooseFloorPlanSectionViewModel.Setup(parameter.Source.ToList(), parameter.SelectedValue);
+            ChooseFloorPlanSectionViewModel.Setup(parameter.Source.ToList(), parameter.SelectedValue, false);
         }
 
         private async Task OnDoneCommand()

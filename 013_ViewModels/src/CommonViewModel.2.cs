@@ -276,7 +276,7 @@ namespace ViewModels
                             TextSource.GetText("OkText"))
                         .ConfigureAwait(false);
                     break;
-                case ErrorState.ProductWithArticleNotExist:
+                case ErrorState.DmcQrCodeHaveInvalidArticle:
                     userMessages
                         .ShowAlertMessageAsync(
                             TextSource.GetText("ProductWithArticleNotExist"),
@@ -284,13 +284,13 @@ namespace ViewModels
                             TextSource.GetText("OkText"))
                         .ConfigureAwait(false);
                     break;
-                case ErrorState.UpdateFailedTurnOnNonSynchronizedMethodRequired:
+                case ErrorState.ErrorApplyChangesUntilSync:
                     ShowConfirmTurnOnOfflineMode().ConfigureAwait(false);
                     break;
                 case ErrorState.ConnectionError:
                     ShowErrorConnectionMessage().ConfigureAwait(false);
                     break;
-                case ErrorState.BadConnection:
+                case ErrorState.BadConnections:
                     ShowBadConnectionMessage().ConfigureAwait(false);
                     break;
                 default:
@@ -304,13 +304,13 @@ namespace ViewModels
 
         /// <summary>
         /// async void because this is an event handler, so an exception thrown here goes unobserved
-        /// by the raiser. A new project sends the user to the survey screen. Any other notice looks
+        /// by the raiser. An available survey sends the user to the survey screen. Any other notice looks
         /// up the text key named after the state and fills in the project or category placeholders
         /// when the event carries them.
         /// </summary>
         protected virtual async void OnInfo(object sender, InfoEventArgs infoEventArgs)
         {
-            if (infoEventArgs.Info == InfoState.CreatedNewProject)
+            if (infoEventArgs.Info == InfoState.SurveyAvailable)
             {
                 await Task.Run(NavigateTo<SurveyPageViewModel>);
             }
@@ -458,7 +458,7 @@ namespace ViewModels
             }
 
             if (errorEventArgs is SyncFailedErrorEventArgs syncErrorEventArgs
-                && syncErrorEventArgs.SyncFailedError == SyncFailedErrorState.AnchorDmcIsNotUnique)
+                && syncErrorEventArgs.SyncFailedError == SyncFailedErrorState.DmcCodeAlredyExist)
             {
                 return TextSource.GetText("AnchorDmcIsNotUniqueTitle");
             }
@@ -476,7 +476,7 @@ namespace ViewModels
 
             switch (syncFailedErrorEventArgs.SyncFailedError)
             {
-                case SyncFailedErrorState.QrCodeConflict:
+                case SyncFailedErrorState.QrCodeAlredyExisted:
                     message = string.Format(TextSource.GetText("QrCodeConflictErrorMessagePattern"),
                                             syncFailedErrorEventArgs.ErrorItemName,
                                             syncFailedErrorEventArgs.ErrorItemCategoryName);
@@ -484,7 +484,7 @@ namespace ViewModels
                 case SyncFailedErrorState.PermissionError:
                     message = TextSource.GetText(syncFailedErrorEventArgs.SyncFailedError.ToString());
                     break;
-                case SyncFailedErrorState.AnchorDmcIsNotUnique:
+                case SyncFailedErrorState.DmcCodeAlredyExist:
                     message = string.Format(TextSource.GetText("AnchorDmcIsNotUniquePattern"),
                                             syncFailedErrorEventArgs.ErrorItemName,
                                             syncFailedErrorEventArgs.ErrorItemCategoryName);

@@ -1,6 +1,4 @@
 using BusinessLogic.Interfaces;
-using CrossCutting.Messages;
-using CrossCutting.TextSource;
 using MvvmCross.ViewModels;
 
 namespace ViewModels

@@ -7,7 +7,7 @@ namespace ViewModels
 	public class EnterValuePageViewModel : AddValuePageViewModel
     {
         /// <summary>
-        /// Upper bound for a Number attribute; zero up to and including 3650 passes, 3651 is
+        /// Upper bound for a NumericText attribute; zero up to and including 3650 passes, 3651 is
         /// rejected.
         /// </summary>
         private const int MaxNumericTextValue = 3650;
@@ -55,18 +55,18 @@ namespace ViewModels
 
             var err = ValidationErrorType.NoError;
 
-            if (NavigationParameters.AttributeType == InstanceAttributeType.Number)
+            if (NavigationParameters.AttributeType == InstanceAttributeType.NumericText)
             {
                 err = ValidateNumericText(value);
             }
 
-            if (NavigationParameters.AttributeType == InstanceAttributeType.BacthNumber ||
+            if (NavigationParameters.AttributeType == InstanceAttributeType.BatchNumber ||
                 NavigationParameters.AttributeType == InstanceAttributeType.SerialNumber)
             {
                 err = ValidateBatchOrSerialNumber(value);
             }
 
-            // Only Number, batch and serial types get the extra checks; any other type goes
+            // Only NumericText, batch and serial types get the extra checks; any other type goes
             // straight to base validation.
             if (err != ValidationErrorType.NoError) return err;
 

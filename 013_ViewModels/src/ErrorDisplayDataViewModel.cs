@@ -132,10 +132,10 @@ namespace ViewModels
                     break;
                 // Both hierarchy-values cases share the same header key and differ only in the
                 // description text.
-                case ErrorDisplayDataType.NoHirerachyValuesNoAdding:
+                case ErrorDisplayDataType.NoHierarchyValuesNoAdding:
                     SetHeaderAndDescriptionText("NoHirerachyValuesErrorHeader", "NoHirerachyValuesNoAddingErrorText");
                     break;
-                case ErrorDisplayDataType.NoHirerachyValues:
+                case ErrorDisplayDataType.NoHierarchyValues:
                     SetHeaderAndDescriptionText("NoHirerachyValuesErrorHeader", "NoHirerachyValuesErrorText");
                     break;
                 case ErrorDisplayDataType.UnknownError:
@@ -147,7 +147,7 @@ namespace ViewModels
                 case ErrorDisplayDataType.NoFloorPlan:
                     SetHeaderAndDescriptionText("NoFloorPlanErrorHeader", "NoFloorPlanErrorText");
                     break;
-                case ErrorDisplayDataType.NoInstancesSearchResult:
+                case ErrorDisplayDataType.NoInstances:
                     SetHeaderAndDescriptionText("NoInstancesHeader", "NoInstancesErrorText");
                     break;
                 case ErrorDisplayDataType.NoQrCodeFound:

@@ -141,7 +141,7 @@ namespace ViewModels
         {
             // Reloads only for updates to the project shown here; other projects' notices fall
             // through to base.
-            if (infoEventArgs.Info == InfoState.ProjectUpdated && infoEventArgs is ProjectsInfoEventArgs projectsInfoEventArgs
+            if (infoEventArgs.Info == InfoState.SyncFinished && infoEventArgs is ProjectsInfoEventArgs projectsInfoEventArgs
                 && projectsInfoEventArgs.ProjectId == NavigationParameters.ProjectDetails.ProjectId)
             {
                 await Init().ConfigureAwait(false);
@@ -214,7 +214,7 @@ namespace ViewModels
                     {
                         // An empty list shows a different message depending on whether the user
                         // may add values.
-                        ErrorDisplayData.InitializeErrorData(IsAddHierarchyEnabled ? ErrorDisplayDataType.NoItemsDownloaded : ErrorDisplayDataType.NoItemsAddingNotAvailable);
+                        ErrorDisplayData.InitializeErrorData(IsAddHierarchyEnabled ? ErrorDisplayDataType.NoHierarchyValues : ErrorDisplayDataType.NoHierarchyValuesNoAdding);
                     }
                     else
                     {
@@ -231,7 +231,7 @@ namespace ViewModels
             catch (Exception ex)
             {
                 Log.ErrorException("Failed to init HierarchyValueListPageViewModel", ex);
-                notificationQueue.SetError(ErrorState.internalError);
+                notificationQueue.SetError(ErrorState.UnknownException);
             }
         }
 

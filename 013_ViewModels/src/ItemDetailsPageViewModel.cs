@@ -11,6 +11,7 @@ using CrossCutting.Interfaces;
 using Elteza.Metrics.Common;
 using Models;
 using Models.Extensions;
+using Models.Service;
 using MvvmCross.Commands;
 using MvvmCross.Logging;
 using Newtonsoft.Json;
@@ -214,7 +215,7 @@ namespace ViewModels
         public override void Prepare(ItemDetailsViewModelNavigationParameter navPar)
         {
             NavigationParameter = navPar;
-            ItemDetailsInfoViewModel.ItemType = navPar.CategoryId < 0 ? ItemType.None : navPar.CategoryId.CategoryToType();
+            ItemDetailsInfoViewModel.ItemType = navPar.CategoryId < 0 ? ItemType.NotSet : PenetrationExtensions.CategoryToType(navPar.CategoryId);
         }
         public override async Task Initialize()
         {
@@ -463,7 +464,7 @@ namespace ViewModels
                 metrics.TrackError("Error Saving Penetration Image", null, e);
 
                 Log.ErrorException("ItemDetailsPageViewModel Possible problem with disk spaсe during saving an instance", e);
-                notificationQueue.SetError(ErrorState.NoDiskSpace);
+                notificationQueue.SetError(ErrorState.NotEnoughSpace);
 
             }
             catch (Exception x)
@@ -494,35 +495,35 @@ namespace ViewModels
 
             switch (error)
             {
-                case ErrorState.PenetrationLabelInValidCharacters:
-                case ErrorState.PenetrationLabelExistForAnotherHierarchy:
+                case ErrorState.InvalidItemLabel:
+                case ErrorState.PenetrationLabelIsNotUnique:
                     {
                         ItemDetailsInfoViewModel.ErrorItemLabel = TextSource.GetText(errorEventArgs.Error.ToString());
                         ItemDetailsInfoViewModel.IsItemLabelInValid = true;
                         break;
                     }
-                case ErrorState.QrCodeInValid:
+                case ErrorState.NotEltezaQrCode:
                     {
                         ItemDetailsQrCodeViewModel.QrCodeError = TextSource.GetText("QrCodeErrorLength");
                         ItemDetailsQrCodeViewModel.IsQrCodeError = true;
                         break;
                     }
-                case ErrorState.PenetrationConfirmMix:
+                case ErrorState.QrCodeMixedPenetration:
                     {
                         await ShowConfirmAddMixedDialog(errorEventArgs);
                         break;
                     }
-                case ErrorState.PenetrationQrCodeDeleteFromMixed:
+                case ErrorState.QrCodeDeleteFromMixedPenetration:
                     {
                         await ShowQrCodeDeleteFromMixedPenetrationDialog(errorEventArgs);
                         break;
                     }
-                case ErrorState.PenetrationQrCodeHierarchyError:
+                case ErrorState.QrCodeHierarchyError:
                     {
                         ShowQrCodeHierarchyErrorDialog();
                         break;
                     }
-                case ErrorState.InValidFloorPlanSelection:
+                case ErrorState.UnassignedFloorplan:
                     {
                         await userMessages.ShowAlertMessageAsync(TextSource.GetText("UnassignedFloorplanText"), TextSource.GetText("UnassignedFloorplanHeader"), TextSource.GetText("OkText"));
 
@@ -539,7 +540,7 @@ namespace ViewModels
             {
                 switch (infoEventArgs.Info)
                 {
-                    case InfoState.ProjectSynched:
+                    case InfoState.SyncFinished:
                         {
                             if (!await IsHierarchyExist().ConfigureAwait(false))
                             {
@@ -559,8 +560,8 @@ namespace ViewModels
 
                             break;
                         }
-                    case InfoState.ProjectStarted:
-                    case InfoState.ProjectRejected:
+                    case InfoState.SubProjectUnassigned:
+                    case InfoState.SubProjectDeactivated:
                         {
                             if (NavigationParameter.ProjectId != projectsInfoEventArgs.ProjectId)
                             {
@@ -570,7 +571,7 @@ namespace ViewModels
                             await CheckSubProjectForUnassigned().ConfigureAwait(false);
                             break;
                         }
-                    case InfoState.ImagesDownloaded:
+                    case InfoState.ImagesDownloadSuccess:
                         {
                             if (NavigationParameter.ProjectId == projectsInfoEventArgs.ProjectId)
                             {

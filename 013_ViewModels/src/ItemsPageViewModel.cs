@@ -331,7 +331,7 @@ namespace ViewModels
                         }
                         break;
                     case InfoState.Deleted:
-                    case InfoState.Updated:
+                    case InfoState.SyncFinished:
                         await ReloadData().ConfigureAwait(false);
                         break;
                 }

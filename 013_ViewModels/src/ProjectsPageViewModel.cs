@@ -16,6 +16,7 @@ using CrossCutting.Interfaces;
 using Models;
 
 using MvvmCross.Commands;
+using MvvmCross.Logging;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 
@@ -220,9 +221,8 @@ namespace ViewModels
                 // downloaded list reload start.
                 await Task.Delay(1000).ConfigureAwait(false);
 
-                // executes subscriptions to survey
-                await surveyService.InitializeURLMonitor(settingsStorageService.UserCulture).ConfigureAwait(false);
-                await surveyService.LoadSurveyInfoFromInternet().ConfigureAwait(false);
+                // checks once whether a survey is available (SurveyAvailable opens it)
+                await surveyService.ShowSurveyIfAny().ConfigureAwait(false);
                 await LoadDownloadedList().ConfigureAwait(false);
             }
             catch(Exception e)
@@ -252,13 +252,13 @@ namespace ViewModels
         private void ConnectionChanged(object sender, EventArgs e)
         {
             if (connection.IsOnline && currentTab== ProjectsTypeTab.Assigned &&
-                !AssignedProjects.Any() && AssignedErrorDisplayData.ErrorType == ErrorDisplayDataType.NoConnectionError)
+                !AssignedProjects.Any() && AssignedErrorDisplayData.ErrorType == ErrorDisplayDataType.NoInternetConnection)
             {
                 LoadAssignedListWithLoader();
             }
             else if (!connection.IsOnline && !AssignedProjects.Any())
             {
-                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoConnectionError);
+                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoInternetConnection);
                 Log.Info($"{nameof(ProjectsPageViewModel)} Set No Internet Connection error, Visibility: {AssignedErrorDisplayData.IsVisible}");
             }
         }
@@ -275,16 +275,16 @@ namespace ViewModels
 
             // A failed download removes the partial entry by reloading the downloaded list; the
             // cast gives null if the event is not a ProjectsErrorEventArgs.
-            if (errorEventArgs.Error == ErrorState.ProjectsDownloadingFailed)
+            if (errorEventArgs.Error == ErrorState.DownloadingFailed)
             {
                 DownloadingFailed(errorEventArgs as ProjectsErrorEventArgs);
             }
 
-            else if (errorEventArgs.Error == ErrorState.StorageRetrieveException && !connection.IsOnline 
+            else if (errorEventArgs.Error == ErrorState.BadConnections && !connection.IsOnline 
                                     && currentTab == ProjectsTypeTab.Assigned 
                                     && !AssignedProjects.Any())
             {
-                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoConnectionError);
+                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoInternetConnection);
             }
         }
 
@@ -294,7 +294,7 @@ namespace ViewModels
             {
                 // When a project's images finish downloading, its row stops showing the image
                 // download state; events for projects not in the list are ignored.
-                if (infoEventArgs is ProjectsNameInfoEventArgs projectsNameInfo && projectsNameInfo.Info == InfoState.ImagesDownloadingEnded)
+                if (infoEventArgs is ProjectsNameInfoEventArgs projectsNameInfo && projectsNameInfo.Info == InfoState.ImagesDownloadSuccess)
                 {
                     var projectViewModel = DownloadedProjects.FirstOrDefault(x => x.ProjectId == projectsNameInfo.ProjectId);
                     if (projectViewModel != null)
@@ -326,13 +326,13 @@ namespace ViewModels
             ProjectViewModel projectViewModel = DownloadedProjects.FirstOrDefault(x => x.ProjectId == syncEventArgs.ProjectId);
             switch (syncEventArgs.SyncType)
             {
-                case SyncType.GetHierarchyValue:
+                case SyncType.DownLoadZeroDelta:
                     DownloadingFinished(projectViewModel);
                     break;
                 case SyncType.Delete:
                     DeletingFinished(projectViewModel);
                     break;
-                case SyncType.Upload:
+                case SyncType.Synchronize:
                     SyncFinished(projectViewModel);
                     break;
             }
@@ -398,7 +398,7 @@ namespace ViewModels
             }
             else
             {
-                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoProjects);
+                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoAssignedProjects);
             }
         }
 
@@ -565,7 +565,7 @@ namespace ViewModels
 
             if (isNeedToUpdate)
             {
-                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoProjects);
+                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoAssignedProjects);
                 return;
             }
 
@@ -591,13 +591,13 @@ namespace ViewModels
                 else
                 {
                     AssignedProjects = new MvxObservableCollection<AssignedProjectViewModel>();
-                    AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoProjects);
+                    AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoAssignedProjects);
                 }
             }
             else
             {
                 AssignedProjects = new MvxObservableCollection<AssignedProjectViewModel>();
-                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoConnectionError);
+                AssignedErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoInternetConnection);
                 metrics.TrackEvent("Offline Attempt",
                                    new Dictionary<string, string>
                                    {

@@ -156,7 +156,7 @@ namespace ViewModels
             // Shows the empty-data error both when nothing matched and when no code was given.
             if (!Items.Any())
             {
-                ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.ItemsListEmptyData);
+                ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoQrCodeFound);
             }
         }
 

@@ -6,6 +6,7 @@ using Models;
 using Models.SearchResults;
 using Models.Service;
 using MvvmCross.Commands;
+using MvvmCross.Logging;
 using MvvmCross.ViewModels;
 using System;
 using System.Linq;
@@ -158,7 +159,7 @@ namespace ViewModels
 
                 if (!SearchItems.Any())
                 {
-                    ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.SearchEmptyData);
+                    ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoSearchResult);
                 }
 
                 IsLoaderVisible = false;
@@ -241,7 +242,7 @@ namespace ViewModels
 
             if (penetrationEntity is null)
             {
-                notificationQueue.SetError(ErrorState.OperationFailed);
+                notificationQueue.SetError(ErrorState.UnknownException);
                 Log.Info("SearchPageViewModel Failed NavigateFromItemsSearchResult since GetPenetrationFullById return null");
                 return;
             }
@@ -269,7 +270,7 @@ namespace ViewModels
 
             if (projectDetailsEntity is null || hierarchyValue is null)
             {
-                notificationQueue.SetError(ErrorState.OperationFailed);
+                notificationQueue.SetError(ErrorState.UnknownException);
                 Log.Info("SearchPageViewModel Failed NavigateFromHierarchySearchResult since projectDetailsEntity or hierarchyValue is null");
                 return;
             }
@@ -311,7 +312,7 @@ namespace ViewModels
 
             if (projectDetailsEntity is null)
             {
-                notificationQueue.SetError(ErrorState.OperationFailed);
+                notificationQueue.SetError(ErrorState.UnknownException);
                 Log.Info("SearchPageViewModel Failed NavigateFromHierarchySearchResult since projectDetailsEntity is null");
                 return;
             }

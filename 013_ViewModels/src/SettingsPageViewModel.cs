@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using BusinessLogic.Interfaces;
 using BusinessLogic.Services;
 using CrossCutting.Enums;
-using CrossCutting.Helpers.ExtensionMethods;
 using CrossCutting.Interfaces;
 using static CrossCutting.Services.DevicePermissions;
 using MvvmCross.Commands;
@@ -526,7 +525,7 @@ namespace ViewModels
             await Task.Run(async () =>
             {
                 // When an update is needed, the account refresh is skipped entirely.
-                var isUpdated = await appUpdateService.IsNeededToUpdate(isCheckNotActive: true).ConfigureAwait(false);
+                var isUpdated = await appUpdateService.IsNeededToUpdate(needNotifyUser: true).ConfigureAwait(false);
 
                 if (isUpdated)
                 {

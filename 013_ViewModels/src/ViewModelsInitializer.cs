@@ -5,7 +5,6 @@ using BusinessLogic.Interfaces;
 using BusinessLogic.Services;
 using CrossCutting.Interfaces;
 using CrossCutting.Services;
-using Models.Interfaces;
 using MvvmCross;
 using MvvmCross.IoC;
 using Plugin.Messaging;

@@ -39,6 +39,13 @@ namespace CrossCutting.Enums
         SyncRequired,
         GeneralNetworkException,
         CopyingFailed,
-        NotReady
+        NotReady,
+        // Named by the view models (013) and found nowhere else under another name.
+        PenetrationChanges,
+        CantPerformDueToSyncInProgress,
+        ConnectionError,
+        AuthenticationError,
+        RefreshTokenExists,
+        UploadPhotoNotMandatoryFileError
     }
 }

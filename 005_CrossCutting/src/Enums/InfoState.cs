@@ -11,6 +11,10 @@ namespace CrossCutting.Enums
         SubProjectUnassigned,
         SubProjectDeactivated,
         ImagesDownloadSuccess,
-        SurveyAvailable
+        SurveyAvailable,
+        // Named by the view models (013) and raised by nothing yet.
+        Created,
+        Deleted,
+        NetworkChanged
     }
 }

@@ -17,6 +17,16 @@ namespace CrossCutting.Enums
         ProjectDeleted = 602,
         ProjectUnassigned = 700,
         // The sync code for it is not known; 404 ("not found") stands in for it.
-        AdditionalProductNotFound = 404
+        AdditionalProductNotFound = 404,
+        // Named by the view models' error texts (013); their sync codes are not known, so they
+        // take the numbers after the highest known code.
+        PermissionError = 701,
+        ConflictError = 702,
+        LicenseLimitUserExceeded = 703,
+        ProjectHasNotLoadedPhotos = 704,
+        ProjectHasOrphanedData = 705,
+        ProjectHasUnexpectedType = 706,
+        ProjectHasUnexpectedVersion = 707,
+        ProjectHasUnknownOrphanedData = 708
     }
 }

@@ -15,6 +15,6 @@ namespace CrossCutting.Interfaces
         /// </summary>
         Task<bool> ShowConfirmMessageAsync(string message, string title = null, string okText = null, string cancelText = null);
 
-        Task ShowSnackbarMessageAsync(string message, bool isAboveFloatingButton);
+        Task ShowSnackbarMessageAsync(string message, bool isAboveFloatingButton = false);
     }
 }

@@ -21,6 +21,14 @@ namespace Models.Enums
 
         SerialNumber,
 
-        BatchNumber
+        BatchNumber,
+
+        /// <summary>
+        /// Not attribute types the server sends: the product pickers of the item details pass
+        /// these to the value pages.
+        /// </summary>
+        MainProduct,
+
+        Product
     }
 }

@@ -39,7 +39,7 @@ namespace ViewModels.SectionRows
 
             // For any other type the three cells stay removed, and the fields keep pointing at the
             // removed cells.
-            if (Instance.GetCategoryType() == ItemType.AnchorSletve)
+            if (Instance.GetCategoryType() == ItemType.Anchor)
             {
                 var lengthText = TextSource.GetText("LengthText");
                 var sizeText = TextSource.GetText("SizeText");

@@ -119,7 +119,7 @@ namespace ViewModels.SectionRows
             var selectedValueNew = date?.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture.DateTimeFormat);
 
             penetrationAttribute.SelectedValue = selectedValueNew;
-            penetrationAttribute.SyncStatus = SyncStatus.UpdateAvailable;
+            penetrationAttribute.SyncStatus = SyncStatus.Updated;
 
             AttributeSectionChangedEvent?.Invoke(this, null);
         }

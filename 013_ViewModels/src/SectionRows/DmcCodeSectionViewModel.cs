@@ -181,7 +181,7 @@ namespace ViewModels.SectionRows
 
             if (!dmcCodeService.IsDmcCodeValid(dmc))
             {
-                notificationQueue.SetError(ErrorState.InvalidDmcCode);
+                notificationQueue.SetError(ErrorState.DmcQrCodeInvalid);
                 return;
             }
 
@@ -189,7 +189,7 @@ namespace ViewModels.SectionRows
             // Id. Rescanning the same code on the same item therefore passes.
             if (!await dmcCodeService.IsUniqueDmc(Instance.ProjectId, Instance.CategoryId, Instance.Id, dmcCodeService.GetArticleNumberFromDmc(dmc), dmcCodeService.GetBatchNumberFromDmc(dmc), dmcCodeService.GetSerialNumberFromDmc(dmc)))
             {
-                notificationQueue.SetError(ErrorState.DmcCodeAlreadyUsed);
+                notificationQueue.SetError(ErrorState.AnchorDmcIsNotUnique);
                 return;
             }
 
@@ -201,7 +201,7 @@ namespace ViewModels.SectionRows
 
             if (product == null)
             {
-                notificationQueue.SetError(ErrorState.InvalidArticleNumber);
+                notificationQueue.SetError(ErrorState.DmcQrCodeHaveInvalidArticle);
                 return;
             }
 
@@ -234,7 +234,7 @@ namespace ViewModels.SectionRows
             if (articeNumber != null)
             {
                 articeNumber.SelectedValue = Instance.Product?.ArticleNumber;
-                articeNumber.SyncStatus = SyncStatus.ReadyToSync;
+                articeNumber.SyncStatus = SyncStatus.Updated;
             }
         }
 
@@ -248,7 +248,7 @@ namespace ViewModels.SectionRows
             if (attribute != null)
             {
                 attribute.SelectedValue = value;
-                attribute.SyncStatus = SyncStatus.ReadyToSync;
+                attribute.SyncStatus = SyncStatus.Updated;
             }
         }
     }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using CrossCutting.Interfaces;
-using CrossCutting.Utilities;
 using MvvmCross.Logging;
 using ViewModels.Interfaces;
 using ViewModels.SectionRows.Common;

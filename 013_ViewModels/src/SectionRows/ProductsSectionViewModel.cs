@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using CrossCutting.Interfaces;
-using CrossCutting.Utilities;
 using Models;
 using Models.Enums;
 using Models.Extensions;
@@ -91,7 +90,7 @@ namespace ViewModels.SectionRows
                 var newProduct = new PenetrationProductEntity
                 {
                     Name = productName,
-                    SyncStatus = SyncStatus.ReadyToSync
+                    SyncStatus = SyncStatus.Updated
                 };
 
                 // The new entity is only raised to the listener. AdditionalProducts itself is not
@@ -131,7 +130,7 @@ namespace ViewModels.SectionRows
             else
             {
                 product.IsDeleted = true;
-                product.SyncStatus = SyncStatus.ReadyToSync;
+                product.SyncStatus = SyncStatus.Updated;
             }
 
             RemoveAdditionalProductEvent?.Invoke(this, product);

@@ -400,7 +400,7 @@ namespace ViewModels.SubViewModels
             {
                 // An empty list shows the offline placeholder and clears the selection. The old
                 // error state is reset only on success.
-                ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType._OfflineFloorPlanPlaceholder);
+                ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoFloorPlan);
                 SelectedFloorPlan = null;
                 return;
             }
@@ -464,7 +464,7 @@ namespace ViewModels.SubViewModels
                 var projectCategories = await projectsService.GetProjectCategoriesAsync(SelectedFloorPlan.FloorPlan.ProjectId).ConfigureAwait(false);
 
                 SelectedFloorPlan.Markers = await markerService
-                    .GetMarkersByFloorPlanIdAndHierarchyId(SelectedFloorPlan.FloorPlan.Id.Value, hierarchyId, projectCategories.Select(c => c.CategoryId).ToList(), Penetration?.Id)
+                    .GetMarkersByFloorPlanIdAndHierarchyId(SelectedFloorPlan.FloorPlan.Id.Value, hierarchyId, projectCategories.Select(c => (long)c.CategoryId).ToList(), Penetration?.Id)
                     .ConfigureAwait(false);
             }
         }

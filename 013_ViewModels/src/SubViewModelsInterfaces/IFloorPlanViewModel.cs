@@ -1,4 +1,3 @@
-using DataAccess.Interfaces.Repositories;
 using Models;
 using Models.Helpers;
 using MvvmCross.Commands;

@@ -54,7 +54,7 @@ namespace ViewModels.SectionRows.Common
             catch (Exception e)
             {
                 logger.ErrorException("MainProductSectionViewModel Failed to get choosen products", e);
-                notificationQueue.SetError(ErrorState.ApplicationError);
+                notificationQueue.SetError(ErrorState.UnknownException);
             }
 
             return choosenProducts;

@@ -43,7 +43,7 @@ namespace ViewModels.SectionRows.Common
         protected bool canNavigate;
         protected PenetrationAttributeEntity selectedAttribute;
 
-        public async Task EnterValueCommandExecute(string title, string selectedValue, Action<ValueAddedMessage> onValueChosen, InstanceAttributeType attributeType = InstanceAttributeType.None)
+        public async Task EnterValueCommandExecute(string title, string selectedValue, Action<ValueAddedMessage> onValueChosen, InstanceAttributeType attributeType = InstanceAttributeType.Undefined)
         {
             // Blocks further navigation from this section until the page has been pushed and the
             // short delay has passed.
@@ -88,24 +88,23 @@ namespace ViewModels.SectionRows.Common
 
             switch (attributeType)
             {
-                case InstanceAttributeType.Text:
+                case InstanceAttributeType.FreeText:
                 case InstanceAttributeType.Date:
-                case InstanceAttributeType.Integer:
-                case InstanceAttributeType.List:
-                case InstanceAttributeType.ListWithCustom:
+                case InstanceAttributeType.NumericText:
+                case InstanceAttributeType.TextBox:
                     {
                         await EnterValueCommandExecute(penetrationAttribute.Name, penetrationAttribute.SelectedValue, OnAttrbuteValueChoosen, attributeType).ConfigureAwait(false);
                         break;
                     }
-                // Lookup lists allow picking an empty value but not adding new ones.
-                case InstanceAttributeType.Lookup:
+                // Lov (list of values) lists allow picking an empty value but not adding new ones.
+                case InstanceAttributeType.Lov:
                     {
-                        await ChooseValueFromSourceCommandExecute(penetrationAttribute.Name, GetAttributeValues(penetrationAttribute), penetrationAttribute.SelectedValue, OnAttrbuteValueChoosen, InstanceAttributeType.None, false, true).ConfigureAwait(false);
+                        await ChooseValueFromSourceCommandExecute(penetrationAttribute.Name, GetAttributeValues(penetrationAttribute), penetrationAttribute.SelectedValue, OnAttrbuteValueChoosen, InstanceAttributeType.Undefined, false, true).ConfigureAwait(false);
                         break;
                     }
-                case InstanceAttributeType.MultiListWithCustom:
+                case InstanceAttributeType.Love:
                     {
-                        await ChooseValueFromSourceCommandExecute(penetrationAttribute.Name, GetAttributeValues(penetrationAttribute), penetrationAttribute.SelectedValue, OnAttrbuteValueChoosen, InstanceAttributeType.MultiListWithCustom, true, true).ConfigureAwait(false);
+                        await ChooseValueFromSourceCommandExecute(penetrationAttribute.Name, GetAttributeValues(penetrationAttribute), penetrationAttribute.SelectedValue, OnAttrbuteValueChoosen, InstanceAttributeType.Love, true, true).ConfigureAwait(false);
                         break;
                     }
             }
@@ -156,7 +155,7 @@ namespace ViewModels.SectionRows.Common
             }
         }
 
-        protected async Task ChooseValueFromSourceCommandExecute(string title, IEnumerable<string> source, string selectedValue, Action<ValueChosenMessage> onValueChosen, InstanceAttributeType attributeType = InstanceAttributeType.None, bool canAddValue = false, bool selectEmptyValueEnabled = false, IEnumerable<string> choosenValues = null)
+        protected async Task ChooseValueFromSourceCommandExecute(string title, IEnumerable<string> source, string selectedValue, Action<ValueChosenMessage> onValueChosen, InstanceAttributeType attributeType = InstanceAttributeType.Undefined, bool canAddValue = false, bool selectEmptyValueEnabled = false, IEnumerable<string> choosenValues = null)
         {
             canNavigate = false;
             IsViewModelBusyEvent?.Invoke(this, true);
@@ -202,7 +201,7 @@ namespace ViewModels.SectionRows.Common
         private void ChangeSelectedAttributeValue(string value)
         {
             selectedAttribute.SelectedValue = value;
-            selectedAttribute.SyncStatus = SyncStatus.Created;
+            selectedAttribute.SyncStatus = SyncStatus.Updated;
             ResetValuesOfLinkedConditionalAttributes(selectedAttribute);
             SectionChangedEvent?.Invoke(this, null);
         }
@@ -259,7 +258,7 @@ namespace ViewModels.SectionRows.Common
         private void ClearAttributeValue(PenetrationAttributeEntity linkedConditionalAttribute)
         {
             linkedConditionalAttribute.SelectedValue = string.Empty;
-            linkedConditionalAttribute.SyncStatus = SyncStatus.Created;
+            linkedConditionalAttribute.SyncStatus = SyncStatus.Updated;
         }
     }
 }

@@ -1,7 +1,6 @@
 using BusinessLogic.Interfaces;
 using CrossCutting.Interfaces;
 using DataAccess.Interfaces;
-using Models.Exceptions;
 using Models.Messages;
 using MvvmCross.Plugin.Messenger;
 using System.Threading.Tasks;

@@ -1,7 +1,6 @@
 using BusinessLogic.Interfaces;
 using Models;
 using Models.Extensions;
-using Models.Log;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.ViewModels;
@@ -294,7 +293,7 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
         {
             if (Penetration == null)
             {
-                return ItemType.Undefined;
+                return ItemType.NotSet;
             }
 
             return Penetration.GetCategoryType();

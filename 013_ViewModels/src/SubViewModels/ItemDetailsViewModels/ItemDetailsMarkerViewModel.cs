@@ -12,7 +12,7 @@ using MvvmCross.ViewModels;
 using MvvmCross.Localization;
 using MvvmCross.Plugin.Messenger;
 using ViewModels.NavigationParameters;
-using ViewModels.Resources.Languages;
+using Localization;
 using ViewModels.SubViewModelsInterfaces;
 using ViewModels.SubViewModelsInterfaces.ItemDetailsViewModels;
 
@@ -205,9 +205,9 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             }
         }
 
-        public string ChangeFloorPlanText => this.textSource.GetText(nameof(ItemDetailsMarkerText.ChangeFloorPlanText));
+        public string ChangeFloorPlanText => this.textSource.GetText(nameof(LocalizationStrings.ChangeFloorPlanText));
 
-        public string DeleteMarkerText => this.textSource.GetText(nameof(ItemDetailsMarkerText.DeleteMarkerText));
+        public string DeleteMarkerText => this.textSource.GetText(nameof(LocalizationStrings.DeleteMarkerText));
 
         #endregion
 
@@ -310,15 +310,15 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             // shows NO_FLOOR_PLANS before the empty-marker hint.
             if (this.FloorPlanViewModel.SelectedFloorPlan == null && !isCoordinatesEmpty)
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.CORRUPTED_COORDINATES);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.UnassignedFloorplan);
             }
             else if (!isAnyFloorPlan)
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NO_FLOOR_PLANS);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoFloorPlan);
             }
             else if (isCoordinatesEmpty)
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.MARKER_VIEW);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoMarker);
             }
             else
             {
@@ -419,9 +419,9 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
 
         private Task<bool> ShowRemoveCoordinatesConfirmationMessage()
         {
-            var alertText = this.textSource.GetText(nameof(ItemDetailsMarkerText.ConfirmRemoveMarkerText));
-            var textYes = this.textSource.GetText(nameof(GlobalText.YesText));
-            var textNo = this.textSource.GetText(nameof(GlobalText.ButtonCancelText));
+            var alertText = this.textSource.GetText(nameof(LocalizationStrings.ConfirmRemoveMarkerText));
+            var textYes = this.textSource.GetText(nameof(LocalizationStrings.YesText));
+            var textNo = this.textSource.GetText(nameof(LocalizationStrings.ButtonCancelText));
 
             return this.userMessages.ShowConfirmMessageAsync(alertText, null, textYes, textNo);
         }

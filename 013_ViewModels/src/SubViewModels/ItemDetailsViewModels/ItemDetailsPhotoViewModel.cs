@@ -16,7 +16,6 @@ using static CrossCutting.Services.DevicePermissions;
 using Models;
 using Models.Messages;
 using Models.Service;
-using Models.Service.Interfaces;
 
 using ViewModels.Interfaces;
 using ViewModels.SubViewModelsInterfaces.ItemDetailsViewModels;
@@ -368,11 +367,11 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             var result = string.Empty;
             if (!string.IsNullOrEmpty(category))
             {
-                if (category.Equals(ImageCategory.PreInstall.ToString(), StringComparison.CurrentCultureIgnoreCase))
+                if (category.Equals(ImageCategory.Pre.ToString(), StringComparison.CurrentCultureIgnoreCase))
                 {
                     result = textSource.GetText("PreInstall");
                 }
-                else if (category.Equals(ImageCategory.PostInstall.ToString(), StringComparison.CurrentCultureIgnoreCase))
+                else if (category.Equals(ImageCategory.Post.ToString(), StringComparison.CurrentCultureIgnoreCase))
                 {
                     result = textSource.GetText("PostInstall");
                 }
@@ -391,7 +390,7 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             }
             else if (this.SelectedImage == null)
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoImage);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoPhoto);
             }
         }
 

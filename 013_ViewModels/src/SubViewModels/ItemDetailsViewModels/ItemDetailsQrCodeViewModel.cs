@@ -275,7 +275,7 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             }
             else
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoBarcodePosition);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoQRCode);
             }
         }
     }

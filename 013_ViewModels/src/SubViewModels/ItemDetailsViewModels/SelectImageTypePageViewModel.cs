@@ -23,8 +23,8 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             : base(commonServiceAgregator)
         {
             this.messenger = messenger;
-            AddPreInstallCommand = new MvvmCross.Commands.MvxCommand(() => PublishMessage(ImageCategory.PreInstall));
-            AddPostInstallCommand = new MvvmCross.Commands.MvxCommand(() => PublishMessage(ImageCategory.PostInstall));
+            AddPreInstallCommand = new MvvmCross.Commands.MvxCommand(() => PublishMessage(ImageCategory.Pre));
+            AddPostInstallCommand = new MvvmCross.Commands.MvxCommand(() => PublishMessage(ImageCategory.Post));
             CloseCommand = new MvvmCross.Commands.MvxAsyncCommand(CloseCommandExecute);
             RetakePhotoCommand = new MvvmCross.Commands.MvxAsyncCommand(RetakePhotoCommandExecute);
             EditPhotoCommand = new MvvmCross.Commands.MvxAsyncCommand(EditPhotoCommandExecute);

@@ -189,7 +189,7 @@ namespace ViewModels.SubViewModels.ItemsViewModel
             // selected value and rows keep whatever the previous setup left in them.
             if (!source.Any())
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.FloorPlanSectionEmptyBinding);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoFloorPlan);
                 return;
             }
 

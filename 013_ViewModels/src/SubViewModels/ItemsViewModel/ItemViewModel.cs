@@ -123,7 +123,7 @@ namespace ViewModels.SubViewModels.ItemsViewModel
         /// Gets a value indicating whether this instance is updated.
         /// </summary>
         /// <value><c>true</c> if this instance is updated; otherwise, <c>false</c>.</value>
-        public bool IsUpdated => this.PenetrationInfo.SyncStatus != PenetrationSyncStatus.None;
+        public bool IsUpdated => this.PenetrationInfo.SyncStatus != SyncStatus.Synced;
 
         /// <summary>
         /// Gets the type.

@@ -12,7 +12,6 @@ namespace ViewModels.SubViewModels.ItemsViewModel
     using MvvmCross.Commands;
     using MvvmCross.Localization;
     using NavigationParameters;
-    using Services.Interfaces;
     using SubViewModelsInterfaces.ItemsViewModel;
 
     /// <summary>
@@ -555,7 +554,7 @@ namespace ViewModels.SubViewModels.ItemsViewModel
             // A count of zero shows the empty-items error; any other count clears it.
             if (this.ItemsCount <= 0)
             {
-                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.ItemsEmptyBinding);
+                this.ErrorDisplayData.InitializeErrorData(ErrorDisplayDataType.NoInstances);
             }
             else
             {
