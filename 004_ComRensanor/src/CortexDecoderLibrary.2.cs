@@ -3,7 +3,6 @@ using Android.Runtime;
 
 namespace Com.Rensanor {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']"
-	[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary", DoNotGenerateAcw=true)]
 	public partial class CortexDecoderLibrary : global::Java.Lang.Object {
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/method[@name='decoderTimeLimitInMilliseconds' and count(parameter)=1 and parameter[1][@type='int']]"
 		[global::Android.Runtime.Register ("decoderTimeLimitInMilliseconds", "(I)V", "GetDecoderTimeLimitInMilliseconds_IHandler")]

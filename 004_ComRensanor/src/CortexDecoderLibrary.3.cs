@@ -18,6 +18,11 @@ namespace Com.Rensanor {
 
 
 			public partial class CodabarProperties : global::Java.Lang.Object {
+				static IntPtr stripStartStopCharactersEnabled_jfieldId;
+				internal static IntPtr java_class_handle;
+				static IntPtr id_ctor;
+				static Delegate cb_saveProperties;
+				static IntPtr id_saveProperties;
 
 				/// <java-name>
 				/// stripStartStopCharactersEnabled

@@ -13,6 +13,24 @@ namespace Com.Rensanor
         {
             public partial class Matrix2of5Properties : global::Java.Lang.Object
             {
+                internal static IntPtr java_class_handle;
+                internal static IntPtr class_ref
+                {
+                    get { return JNIEnv.FindClass("com/rensanor/CortexDecoderLibrary$Symbologies$Matrix2of5Properties", ref java_class_handle); }
+                }
+
+                protected override IntPtr ThresholdClass
+                {
+                    get { return class_ref; }
+                }
+
+                protected override global::System.Type ThresholdType
+                {
+                    get { return typeof(Matrix2of5Properties); }
+                }
+
+                static IntPtr id_saveProperties;
+
                 // Metadata.xml XPath method reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/class[@name='Symbologies']/class[@name='Matrix2of5Properties']/method[@name='saveProperties' and count(parameter)=0]"
                 [Register("saveProperties", "()V", "GetSavePropertiesHandler")]
                 public virtual unsafe void SaveProperties()

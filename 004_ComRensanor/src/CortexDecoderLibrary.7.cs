@@ -3,11 +3,9 @@ using Android.Runtime;
 
 namespace Com.Rensanor {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']"
-	[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary", DoNotGenerateAcw=true)]
 	public partial class CortexDecoderLibrary : global::Java.Lang.Object {
 
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/nested-class[@name='SymbologyType']"
-		[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary$SymbologyType", DoNotGenerateAcw=true)]
 		public sealed partial class SymbologyType : global::Java.Lang.Enum {
 
 

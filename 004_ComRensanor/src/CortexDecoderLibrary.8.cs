@@ -4,10 +4,8 @@ using Android.Runtime;
 namespace Com.Rensanor
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']"
-	[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary", DoNotGenerateAcw=true)]
 	public partial class CortexDecoderLibrary : global::Java.Lang.Object {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/enum[@name='SymbologyType']"
-		[Register ("com/rensanor/CortexDecoderLibrary$SymbologyType", DoNotGenerateAcw=true)]
 		public sealed partial class SymbologyType : global::Java.Lang.Enum {
 
 			// Metadata.xml XPath field reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/enum[@name='SymbologyType']/field[@name='SymbologyType_EAN8_CCA']"

@@ -4,13 +4,11 @@ using Android.Runtime;
 namespace Com.Rensanor
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']"
-	[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary", DoNotGenerateAcw=true)]
 	public partial class CortexDecoderLibrary : global::Java.Lang.Object {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/class[@name='Symbologies']"
 		[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary$Symbologies", DoNotGenerateAcw=true)]
 		public partial class Symbologies : global::Java.Lang.Object {
 			// Metadata.xml XPath class reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/class[@name='Symbologies']/class[@name='EAN13Properties']"
-			[global::Android.Runtime.Register ("com/rensanor/CortexDecoderLibrary$Symbologies$EAN13Properties", DoNotGenerateAcw=true)]
 			public partial class EAN13Properties : global::Java.Lang.Object {
 				// Metadata.xml XPath method reference: path="/api/package[@name='com.rensanor']/class[@name='CortexDecoderLibrary']/class[@name='Symbologies']/class[@name='EAN13Properties']/constructor[@name='CortexDecoderLibrary.Symbologies.EAN13Properties' and count(parameter)=0]"
 				[global::Android.Runtime.Register (".ctor", "()V", "")]

@@ -661,6 +661,8 @@ namespace Com.Rensanor {
 				}
 			}
 
+			internal SymbologyType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
 			static IntPtr id_valueOf_Ljava_lang_String_;
 			static IntPtr id_values;
 		}

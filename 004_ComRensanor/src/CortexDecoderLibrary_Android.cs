@@ -535,6 +535,8 @@ namespace Com.Rensanor
 				get { return typeof (CameraType); }
 			}
 
+			internal CameraType (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+
 			static IntPtr id_valueOf_Ljava_lang_String_;
 			static IntPtr id_values;
 		}
