@@ -53,15 +53,15 @@ namespace RentaNia
             // An unfinished tutorial outranks login state; exactly one start page is registered.
             if (!settingsStorage.IsTutorialCompleted)
             {
-                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, AppStart<TutorialPageViewModel>>();
+                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, MvxAppStart<TutorialPageViewModel>>();
             }
             else if (loginService.IsUserLogedIn())
             {
-                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, AppStart<ProjectsPageViewModel>>();
+                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, MvxAppStart<ProjectsPageViewModel>>();
             }
             else
             {
-                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, AppStart<LoginPageViewModel>>();
+                Mvx.IoCProvider.ConstructAndRegisterSingleton<IMvxAppStart, MvxAppStart<LoginPageViewModel>>();
             }
         }
 

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 
 using Rg.Plugins.Popup.Pages;
 using Xamarin.Forms;
-using RentaNia.ViewModels.SubViewModels;
+using ViewModels.SubViewModels;
 using RentaNia.Controls;
 using Xamarin.Forms.Xaml;
 

@@ -1,3 +1,4 @@
+using MvvmCross.Logging;
 using MvvmCross;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,12 +1,10 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using RentaNia.Behaviors;
-using RentaNia.Resources;
 using Rg.Plugins.Popup.Services;
 using Xamarin.Essentials;
 using Rg.Plugins.Popup.Extensions;
 using CrossCutting;
-using RentaNia.DependencyServices;
 
 namespace RentaNia.Controls
 {

@@ -163,7 +163,7 @@ namespace RentaNia.Controls
 			{
 				// The light is switched off before capture stops and the camera closes, so it is
 				// not left on after the page goes away.
-				scanner.SetIllumination(CDUnified_Illumination.LIGHT_OFF);
+				scanner.SetIllumination(CDUnified_Illumination.Off);
                 scanner.EnableVideoCapture(false);
                 scanner.EnableDecoding(false);
                 // Unsubscribed before CloseCamera, matching the subscription in OnAppearing.
@@ -208,7 +208,7 @@ namespace RentaNia.Controls
 
 		private void ToggleFlashLightAndroid(bool isEnabled)
 		{
-			scanner.SetIllumination(isEnabled ? CDUnified_Illumination.LIGHT_ON : CDUnified_Illumination.LIGHT_OFF);
+			scanner.SetIllumination(isEnabled ? CDUnified_Illumination.On : CDUnified_Illumination.Off);
         }
 
 		private async Task ToggleFlashLightIos(bool isEnabled)
@@ -228,15 +228,15 @@ namespace RentaNia.Controls
             // The license is set before any other scanner setting.
             lcs = scanner.SetLicenseKey(licenseKeyStr, customerId);
             CheckLicense();
-            scanner.SetCharsetEncoding(CDUnified_CharsetEncoding.UTF8);
+            scanner.SetCharsetEncoding(CDUnified_CharsetEncoding.CS_UTF_8);
             // One barcode per decode pass.
             scanner.SetBarcodeDecodeCnt(1, true);
             // Each decode attempt is capped at 50 ms.
             scanner.SetDecoderTimeLimitInMilliseconds(50);
             scanner.EnablePlayBeepOnScan(false);
             scanner.EnableVibrateOnScan(false);
-            scanner.SetFocus(CDUnified_Focus.CONTINUOUS);
-            scanner.SetCameraType(CDUnified_CameraType.BACK);
+            scanner.SetFocus(CDUnified_Focus.Auto);
+            scanner.SetCameraType(CDUnified_CameraType.BackCamera);
 
             QRProperties qrProperties = new QRProperties
             {
@@ -258,7 +258,7 @@ namespace RentaNia.Controls
         {
             try {
                 // A failed license check is only reported. Setup goes on either way.
-                if (lcs != CDUnified_LicenseStatusCode.LICENSE_SUCCESS || !scanner.IsLicenseValid())
+                if (lcs != CDUnified_LicenseStatusCode.LicenseActivated || !scanner.IsLicenseValid())
                 {
                     metrics?.TrackEvent("Invalid Cortext License", new Dictionary<string, string>
                     {
@@ -282,12 +282,12 @@ namespace RentaNia.Controls
 
 			// A QR code with no bound QR command falls through and is not sent to the Data Matrix
 			// command.
-			if (e.symbologyType == CDUnified_SymbologyType.QR_CODE && QrCodeScannedCommand != null)
+			if (e.symbologyType == CDUnified_SymbologyType.QR && QrCodeScannedCommand != null)
 			{
 				await QrCodeScannedCommand.ExecuteAsync(e.decodeData);
 				sendResult = true;
 			}
-            else if (e.symbologyType == CDUnified_SymbologyType.DATA_MATRIX_CODE && DmcCodeScannedCommand != null)
+            else if (e.symbologyType == CDUnified_SymbologyType.DataMatrix && DmcCodeScannedCommand != null)
             {
                 await DmcCodeScannedCommand.ExecuteAsync(e.decodeData);
                 sendResult = true;

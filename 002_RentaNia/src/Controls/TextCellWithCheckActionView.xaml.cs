@@ -15,11 +15,11 @@ namespace RentaNia.Controls
         }
 
         public static readonly BindableProperty TitleProperty =
-            BindableProperty.Create(nameof(Title), typeof(string), typeof(TextCellWithDisclosureIndicator), defaultValue: null,
+            BindableProperty.Create(nameof(Title), typeof(string), typeof(TextCellWithCheckActionView), defaultValue: null,
                 defaultBindingMode: BindingMode.OneWay, propertyChanged: TitlePropertyChanged);
 
         public static readonly BindableProperty CheckProperty =
-            BindableProperty.Create(nameof(Check), typeof(bool?), typeof(TextCellWithDisclosureIndicator), defaultValue: null,
+            BindableProperty.Create(nameof(Check), typeof(bool?), typeof(TextCellWithCheckActionView), defaultValue: null,
                 defaultBindingMode: BindingMode.OneWay, propertyChanged: CheckPropertyChanged);
 
         public ICommand Command
@@ -29,7 +29,7 @@ namespace RentaNia.Controls
         }
 
         public static readonly BindableProperty CommandProperty =
-            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(TextCellWithDisclosureIndicator), defaultValue: null,
+            BindableProperty.Create(nameof(Command), typeof(ICommand), typeof(TextCellWithCheckActionView), defaultValue: null,
                 defaultBindingMode: BindingMode.OneWay, propertyChanged: CommandPropertyChanged);
 
         

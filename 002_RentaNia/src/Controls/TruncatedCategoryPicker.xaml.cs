@@ -1,5 +1,5 @@
 using System.Collections;
-using RentaNia.ViewModels.SubViewModels.ItemsViewModel;
+using ViewModels.SubViewModels.ItemsViewModel;
 using MvvmCross.Commands;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

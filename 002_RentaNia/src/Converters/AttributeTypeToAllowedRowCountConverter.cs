@@ -7,7 +7,7 @@ namespace RentaNia.Converters
 {
     /// <summary>
     /// Gives the number of text rows allowed for an attribute editor; any type other than
-    /// Description or Defect gets 1.
+    /// FreeText or TextBox gets 1.
     /// </summary>
     public class AttributeTypeToAllowedRowCountConverter : IValueConverter
     {
@@ -20,11 +20,11 @@ namespace RentaNia.Converters
 
             switch (attributeType)
             {
-                case InstanceAttributeType.Description:
+                case InstanceAttributeType.FreeText:
                     allowedRowCount = 7;
                     break;
-                case InstanceAttributeType.Defect:
-                    // Defect allows 10 rows on iOS and 8 on every other platform.
+                case InstanceAttributeType.TextBox:
+                    // TextBox allows 10 rows on iOS and 8 on every other platform.
                     allowedRowCount = Device.RuntimePlatform == "iOS" ? 10 : 8;
                     break;
             }

@@ -15,10 +15,8 @@ namespace RentaNia.Converters
             // A null value, or a name not in the enum, throws here.
             var attributeType = (InstanceAttributeType)Enum.Parse(typeof(InstanceAttributeType), value.ToString(), true);
 
-            // Number, Percentage and Measurement are the types that get numeric input.
-            if (attributeType == InstanceAttributeType.Number ||
-                 attributeType == InstanceAttributeType.Percentage ||
-                 attributeType == InstanceAttributeType.Measurement)
+            // NumericText is the type that gets numeric input.
+            if (attributeType == InstanceAttributeType.NumericText)
                 return Keyboard.Numeric;
             else
                 return Keyboard.Default;

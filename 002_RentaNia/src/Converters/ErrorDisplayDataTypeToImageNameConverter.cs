@@ -16,57 +16,57 @@ namespace RentaNia.Converters
             // A null value throws on the unboxing cast.
             switch ((ErrorDisplayDataType)value)
             {
-                case ErrorDisplayDataType.Offline:
+                case ErrorDisplayDataType.NoInternetConnection:
                     result = "ic_wifi_off";
                     break;
 
-                case ErrorDisplayDataType.NotAvailableProjects:
+                case ErrorDisplayDataType.NoAssignedProjects:
                     result = "ic_no_projects";
                     break;
 
                 // Recent shares the no-projects icon with the projects list.
-                case ErrorDisplayDataType.NotAvailableRecent:
+                case ErrorDisplayDataType.NoDownloadedProjects:
                     result = "ic_no_projects";
                     break;
 
-                case ErrorDisplayDataType.NotAvailableSearchResults:
+                case ErrorDisplayDataType.NoSearchResult:
                     result = "ic_no_search_result";
                     break;
 
-                case ErrorDisplayDataType.NotAvailableQRCode:
+                case ErrorDisplayDataType.NoQRCode:
                     result = "ic_no_qr_code";
                     break;
 
-                case ErrorDisplayDataType.NotAvailablePhoto:
+                case ErrorDisplayDataType.NoPhoto:
                     result = "ic_no_photo";
                     break;
 
-                case ErrorDisplayDataType.NotAvailableMarker:
+                case ErrorDisplayDataType.NoMarker:
                     result = "ic_no_marker";
                     break;
 
-                case ErrorDisplayDataType.Error:
+                case ErrorDisplayDataType.UnknownError:
                     result = "ic_warning";
                     break;
 
                 // Both hierarchy and tree-structure errors show the same icon.
-                case ErrorDisplayDataType.NotAvailableHierarchy:
-                case ErrorDisplayDataType.NotAvailableTreeStructure:
+                case ErrorDisplayDataType.NoHierarchyValues:
+                case ErrorDisplayDataType.NoHierarchyValuesNoAdding:
                     result = "ic_no_hierarchy";
                     break;
 
                 // An empty floor plan and a missing one share an icon.
-                case ErrorDisplayDataType.ErrorFloorPlanIsEmpty:
-                case ErrorDisplayDataType.NotAvailableFloorPlan:
+                case ErrorDisplayDataType.UnassignedFloorplan:
+                case ErrorDisplayDataType.NoFloorPlan:
                     result = "ic_no_floorplan";
                     break;
 
-                case ErrorDisplayDataType.NotAvailableItems:
+                case ErrorDisplayDataType.NoInstances:
                     result = "ic_no_items";
                     break;
 
                 // A missing item barcode reuses the QR code icon.
-                case ErrorDisplayDataType.NotAvailableItemBarcode:
+                case ErrorDisplayDataType.NoQrCodeFound:
                     result = "ic_no_qr_code";
                     break;
 

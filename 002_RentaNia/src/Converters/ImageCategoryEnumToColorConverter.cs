@@ -6,7 +6,7 @@ using Xamarin.Forms;
 namespace RentaNia.Converters
 {
     /// <summary>
-    /// Plan and Marker colours come from the app resources, and anything else gets white.
+    /// Pre and Post colours come from the app resources, and anything else gets white.
     /// </summary>
     public class ImageCategoryEnumToColorConverter : IValueConverter
     {
@@ -17,12 +17,12 @@ namespace RentaNia.Converters
             object x;
             switch (category)
             {
-                case ImageCategory.Plan:
+                case ImageCategory.Pre:
                     // If the resource key is missing, TryGetValue leaves x null and the binding
                     // receives null.
                     Application.Current.Resources.TryGetValue("Burgundy", out x);
                     break;
-                case ImageCategory.Marker:
+                case ImageCategory.Post:
                     Application.Current.Resources.TryGetValue("Blue", out x);
                     break;
                 default:
@@ -34,7 +34,7 @@ namespace RentaNia.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ImageCategory.Plan;
+            return ImageCategory.Pre;
         }
     }
 }

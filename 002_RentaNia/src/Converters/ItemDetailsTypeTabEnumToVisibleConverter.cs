@@ -21,7 +21,7 @@ namespace RentaNia.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ItemDetailsTypeTab.DefinedItemDetailsTypeTabs;
+            return ItemDetailsTypeTab.Info;
         }
     }
 }

@@ -20,8 +20,8 @@ namespace RentaNia.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // ConvertBack always gives Hierarchy, whatever the input.
-            return ItemsSectionType.Hierarchy;
+            // ConvertBack always gives List, whatever the input.
+            return ItemsSectionType.List;
         }
     }
 }

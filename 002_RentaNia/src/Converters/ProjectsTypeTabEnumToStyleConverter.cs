@@ -28,7 +28,7 @@ namespace RentaNia.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return ProjectsTypeTab.AllProjectsTab;
+            return ProjectsTypeTab.Downloaded;
         }
     }
 }

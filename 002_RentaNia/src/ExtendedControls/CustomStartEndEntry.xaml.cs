@@ -1,4 +1,3 @@
-using RentaNia.Helpers.Logging;
 using Xamarin.Forms;
 
 namespace RentaNia.ExtendedControls

@@ -4,7 +4,6 @@ using Xamarin.Forms.Xaml;
 
 namespace RentaNia.Themes
 {
-	[XamlFilePath("Themes/DataTemplates.xaml")]
 	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class DataTemplates : ResourceDictionary
 	{
@@ -12,6 +11,7 @@ namespace RentaNia.Themes
 		{
 			// Loads the compiled XAML resources; must run before any template is requested.
 			InitializeComponent();
+			AddTemplates();
 		}
 
 		private static DataTemplate CreateValueTextCellTemplate()

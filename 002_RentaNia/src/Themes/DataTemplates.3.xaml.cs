@@ -8,7 +8,7 @@ namespace RentaNia.Themes
 {
     public partial class DataTemplates : ResourceDictionary
     {
-        DataTemplate LoadDataTemplate()
+        DataTemplate LoadAssignedProjectDataTemplate()
         {
             // The factory runs once for each cell it creates, so every row gets its own controls
             // and its own behavior instance.
@@ -176,9 +176,10 @@ namespace RentaNia.Themes
         /// </summary>
         T GetStaticResource<T>(string key)
         {
-            if (TryGetValue(key, out var value))
+            // The indexer of this Forms version does not look into dictionaries merged by Source.
+            if (TryGetValue(key, out var value) || Application.Current.Resources.TryGetValue(key, out value))
                 return (T)value;
-            return (T)Application.Current.Resources[key];
+            throw new System.Collections.Generic.KeyNotFoundException($"The resource '{key}' is not present in the dictionary.");
         }
     }
 }

@@ -5,7 +5,7 @@ namespace RentaNia.Themes
 {
     public partial class DataTemplates : ResourceDictionary
     {
-        private sealed partial class u
+        private sealed partial class ResourceTemplate
         {
             /// <summary>
             /// Builds one search-result cell: a 54-wide icon column and a star text column, with a

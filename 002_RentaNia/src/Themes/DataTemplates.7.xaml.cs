@@ -2,8 +2,6 @@ namespace RentaNia.Themes {
     /// <summary>
     /// DataTemplates.
     /// </summary>
-    [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("Themes/DataTemplates.xaml")]
-    [global::Xamarin.Forms.Xaml.XamlCompilationAttribute(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     public partial class DataTemplates : global::Xamarin.Forms.ResourceDictionary {
         
         /// <summary>

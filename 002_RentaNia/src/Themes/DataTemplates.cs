@@ -6,7 +6,7 @@ namespace RentaNia.Themes
 {
     public partial class DataTemplates : ResourceDictionary
     {
-        private sealed partial class ItemViewCellTemplate
+        private sealed partial class ListItemDataTemplate
         {
             /// <summary>
             /// Builds the list cell of an item with its type badge, texts, sync marker and copy button.

@@ -3,8 +3,6 @@ using System.Linq;
 using System.Reflection;
 using RentaNia.Behaviors;
 using RentaNia.ExtendedControls;
-using RentaNia.Localization;
-using RentaNia.Utils;
 using MvvmCross.Forms.Bindings;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -13,10 +11,6 @@ namespace RentaNia.Views
 {
     public partial class LoginPage : CommonContentPage<ViewModels.LoginPageViewModel>
     {
-        private StackLayout logoFrame;
-        private MaterialEntry emailEntry;
-        private MaterialEntry passwordEntry;
-
         private void InitializeComponent()
         {
             var gridRowHeight = new OnIdiom<GridLength>
@@ -273,9 +267,10 @@ namespace RentaNia.Views
         private T GetResource<T>(string key)
         {
             object value;
-            if (!Resources.TryGetValue(key, out value))
+            // The indexer of this Forms version does not look into dictionaries merged by Source.
+            if (!Resources.TryGetValue(key, out value) && !Application.Current.Resources.TryGetValue(key, out value))
             {
-                value = Application.Current.Resources[key];
+                throw new System.Collections.Generic.KeyNotFoundException($"The resource '{key}' is not present in the dictionary.");
             }
             if (value is T typedValue)
             {

@@ -1,3 +1,4 @@
+using MvvmCross.Logging;
 using System;
 using Xamarin.Forms.Xaml;
 

@@ -1,5 +1,4 @@
 using Xamarin.Forms.Xaml;
-using RentaNia.Resources;
 using ViewModels;
 using BusinessLogic;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using RentaNia.Extensions.WebView.Enumerations;
-using RentaNia.ViewModels.SubViewModels;
+using ViewModels.SubViewModels;
 using Models.Helpers;
 using Newtonsoft.Json;
 using Xamarin.Forms;

@@ -1,4 +1,4 @@
-using RentaNia.ViewModels.SubViewModels;
+using ViewModels.SubViewModels;
 using Elteza.Metrics.Common;
 using MvvmCross;
 using MvvmCross.Logging;

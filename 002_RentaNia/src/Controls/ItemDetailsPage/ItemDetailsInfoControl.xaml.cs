@@ -1,6 +1,6 @@
 using System;
 using System.Threading.Tasks;
-using RentaNia.ViewModels.SubViewModels.ItemDetailsViewModels;
+using ViewModels.SubViewModels.ItemDetailsViewModels;
 using MvvmCross;
 using MvvmCross.Logging;
 using Rg.Plugins.Popup.Extensions;
