@@ -47,26 +47,32 @@ namespace MvvmCross.Navigation
 
         public async Task<bool> Navigate<TViewModel>() where TViewModel : IMvxViewModel
         {
-            var viewModel = await Load<TViewModel>(null);
-            return await Show(viewModel, typeof(TViewModel), null);
+            var (viewModel, initialize) = Load<TViewModel>(null);
+            var shown = await Show(viewModel, typeof(TViewModel), null);
+            await initialize;
+            return shown;
         }
 
         public async Task<bool> Navigate<TViewModel, TParameter>(TParameter param) where TViewModel : IMvxViewModel<TParameter>
         {
-            var viewModel = await Load<TViewModel>(vm => vm.Prepare(param));
-            return await Show(viewModel, typeof(TViewModel), param);
+            var (viewModel, initialize) = Load<TViewModel>(vm => vm.Prepare(param));
+            var shown = await Show(viewModel, typeof(TViewModel), param);
+            await initialize;
+            return shown;
         }
 
         // Completes when the shown view model is closed; a plain Close gives default(TResult).
         public async Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param) where TViewModel : IMvxViewModel<TParameter, TResult>
         {
             var closed = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
-            var viewModel = await Load<TViewModel>(vm =>
+            var (viewModel, initialize) = Load<TViewModel>(vm =>
             {
                 vm.CloseCompletionSource = closed;
                 vm.Prepare(param);
             });
-            if (!await Show(viewModel, typeof(TViewModel), param))
+            var shown = await Show(viewModel, typeof(TViewModel), param);
+            await initialize;
+            if (!shown)
                 return default;
             return await closed.Task is TResult result ? result : default;
         }
@@ -98,12 +104,18 @@ namespace MvvmCross.Navigation
             return closed;
         }
 
-        // Constructor injection through the container, then Prepare(), Prepare(parameter), Initialize().
-        private async Task<TViewModel> Load<TViewModel>(Action<TViewModel> prepareWithParameter) where TViewModel : IMvxViewModel
+        // Constructor injection through the container, then Prepare(), Prepare(parameter), and Initialize()
+        // started: as in MvvmCross, the view is shown while Initialize runs, and Navigate ends when both have.
+        private (TViewModel, Task) Load<TViewModel>(Action<TViewModel> prepareWithParameter) where TViewModel : IMvxViewModel
         {
             var viewModel = (TViewModel)ioCProvider.IoCConstruct(typeof(TViewModel));
             viewModel.Prepare();
             prepareWithParameter?.Invoke(viewModel);
+            return (viewModel, Initialize(viewModel));
+        }
+
+        private async Task Initialize(IMvxViewModel viewModel)
+        {
             try
             {
                 await viewModel.Initialize();
@@ -112,9 +124,8 @@ namespace MvvmCross.Navigation
             {
                 // As in MvvmCross, a failed Initialize is reported and the view model is still shown.
                 if (ioCProvider.TryResolve<IMvxLog>(out var log))
-                    log.ErrorException($"{typeof(TViewModel).Name}.Initialize failed", e);
+                    log.ErrorException($"{viewModel.GetType().Name}.Initialize failed", e);
             }
-            return viewModel;
         }
 
         private async Task<bool> Show(IMvxViewModel viewModel, Type viewModelType, object parameter)

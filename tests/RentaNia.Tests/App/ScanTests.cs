@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
+using DataAccess.Database.Repositories;
 using Elteza.Metrics.Common;
 using MvvmCross;
 using MvvmCross.Logging;
 using RentaNia.Controls;
+using RentaNia.Controls.ItemDetailsPage;
 using RentaNia.Tests.Networking;
+using RentaNia.Tests.ViewModels;
+using RentaNia.Views;
+using Xamarin.Forms;
 using Xunit;
 
 namespace RentaNia.Tests.App;
@@ -24,7 +30,11 @@ public class RecordingMetrics : IMetrics
     public Task TrackEventAsync(string eventName, Dictionary<string, string> properties = null) { TrackEvent(eventName, properties); return Task.CompletedTask; }
 }
 
-/// <summary>The code scanner: the decoder's licence refuses, the control reports it and goes on.</summary>
+/// <summary>
+/// The code scanner: the decoder's licence refuses, the control reports it and goes on. The decoder
+/// here decodes nothing, so a scanned code is handed to the scan pages' control as its decode
+/// handler does: through the control's bound command.
+/// </summary>
 [Collection(ServerCollection.Name)]
 public class ScanTests
 {
@@ -48,5 +58,32 @@ public class ScanTests
         scanner.OnAppearing();
         scanner.OnDisappearing();
         Assert.Empty(metrics.Errors);
+    }
+
+    [Fact]
+    public async Task AQrCodeScannedForAnItemIsStoredWithItAndSearchingByQrFindsIt()
+    {
+        const string code = "AB12CD34EF56";
+        var (app, items) = await FormsApp.RoomAsync();
+        var details = await app.OpenItemAsync(items, 181);
+        FormsApp.Tap(FormsApp.Find<TabButton>(details, "btnQrCodeTab").Content);
+        FormsApp.Tap(FormsApp.Descendants(FormsApp.Find<ItemDetailsQrCodeControl>(details, "pgItemDetailsQrCode")).OfType<Button>().Single());
+
+        var scan = await app.ShownAsync<AddQrCodePage>(details);
+        await scan.FindByName<ScanCodeControl>("scanQrCodeControl").QrCodeScannedCommand.ExecuteAsync("http://quasadex-dm.elteza.com/qrc/" + code);
+        var qr = details.ViewModel.ItemDetailsQrCodeViewModel;
+        await ViewModelApp.Until(() => app.CurrentPage == details && qr.QrCode == code && qr.QrCodeError == string.Empty && !qr.IsBusy, "the item's QR code, checked");
+
+        await app.SaveOfflineAsync(details);
+        var stored = await app.App.Ioc.Resolve<IPenetrationRepository>().GetPenetrationFullById(181, "pen-181");
+        Assert.Equal(code, stored.QrCode);
+
+        // The items page's QR button: the code scanned there opens the items that carry it.
+        ((IMenuItemController)items.ToolbarItems.Single(t => ((FileImageSource)t.IconImageSource).File == "ic_qrcode.png")).Activate();
+        var search = await app.ShownAsync<QrCodePage>(items);
+        await search.FindByName<ScanCodeControl>("scanQrCodeControl").QrCodeScannedCommand.ExecuteAsync("http://quasadex-dm.elteza.com/qrc/" + code);
+        var found = (await app.ShownAsync<SearchByQrPage>(search)).ViewModel;
+        await ViewModelApp.Until(() => found.Items?.Any() == true, "the items found by QR code");
+        Assert.Equal("pen-181", Assert.Single(found.Items).ItemSearchResult.LocalUniqueId);
     }
 }

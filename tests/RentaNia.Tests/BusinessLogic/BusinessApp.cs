@@ -17,7 +17,7 @@ using MvvmCross.Plugin.ResxLocalization;
 
 namespace RentaNia.Tests.BusinessLogic;
 
-/// <summary>What Android's LocalStorageHelper gives: data in one temp folder, backups in another.</summary>
+/// <summary>What Android's LocalStorageHelper gives: data in one temp folder, backups in another, the logs folder kept by a wipe.</summary>
 public class FolderStorageHelper : LocalStorageHelperBase
 {
     private readonly string backupFolder;
@@ -27,6 +27,7 @@ public class FolderStorageHelper : LocalStorageHelperBase
         FileFolderPath = TestEnvironment.NewFolder();
         DatabasePath = Path.Combine(FileFolderPath, DatabaseFileName);
         backupFolder = TestEnvironment.NewFolder();
+        RestrictedFolders = new List<string> { "_logs" };
     }
 
     public override string BackupFilePath => Path.Combine(backupFolder, GetBackupFileName());

@@ -22,6 +22,9 @@ using RentaNia.Tests.BusinessLogic;
 using RentaNia.Tests.Networking;
 using RentaNia.Tests.SyncMachine;
 using ViewModels;
+using ViewModels.SectionRows;
+using ViewModels.SubViewModels.ItemDetailsViewModels;
+using ViewModels.SubViewModels.ItemsViewModel;
 using Xunit;
 
 namespace RentaNia.Tests.ViewModels;
@@ -86,6 +89,7 @@ public class SameMedia : IResetMediaService
 /// </summary>
 public sealed class ViewModelApp
 {
+    public const long NorthTower = 101;
     private readonly bool surveyDue;
 
     private ViewModelApp(IMvxIoCProvider ioc, bool surveyDue)
@@ -204,6 +208,74 @@ public sealed class ViewModelApp
     }
 
     public TViewModel Top<TViewModel>() => Assert.IsType<TViewModel>(Navigation.TopViewModel);
+
+    /// <summary>North Tower downloaded and selected on the projects page: its first hierarchy list, shown.</summary>
+    public static async Task<(ViewModelApp, HierarchyValueListPageViewModel)> HierarchyAsync()
+    {
+        var (app, projects) = await DownloadedAsync(NorthTower);
+        await projects.ProjectSelectedCommand.ExecuteAsync(projects.DownloadedProjects.Single(p => p.ProjectId == NorthTower));
+        return (app, await Shown(app.Top<HierarchyValueListPageViewModel>()));
+    }
+
+    /// <summary>The items page of Room 101 (Tower A, Level 1), reached through the hierarchy lists and loaded.</summary>
+    public static async Task<(ViewModelApp, ItemsPageViewModel)> RoomAsync(Func<ViewModelApp, Task> beforeOpening = null)
+    {
+        var (app, list) = await HierarchyAsync();
+        if (beforeOpening != null)
+            await beforeOpening(app);
+        list = await Shown(await app.SelectAsync<HierarchyValueListPageViewModel>(list, "Tower A"));
+        list = await Shown(await app.SelectAsync<HierarchyValueListPageViewModel>(list, "Level 1"));
+        return (app, await Loaded(await app.SelectAsync<ItemsPageViewModel>(list, "Room 101")));
+    }
+
+    /// <summary>Taps the value titled so on a hierarchy list and returns the page that opens.</summary>
+    public async Task<TViewModel> SelectAsync<TViewModel>(HierarchyValueListPageViewModel list, string title)
+    {
+        await list.HierarchySelectedCommand.ExecuteAsync(list.HierarchyValues.Single(v => v.Title == title));
+        return Top<TViewModel>();
+    }
+
+    /// <summary>Taps the item with this id on the items page's list and returns the item details page.</summary>
+    public async Task<ItemDetailsPageViewModel> OpenItemAsync(ItemsPageViewModel page, long id)
+    {
+        var list = List(page);
+        await list.CurrentItemSelectedCommand.ExecuteAsync(list.CurrentItems.Single(i => i.PenetrationInfo.Id == id));
+        return Top<ItemDetailsPageViewModel>();
+    }
+
+    /// <summary>Taps the items page's add button and returns the new item's details page.</summary>
+    public async Task<ItemDetailsPageViewModel> NewItemAsync(ItemsPageViewModel page)
+    {
+        await List(page).AddItemCommand.ExecuteAsync();
+        return Top<ItemDetailsPageViewModel>();
+    }
+
+    public static ICellViewModel Cell(ItemDetailsPageViewModel details, string title)
+        => Assert.Single(((ItemDetailsInfoViewModel)details.ItemDetailsInfoViewModel).Cells, c => c.Title == title);
+
+    /// <summary>What the info tab's row titled so shows on its right.</summary>
+    public static string Detail(ItemDetailsPageViewModel details, string title) => Cell(details, title) switch
+    {
+        TextWithActionCellViewModel cell => cell.Detail,
+        TextCellViewModel cell => cell.Detail,
+        RemovableTextCellViewModel cell => cell.Detail,
+        _ => null
+    };
+
+    public static ItemsListSectionViewModel List(ItemsPageViewModel page) => Assert.IsType<ItemsListSectionViewModel>(page.ItemsListSectionViewModel);
+
+    public static async Task<HierarchyValueListPageViewModel> Shown(HierarchyValueListPageViewModel list)
+    {
+        await Until(() => list.HierarchyValues.Any(), "the hierarchy values");
+        return list;
+    }
+
+    /// <summary>Waits for what the items page loads as it appears: categories, items, floor plans.</summary>
+    public static async Task<ItemsPageViewModel> Loaded(ItemsPageViewModel items)
+    {
+        await Until(() => items.FloorPlanTabTitle != null && !items.IsLoaderVisible, "the items page to load");
+        return items;
+    }
 
     public async Task<TViewModel> OpenAsync<TViewModel>() where TViewModel : IMvxViewModel
     {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using Newtonsoft.Json;
 using RentaNia.Extensions.WebView.Enumerations;
+using RentaNia.Extensions.WebView.Models;
 using Xamarin.Forms;
 
 namespace RentaNia.Extensions.WebView
@@ -84,6 +86,13 @@ namespace RentaNia.Extensions.WebView
             {
                 action(data);
             }
+        }
+
+        // What the page's script sends through the renderer's bridge: an ActionEvent naming the callback, as JSON.
+        public void HandleScriptReceived(string data)
+        {
+            var actionEvent = JsonConvert.DeserializeObject<ActionEvent>(data);
+            HandleScriptCall(actionEvent.Action, actionEvent.Data);
         }
     }
 }

@@ -72,8 +72,8 @@ namespace RentaNia.Helpers.TiledFloorPlanHelpers
                     }
                 }
 
-                var newPoint = SphericalMercator.ToLonLat(newX, newY);
-                return new Mapsui.UI.Forms.Position(newPoint.X, newPoint.Y);
+                var newPoint = SphericalMercator.ToLonLat(newY, newX);
+                return new Mapsui.UI.Forms.Position(newPoint.Y, newPoint.X);
             }
 
             return new Mapsui.UI.Forms.Position();
