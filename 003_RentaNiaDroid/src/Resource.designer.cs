@@ -7,6 +7,153 @@ namespace RentaNia.Droid
 	/// </summary>
 	public partial class Resource
 	{
+		public partial class Color
+		{
+			
+			// aapt resource value: 0x7f050000
+			public const int lightBlue = 2131034112;
+			
+			static Color()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color()
+			{
+			}
+		}
+		
+		public partial class Drawable
+		{
+			
+			// aapt resource value: 0x7f070000
+			public const int flash = 2131165184;
+			
+			// aapt resource value: 0x7f070001
+			public const int ic_arrow_back = 2131165185;
+			
+			// aapt resource value: 0x7f070002
+			public const int ic_password_hidden = 2131165186;
+			
+			// aapt resource value: 0x7f070003
+			public const int ic_password_visible = 2131165187;
+			
+			// aapt resource value: 0x7f070004
+			public const int magnifier_small_gray = 2131165188;
+			
+			// aapt resource value: 0x7f070005
+			public const int no_flash = 2131165189;
+			
+			// aapt resource value: 0x7f070006
+			public const int x_black = 2131165190;
+			
+			static Drawable()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable()
+			{
+			}
+		}
+		
+		public partial class Id
+		{
+			
+			// aapt resource value: 0x7f090000
+			public const int backButton = 2131296256;
+			
+			// aapt resource value: 0x7f090001
+			public const int galleryButton = 2131296257;
+			
+			// aapt resource value: 0x7f090002
+			public const int snackbar_text = 2131296258;
+			
+			// aapt resource value: 0x7f090003
+			public const int takePhotoButton = 2131296259;
+			
+			// aapt resource value: 0x7f090004
+			public const int texture = 2131296260;
+			
+			// aapt resource value: 0x7f090005
+			public const int toggleCameraButton = 2131296261;
+			
+			// aapt resource value: 0x7f090006
+			public const int toggleFlashButton = 2131296262;
+			
+			// aapt resource value: 0x7f090007
+			public const int toolbar = 2131296263;
+			
+			static Id()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id()
+			{
+			}
+		}
+		
+		public partial class Layout
+		{
+			
+			// aapt resource value: 0x7f0c0000
+			public const int Tabbar = 2131492864;
+			
+			// aapt resource value: 0x7f0c0001
+			public const int Toolbar = 2131492865;
+			
+			// aapt resource value: 0x7f0c0002
+			public const int takePhotoLayout = 2131492866;
+			
+			static Layout()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout()
+			{
+			}
+		}
+		
+		public partial class Mipmap
+		{
+			
+			// aapt resource value: 0x7f0d0000
+			public const int ic_eye_black_no_margin = 2131558400;
+			
+			// aapt resource value: 0x7f0d0001
+			public const int ic_eye_off_black_no_margin = 2131558401;
+			
+			static Mipmap()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Mipmap()
+			{
+			}
+		}
+		
+		public partial class Style
+		{
+			
+			// aapt resource value: 0x7f100000
+			public const int MainTheme = 2131755008;
+			
+			// aapt resource value: 0x7f100001
+			public const int TextAppearance_App_Hint = 2131755009;
+			
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
+			{
+			}
+		}
+		
 		public partial class Styleable
 		{
 			static Styleable()

@@ -1,7 +1,9 @@
-// Stands in for Xamarin.Forms.Platform.Android's Forms.Init(Context, Bundle[, Assembly]) and the Export* attributes it registers.
+// Stands in for Xamarin.Forms.Platform.Android's Forms.Init(Context, Bundle[, Assembly]), its platform services' main thread (the main
+// looper) and the Export* attributes it registers.
 using System;
 using System.Reflection;
 using Xamarin.Forms.Internals;
+using Xamarin.Forms.Platform.Headless;
 
 namespace Xamarin.Forms
 {
@@ -19,6 +21,8 @@ namespace Xamarin.Forms
         {
             Context = activity;
             Init();
+            if (!(Device.PlatformServices is AndroidPlatformServices))
+                Device.PlatformServices = new AndroidPlatformServices();
             lock (gate)
             {
                 if (handlersRegistered)
@@ -26,6 +30,22 @@ namespace Xamarin.Forms
                 Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute), typeof(ExportCellAttribute), typeof(ExportImageSourceHandlerAttribute), typeof(ExportFontAttribute) });
                 handlersRegistered = true;
             }
+        }
+    }
+
+    // The headless services with Android's main thread: on the main looper's thread, Device.BeginInvokeOnMainThread posts the action
+    // to the looper, so it runs after the work in hand, as on a phone. From any other thread it runs at once, as headless: nothing
+    // pumps the stand-in's looper but Instrumentation.
+    internal sealed class AndroidPlatformServices : HeadlessPlatformServices
+    {
+        private readonly Android.OS.Handler handler = new Android.OS.Handler(Android.OS.Looper.MainLooper);
+
+        public override void BeginInvokeOnMainThread(Action action)
+        {
+            if (Android.OS.Looper.MyLooper() == Android.OS.Looper.MainLooper)
+                handler.Post(action);
+            else
+                action();
         }
     }
 

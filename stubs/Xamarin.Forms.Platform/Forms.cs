@@ -8,7 +8,8 @@ namespace Xamarin.Forms
 {
     // Init makes Application, pages, XAML, styles, bindings and navigation work without a device.
     // The "main thread" is whichever thread calls: Device.BeginInvokeOnMainThread runs its action at
-    // once, so work handed to it is done when the call returns (deterministic for tests).
+    // once, so work handed to it is done when the call returns (deterministic for tests). The Android start (AndroidStart.cs) posts it
+    // to the main looper instead when called on the looper's thread.
     public static partial class Forms
     {
         private static readonly object gate = new object();

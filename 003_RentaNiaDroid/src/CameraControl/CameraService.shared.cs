@@ -10,7 +10,6 @@ using Android.Graphics;
 using Android.Hardware;
 using Android.Util;
 using Android.Views;
-using RentaNia.CameraControl;
 using RentaNia.Droid.CameraControl;
 using RentaNia.Droid.CameraControl.LegacyCamera;
 using CrossCutting.Interfaces;
@@ -256,7 +255,7 @@ namespace RentaNia.Droid.CameraControl
         /// </summary>
         public void ConfigureTransform(Activity activity, CameraOrientationInfo currentRotation)
         {
-            var surfaceOrientation = currentRotation.Rotation.GetReverseSurfaceOrientation();
+            var surfaceOrientation = CameraOrientationHelper.GetReverseSurfaceOrientation(currentRotation.Rotation);
             var rotationDegrees = (int)surfaceOrientation * 90;
 
             Matrix matrix = new Matrix();

@@ -11,7 +11,7 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Math = System.Math;
 
-[assembly: ResolutionGroupName("RentaNia")]
+[assembly: ResolutionGroupName("DocuManager")]
 [assembly: ExportEffect(typeof(ButtonShadowEffect), "ButtonShadowEffect")]
 
 

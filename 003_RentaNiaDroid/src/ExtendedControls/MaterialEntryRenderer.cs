@@ -494,7 +494,7 @@ namespace RentaNia.Droid.ExtendedControls
         /// </summary>
         private void SetFontAttributesSizeAndFamily()
         {
-            this.EditText.Typeface = this.Control.Typeface = this.Element.ToTypeface();
+            this.EditText.Typeface = this.Control.Typeface = Xamarin.Forms.Font.OfSize(this.Element.FontFamily, this.Element.FontSize).WithAttributes(this.Element.FontAttributes).ToTypeface();
             this.EditText.SetTextSize(Android.Util.ComplexUnitType.Sp, (float)this.Element.FontSize);
         }
 

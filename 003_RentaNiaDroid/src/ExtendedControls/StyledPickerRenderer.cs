@@ -12,6 +12,7 @@ using Xamarin.Forms.Platform.Android;
 using Xamarin.Forms.Platform.Android.AppCompat;
 using Color = Xamarin.Forms.Color;
 using TextChangedEventArgs = Android.Text.TextChangedEventArgs;
+using Rect = Android.Graphics.Rect;
 
 [assembly: ExportRenderer(typeof(StyledPicker), typeof(StyledPickerRenderer))]
 

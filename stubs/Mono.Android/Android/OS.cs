@@ -122,7 +122,13 @@ namespace Android.OS
             }
         }
 
+        [ThreadStatic]
+        private static Looper current;
+
         public static Looper MainLooper { get; } = new Looper(true);
+
+        // The looper whose work the calling thread is running (the main looper's while Instrumentation pumps it), else null.
+        public static Looper MyLooper() => current;
 
         internal static Looper NewBackground() => new Looper(false);
 
@@ -143,13 +149,16 @@ namespace Android.OS
         internal void Run(Action action)
         {
             var previous = System.Threading.SynchronizationContext.Current;
+            var previousLooper = current;
             System.Threading.SynchronizationContext.SetSynchronizationContext(SynchronizationContext);
+            current = this;
             try
             {
                 action();
             }
             finally
             {
+                current = previousLooper;
                 System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
             }
         }

@@ -518,6 +518,15 @@ namespace Android.Webkit
         }
 
         public WebSettings Settings { get; } = new WebSettings();
+
+        // No page runs here, so there is no script to call the app and nothing for a chrome client to show.
+        public void SetWebChromeClient(WebChromeClient client)
+        {
+        }
+
+        public void AddJavascriptInterface(Java.Lang.Object @object, string name)
+        {
+        }
     }
 
     public class WebChromeClient : Java.Lang.Object

@@ -23,7 +23,7 @@ namespace Xamarin.Forms.Platform.Headless
 
         public OSAppTheme RequestedTheme => OSAppTheme.Light;
 
-        public void BeginInvokeOnMainThread(Action action) => action();
+        public virtual void BeginInvokeOnMainThread(Action action) => action();
 
         public Ticker CreateTicker() => new HeadlessTicker();
 

@@ -19,7 +19,6 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
     using RentaNia.Droid.CameraControl.Camera2Api.Listener;
     using RentaNia.Droid.Extensions;
     using RentaNia.Extensions;
-    using RentaNia.Services;
     using Java.Util.Concurrent;
     using MvvmCross.Commands;
     using MvvmCross.Logging;
