@@ -250,17 +250,40 @@ public sealed class ViewModelApp
         return Top<ItemDetailsPageViewModel>();
     }
 
+    /// <summary>An item of Room 101 stored on the device, not through its page: a test's starting data.</summary>
+    public async Task SaveItemAsync(string label, Action<PenetrationEntity> with = null)
+    {
+        var item = new PenetrationEntity
+        {
+            ProjectId = NorthTower, CategoryId = 1, PenetrationLabel = label, HierarchyLevelOneId = 141, HierarchyLevelTwoId = 142, HierarchyLevelThreeId = 143,
+            PenetrationAttributes = new List<PenetrationAttributeEntity>(), PenetrationAdditionalProducts = new List<PenetrationProductEntity>()
+        };
+        with?.Invoke(item);
+        await Ioc.Resolve<IPenetrationService>().SaveAsync(item);
+    }
+
+    /// <summary>Waits for an item of North Tower on the server that matches, as a sync leaves it.</summary>
+    public static Task UntilOnServer(ServerFixture server, Func<PenetrationEntity, bool> match, string what)
+        => Until(() => server.OnServer<PenetrationEntity>(NorthTower).Any(match), what);
+
+    /// <summary>A name no other test gives (the server keeps what every test sends), within an item label's 20 characters.</summary>
+    public static string Unique(string prefix) => $"{prefix} {Guid.NewGuid():N}".Substring(0, prefix.Length + 7);
+
+    /// <summary>A QR code no other test gives: twelve letters and digits, as the app's codes are.</summary>
+    public static string UniqueQrCode() => Guid.NewGuid().ToString("N").Substring(0, 12).ToUpper();
+
+    /// <summary>What the camera reads off one of the app's QR labels: its address followed by the code.</summary>
+    public string QrLabel(string code) => Ioc.Resolve<IQrCodeService>().QrCodeUrl + code;
+
     public static ICellViewModel Cell(ItemDetailsPageViewModel details, string title)
         => Assert.Single(((ItemDetailsInfoViewModel)details.ItemDetailsInfoViewModel).Cells, c => c.Title == title);
 
     /// <summary>What the info tab's row titled so shows on its right.</summary>
-    public static string Detail(ItemDetailsPageViewModel details, string title) => Cell(details, title) switch
+    public static string Detail(ItemDetailsPageViewModel details, string title)
     {
-        TextWithActionCellViewModel cell => cell.Detail,
-        TextCellViewModel cell => cell.Detail,
-        RemovableTextCellViewModel cell => cell.Detail,
-        _ => null
-    };
+        var cell = Cell(details, title);
+        return (string)cell.GetType().GetProperty("Detail")?.GetValue(cell);
+    }
 
     public static ItemsListSectionViewModel List(ItemsPageViewModel page) => Assert.IsType<ItemsListSectionViewModel>(page.ItemsListSectionViewModel);
 
