@@ -1,6 +1,8 @@
 // Stands in for Xamarin.Forms.Platform.Android's renderer bases: a renderer is a view group that takes an element (SetElement), raises
-// OnElementChanged, follows the element's PropertyChanged and focus requests, and holds its native control as its child.
+// OnElementChanged, follows the element's PropertyChanged, bounds and focus requests, holds its native control as its child and, as
+// Forms' packager does, its child elements' renderers; the element's effects are attached to it.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading;
 using System.Threading.Tasks;
@@ -37,15 +39,25 @@ namespace Xamarin.Forms.Platform.Android
 
     public abstract class PlatformEffect : PlatformEffect<global::Android.Views.ViewGroup, AView>
     {
+        // Forms sets these through its internal setters, as here.
+        internal void SetContainer(global::Android.Views.ViewGroup container) => typeof(PlatformEffect<global::Android.Views.ViewGroup, AView>).GetProperty(nameof(Container)).SetValue(this, container);
+
+        internal void SetControl(AView control) => typeof(PlatformEffect<global::Android.Views.ViewGroup, AView>).GetProperty(nameof(Control)).SetValue(this, control);
     }
 
-    public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IRegisterable where TElement : VisualElement
+    public class VisualElementRenderer<TElement> : global::Android.Views.ViewGroup, IVisualElementRenderer, IEffectControlProvider where TElement : VisualElement
     {
+        private readonly List<IVisualElementRenderer> childRenderers = new List<IVisualElementRenderer>();
+
         protected VisualElementRenderer(Context context) : base(context)
         {
         }
 
         public TElement Element { get; private set; }
+
+        VisualElement IVisualElementRenderer.Element => Element;
+
+        public AView View => this;
 
         public global::Android.Views.ViewGroup ViewGroup => this;
 
@@ -55,22 +67,103 @@ namespace Xamarin.Forms.Platform.Android
 
         public event EventHandler<PropertyChangedEventArgs> ElementPropertyChanged;
 
+        void IVisualElementRenderer.SetElement(VisualElement element) => SetElement((TElement)element);
+
         public void SetElement(TElement element)
         {
             var oldElement = Element;
             if (oldElement != null)
-                oldElement.PropertyChanged -= OnElementPropertyChangedHandler;
+                Unhook(oldElement);
             Element = element;
             if (element != null)
                 element.PropertyChanged += OnElementPropertyChangedHandler;
             OnElementChanged(new ElementChangedEventArgs<TElement>(oldElement, element));
+            if (element == null)
+                return;
+            if (AutoPackage)
+            {
+                foreach (var child in ((IElementController)element).LogicalChildren)
+                    OnChildAdded(element, new ElementEventArgs(child));
+                element.ChildAdded += OnChildAdded;
+                element.ChildRemoved += OnChildRemoved;
+            }
+            ((IElementController)element).EffectControlProvider = this;
+            UpdateLayout();
+        }
+
+        void IEffectControlProvider.RegisterEffect(Effect effect)
+        {
+            if (effect is PlatformEffect platformEffect)
+                OnRegisterEffect(platformEffect);
+        }
+
+        protected virtual void OnRegisterEffect(PlatformEffect effect) => effect.SetContainer(this);
+
+        // A child element gets its renderer when it comes, and loses it when it goes.
+        private void OnChildAdded(object sender, ElementEventArgs e)
+        {
+            if (e.Element is VisualElement child && Platform.GetRenderer(child) == null)
+            {
+                var renderer = Platform.CreateRendererWithContext(child, Context);
+                childRenderers.Add(renderer);
+                AddView(renderer.View);
+            }
+        }
+
+        private void OnChildRemoved(object sender, ElementEventArgs e)
+        {
+            if (e.Element is VisualElement child && Platform.GetRenderer(child) is IVisualElementRenderer renderer && childRenderers.Remove(renderer))
+            {
+                RemoveView(renderer.View);
+                renderer.Dispose();
+            }
+        }
+
+        private void Unhook(TElement element)
+        {
+            element.PropertyChanged -= OnElementPropertyChangedHandler;
+            element.ChildAdded -= OnChildAdded;
+            element.ChildRemoved -= OnChildRemoved;
+            foreach (var renderer in childRenderers)
+            {
+                RemoveView(renderer.View);
+                renderer.Dispose();
+            }
+            childRenderers.Clear();
+            ((IElementController)element).EffectControlProvider = null;
+            Platform.SetRenderer(element, null);
+        }
+
+        // The native view takes the element's bounds, in pixels, as Forms' tracker gives them.
+        private void UpdateLayout()
+        {
+            var element = Element;
+            if (element == null || element.Width < 0 || element.Height < 0)
+                return;
+            Layout((int)Context.ToPixels(element.X), (int)Context.ToPixels(element.Y), (int)Context.ToPixels(element.X + element.Width), (int)Context.ToPixels(element.Y + element.Height));
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Element != null)
+            {
+                Unhook(Element);
+                Element = null;
+            }
+            base.Dispose(disposing);
         }
 
         protected virtual void OnElementChanged(ElementChangedEventArgs<TElement> e) => ElementChanged?.Invoke(this, e);
 
         protected virtual void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e) => ElementPropertyChanged?.Invoke(this, e);
 
-        private void OnElementPropertyChangedHandler(object sender, PropertyChangedEventArgs e) => OnElementPropertyChanged(sender, e);
+        private void OnElementPropertyChangedHandler(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == VisualElement.XProperty.PropertyName || e.PropertyName == VisualElement.YProperty.PropertyName
+                || e.PropertyName == VisualElement.WidthProperty.PropertyName || e.PropertyName == VisualElement.HeightProperty.PropertyName)
+                UpdateLayout();
+            OnElementPropertyChanged(sender, e);
+        }
     }
 
     public class ViewRenderer<TView, TNativeView> : VisualElementRenderer<TView> where TView : View where TNativeView : AView
@@ -106,6 +199,21 @@ namespace Xamarin.Forms.Platform.Android
             if (e.NewElement != null)
                 e.NewElement.FocusChangeRequested += OnFocusChangeRequested;
             base.OnElementChanged(e);
+        }
+
+        protected override void OnRegisterEffect(PlatformEffect effect)
+        {
+            base.OnRegisterEffect(effect);
+            effect.SetControl(Control);
+        }
+
+        // The native control fills the renderer.
+        protected override void OnLayout(bool changed, int l, int t, int r, int b)
+        {
+            if (Control == null)
+                return;
+            Control.Measure(MeasureSpec.MakeMeasureSpec(r - l, global::Android.Views.MeasureSpecMode.Exactly), MeasureSpec.MakeMeasureSpec(b - t, global::Android.Views.MeasureSpecMode.Exactly));
+            Control.Layout(0, 0, r - l, b - t);
         }
 
         protected virtual void OnFocusChangeRequested(object sender, VisualElement.FocusRequestArgs e)
@@ -394,10 +502,20 @@ namespace Xamarin.Forms.Platform.Android.AppCompat
         protected override EditText CreateNativeControl() => new EditText(Context);
     }
 
+    // Holds the renderers of the pages on the stack (the packager's), under the toolbar that the activity's ToolbarResource names.
     public class NavigationPageRenderer : VisualElementRenderer<NavigationPage>
     {
+        private AView toolbar;
+
         public NavigationPageRenderer(Context context) : base(context)
         {
+        }
+
+        protected override void OnElementChanged(ElementChangedEventArgs<NavigationPage> e)
+        {
+            if (e.NewElement != null && toolbar == null && FormsAppCompatActivity.ToolbarResource != 0)
+                AddView(toolbar = global::Android.Views.LayoutInflater.From(Context).Inflate(FormsAppCompatActivity.ToolbarResource, null));
+            base.OnElementChanged(e);
         }
     }
 }

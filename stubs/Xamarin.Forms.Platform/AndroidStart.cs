@@ -8,7 +8,7 @@ using Xamarin.Forms.Platform.Headless;
 namespace Xamarin.Forms
 {
     // The Android start: the headless platform start, then, as Forms.Init does on a phone, the renderers, cells, image source
-    // handlers and fonts that the loaded assemblies export (nothing creates renderers here; the registrations can be looked up).
+    // handlers and fonts that the loaded assemblies export (Xamarin.Forms.Platform.Android's Platform creates renderers from them).
     public static partial class Forms
     {
         private static bool handlersRegistered;

@@ -105,6 +105,13 @@ namespace Android.App
         {
         }
 
+        public virtual void SetContentView(View view)
+        {
+            var content = (ViewGroup)Window.DecorView;
+            content.RemoveAllViews();
+            content.AddView(view);
+        }
+
         public virtual void OnBackPressed() => Finish();
 
         public virtual void OnConfigurationChanged(Configuration newConfig)

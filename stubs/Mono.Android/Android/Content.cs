@@ -265,6 +265,13 @@ namespace Android.Content.Res
 
         // No compiled resources here: every name is unknown (0), as for a missing resource.
         public int GetIdentifier(string name, string defType, string defPackage) => 0;
+
+        public class NotFoundException : Android.Util.AndroidException
+        {
+            public NotFoundException(string message) : base(message)
+            {
+            }
+        }
     }
 
     public class ColorStateList : Java.Lang.Object
@@ -282,5 +289,34 @@ namespace Android.Content.Res
         public int DefaultColor => Colors.Length > 0 ? Colors[Colors.Length - 1] : 0;
 
         public static ColorStateList ValueOf(Android.Graphics.Color color) => new ColorStateList(new[] { Array.Empty<int>() }, new int[] { color });
+    }
+}
+
+namespace Android.Runtime
+{
+    // Names the app's Resource class (as the generated Resource.designer.cs does); the runtime finds the app's resources through it.
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ResourceDesignerAttribute : Attribute
+    {
+        public ResourceDesignerAttribute(string fullName) => FullName = fullName;
+
+        public string FullName { get; }
+
+        public bool IsApplication { get; set; }
+
+        // The application's Resource class, from the loaded assemblies.
+        internal static Type Application
+            => AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                .Select(a => (Assembly: a, Designer: (ResourceDesignerAttribute)GetCustomAttribute(a, typeof(ResourceDesignerAttribute))))
+                .Where(x => x.Designer?.IsApplication == true).Select(x => x.Assembly.GetType(x.Designer.FullName)).FirstOrDefault(t => t != null)
+                ?? throw new InvalidOperationException("No application Resource class is loaded");
+
+        // The name of a resource id of a kind (Layout, Id...) in the app's Resource class, or null.
+        internal static string NameOf(string kind, int id)
+            => Application.GetNestedType(kind)?.GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue() == id)?.Name;
+
+        internal static int ValueOf(string kind, string name)
+            => (int)(Application.GetNestedType(kind)?.GetField(name)?.GetRawConstantValue()
+                ?? throw new Android.Content.Res.Resources.NotFoundException($"No resource {kind}.{name}"));
     }
 }

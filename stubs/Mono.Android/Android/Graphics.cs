@@ -286,6 +286,17 @@ namespace Android.Graphics
 
         public Task<bool> CompressAsync(CompressFormat format, int quality, Stream stream) => Task.Run(() => Compress(format, quality, stream));
 
+        // What the camera stand-in captures: a blank (white) frame as a JPEG.
+        internal static byte[] BlankJpeg(int width, int height)
+        {
+            using (var bitmap = new SKBitmap(width, height))
+            {
+                bitmap.Erase(SKColors.White);
+                using (var data = bitmap.Encode(SKEncodedImageFormat.Jpeg, 90))
+                    return data.ToArray();
+            }
+        }
+
         public void Recycle()
         {
             Native?.Dispose();

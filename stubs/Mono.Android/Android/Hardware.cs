@@ -1,5 +1,6 @@
 // Stands in for Mono.Android's Android.Hardware (legacy Camera), Android.Hardware.Camera2 (+ .Params) and Android.Media (ImageReader,
-// Image, ExifInterface): this machine has no camera, so opening one fails as on a device without it; the rest is inert.
+// Image, ExifInterface), and for the phone's camera, a device: one back camera (id 0, no front camera) that opens, previews and
+// captures through either API; what it captures is a blank frame, of the size and format the code asked for (a JPEG).
 using System;
 using System.Collections.Generic;
 using Android.Graphics;
@@ -15,26 +16,40 @@ namespace Android.Hardware
         Front = 1
     }
 
+    // The legacy API: callbacks come on the looper of the thread that opened the camera (else the main one), as on Android.
     public class Camera : Java.Lang.Object
     {
+        private readonly Handler handler = new Handler(Looper.MyLooper() ?? Looper.MainLooper);
+        private Parameters parameters = new Parameters();
+
         private Camera()
         {
         }
 
-        public static int NumberOfCameras => 0;
+        public static int NumberOfCameras => 1;
 
-        public static Camera Open(int cameraId) => throw new Java.Lang.RuntimeException("Fail to connect to camera service");
+        public static Camera Open(int cameraId) => cameraId == 0 ? new Camera() : throw new Java.Lang.RuntimeException("Fail to connect to camera service");
 
-        public Parameters GetParameters() => new Parameters();
-        public void SetParameters(Parameters @params) { }
+        public Parameters GetParameters() => parameters;
+        public void SetParameters(Parameters @params) => parameters = @params;
         public void SetDisplayOrientation(int degrees) { }
         public void SetPreviewTexture(SurfaceTexture surfaceTexture) { }
         public void StartPreview() { }
         public void StopPreview() { }
         public void Lock() { }
         public void Release() { }
-        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg) { }
-        public void AutoFocus(IAutoFocusCallback cb) { }
+
+        public void TakePicture(IShutterCallback shutter, IPictureCallback raw, IPictureCallback jpeg)
+        {
+            var size = parameters.PictureSize;
+            handler.Post(() =>
+            {
+                shutter?.OnShutter();
+                jpeg?.OnPictureTaken(Bitmap.BlankJpeg(size.Width, size.Height), this);
+            });
+        }
+
+        public void AutoFocus(IAutoFocusCallback cb) => handler.Post(() => cb.OnAutoFocus(true, this));
         public void CancelAutoFocus() { }
 
         public interface IShutterCallback : IJavaObject
@@ -86,21 +101,22 @@ namespace Android.Hardware
             public const string FlashModeAuto = "auto";
             public const string FlashModeOff = "off";
 
-            public IList<string> SupportedFlashModes { get; } = new List<string>();
-            public IList<string> SupportedFocusModes { get; } = new List<string>();
-            public IList<Size> SupportedPreviewSizes { get; } = new List<Size>();
-            public IList<Size> SupportedPictureSizes { get; } = new List<Size>();
+            public IList<string> SupportedFlashModes { get; } = new List<string> { FlashModeAuto, FlashModeOff };
+            public IList<string> SupportedFocusModes { get; } = new List<string> { FocusModeAuto, FocusModeContinuousPicture, FocusModeMacro };
+            public IList<Size> SupportedPreviewSizes { get; } = new List<Size> { new Size(1920, 1080), new Size(1280, 720), new Size(640, 480) };
+            public IList<Size> SupportedPictureSizes { get; } = new List<Size> { new Size(4000, 3000), new Size(1920, 1080), new Size(1280, 960) };
             public IList<Area> FocusAreas { get; set; }
             public IList<Area> MeteringAreas { get; set; }
-            public int MaxNumFocusAreas { get; set; }
-            public int MaxZoom { get; set; }
+            public int MaxNumFocusAreas { get; set; } = 1;
+            public int MaxZoom { get; set; } = 40;
             public int Zoom { get; set; }
             public int JpegQuality { get; set; }
-            public string FlashMode { get; set; }
-            public string FocusMode { get; set; }
+            public string FlashMode { get; set; } = FlashModeOff;
+            public string FocusMode { get; set; } = FocusModeAuto;
+            internal Size PictureSize { get; private set; } = new Size(4000, 3000);
 
             public void SetPreviewSize(int width, int height) { }
-            public void SetPictureSize(int width, int height) { }
+            public void SetPictureSize(int width, int height) => PictureSize = new Size(width, height);
         }
     }
 }
@@ -140,21 +156,99 @@ namespace Android.Hardware.Camera2
         }
     }
 
-    // No camera here: there is no camera id, and asking for one fails.
+    // The phone's cameras: the back camera "0"; another id is no camera.
     public class CameraManager : Java.Lang.Object
     {
-        public string[] GetCameraIdList() => Array.Empty<string>();
+        public string[] GetCameraIdList() => new[] { "0" };
 
-        public CameraCharacteristics GetCameraCharacteristics(string cameraId) => throw new CameraAccessException($"No camera {cameraId}");
+        public CameraCharacteristics GetCameraCharacteristics(string cameraId)
+            => cameraId == "0" ? CameraCharacteristics.BackCamera : throw new CameraAccessException($"No camera {cameraId}");
 
-        public void OpenCamera(string cameraId, CameraDevice.StateCallback callback, Handler handler) => throw new CameraAccessException($"No camera {cameraId}");
+        public void OpenCamera(string cameraId, CameraDevice.StateCallback callback, Handler handler)
+        {
+            GetCameraCharacteristics(cameraId);
+            var camera = new BackCamera();
+            On(handler, () => callback.OnOpened(camera));
+        }
+
+        // Where a callback runs: on the handler given, else on the calling thread's looper (the main one if it has none).
+        internal static void On(Handler handler, Action action) => (handler ?? new Handler(Looper.MyLooper() ?? Looper.MainLooper)).Post(action);
+
+        // Once closed, the camera and its sessions capture nothing more and call back no more.
+        private sealed class BackCamera : CameraDevice
+        {
+            internal bool IsClosed { get; private set; }
+
+            public override void Close() => IsClosed = true;
+
+            public override CaptureRequest.Builder CreateCaptureRequest(CameraTemplate templateType) => new CaptureRequest.Builder();
+
+            public override void CreateCaptureSession(IList<Surface> outputs, CameraCaptureSession.StateCallback callback, Handler handler)
+            {
+                var session = new Session(this, outputs);
+                On(handler, () =>
+                {
+                    if (!IsClosed)
+                        callback.OnConfigured(session);
+                });
+            }
+        }
+
+        // A capture focuses at once (an autofocus trigger locks it) with the exposure settled, and puts a blank frame in each image
+        // reader it targets; repeating (preview) requests only feed the texture, so their results are not reported.
+        private sealed class Session : CameraCaptureSession
+        {
+            private readonly BackCamera camera;
+            private readonly IList<Surface> outputs;
+            private bool closed;
+            private int sequence;
+
+            public Session(BackCamera camera, IList<Surface> outputs)
+            {
+                this.camera = camera;
+                this.outputs = outputs;
+            }
+
+            private bool IsClosed => closed || camera.IsClosed;
+
+            public override int Capture(CaptureRequest request, CaptureCallback listener, Handler handler)
+            {
+                if (IsClosed)
+                    throw new CameraAccessException("The capture session is closed");
+                var trigger = request.Get(CaptureRequest.ControlAfTrigger);
+                var result = new TotalCaptureResult(trigger != null && (int)trigger == (int)ControlAFTrigger.Start ? ControlAFState.FocusedLocked : ControlAFState.Inactive, ControlAEState.Converged);
+                foreach (var target in request.Targets)
+                    if (target.Reader != null && outputs.Contains(target))
+                        target.Reader.Capture();
+                On(handler, () =>
+                {
+                    if (!camera.IsClosed)
+                        listener?.OnCaptureCompleted(this, request, result);
+                });
+                return ++sequence;
+            }
+
+            public override int SetRepeatingRequest(CaptureRequest request, CaptureCallback listener, Handler handler)
+            {
+                if (IsClosed)
+                    throw new CameraAccessException("The capture session is closed");
+                return ++sequence;
+            }
+
+            public override void StopRepeating()
+            {
+            }
+
+            public override void Close() => closed = true;
+        }
     }
 
     public sealed class CameraCharacteristics : Java.Lang.Object
     {
-        private CameraCharacteristics()
-        {
-        }
+        private readonly Dictionary<Key, Java.Lang.Object> values;
+
+        private CameraCharacteristics(Dictionary<Key, Java.Lang.Object> values) => this.values = values;
+
 
         public static Key ControlAeAvailableModes { get; } = new Key();
         public static Key ControlAfAvailableModes { get; } = new Key();
@@ -167,7 +261,22 @@ namespace Android.Hardware.Camera2
         public static Key SensorInfoActiveArraySize { get; } = new Key();
         public static Key SensorOrientation { get; } = new Key();
 
-        public Java.Lang.Object Get(Key key) => null;
+        // A phone's back camera: full Camera2 support, a flash, a 4:3 sensor turned 90 degrees, 4x digital zoom.
+        internal static CameraCharacteristics BackCamera { get; } = new CameraCharacteristics(new Dictionary<Key, Java.Lang.Object>
+        {
+            [InfoSupportedHardwareLevel] = (int)Camera2.InfoSupportedHardwareLevel.Full,
+            [LensFacing] = (int)Camera2.LensFacing.Back,
+            [FlashInfoAvailable] = true,
+            [SensorOrientation] = 90,
+            [SensorInfoActiveArraySize] = new Rect(0, 0, 4000, 3000),
+            [ScalerAvailableMaxDigitalZoom] = 4f,
+            [ScalerStreamConfigurationMap] = new Params.StreamConfigurationMap(new Android.Util.Size(1920, 1080), new Android.Util.Size(1440, 1080), new Android.Util.Size(1280, 720), new Android.Util.Size(640, 480)),
+            [ControlAeAvailableModes] = new Java.Lang.Object(new[] { (int)ControlAEMode.Off, (int)ControlAEMode.On, (int)ControlAEMode.OnAutoFlash }),
+            [ControlAfAvailableModes] = new Java.Lang.Object(new[] { (int)ControlAFMode.Off, (int)ControlAFMode.Auto, (int)ControlAFMode.ContinuousPicture }),
+            [ControlAwbAvailableModes] = new Java.Lang.Object(new[] { (int)ControlAwbMode.Off, (int)ControlAwbMode.Auto }),
+        });
+
+        public Java.Lang.Object Get(Key key) => values.TryGetValue(key, out var value) ? value : null;
 
         public sealed class Key : Java.Lang.Object
         {
@@ -176,6 +285,18 @@ namespace Android.Hardware.Camera2
 
     public class CaptureRequest : Java.Lang.Object
     {
+        private readonly Dictionary<Key, Java.Lang.Object> values;
+
+        private CaptureRequest(Dictionary<Key, Java.Lang.Object> values, List<Surface> targets)
+        {
+            this.values = values;
+            Targets = targets;
+        }
+
+        internal IReadOnlyList<Surface> Targets { get; }
+
+        internal Java.Lang.Object Get(Key key) => values.TryGetValue(key, out var value) ? value : null;
+
         public static Key ControlAeMode { get; } = new Key();
         public static Key ControlAePrecaptureTrigger { get; } = new Key();
         public static Key ControlAeRegions { get; } = new Key();
@@ -193,6 +314,7 @@ namespace Android.Hardware.Camera2
         public sealed class Builder : Java.Lang.Object
         {
             private readonly Dictionary<Key, Java.Lang.Object> values = new Dictionary<Key, Java.Lang.Object>();
+            private readonly List<Surface> targets = new List<Surface>();
 
             public void Set(Key key, Java.Lang.Object value) => values[key] = value;
 
@@ -200,9 +322,11 @@ namespace Android.Hardware.Camera2
 
             public void AddTarget(Surface outputTarget)
             {
+                if (!targets.Contains(outputTarget))
+                    targets.Add(outputTarget);
             }
 
-            public CaptureRequest Build() => new CaptureRequest();
+            public CaptureRequest Build() => new CaptureRequest(new Dictionary<Key, Java.Lang.Object>(values), new List<Surface>(targets));
         }
     }
 
@@ -211,7 +335,10 @@ namespace Android.Hardware.Camera2
         public static Key ControlAeState { get; } = new Key();
         public static Key ControlAfState { get; } = new Key();
 
-        public Java.Lang.Object Get(Key key) => null;
+        private protected ControlAFState AfState;
+        private protected ControlAEState AeState;
+
+        public Java.Lang.Object Get(Key key) => key == ControlAfState ? (int)AfState : key == ControlAeState ? (Java.Lang.Object)(int)AeState : null;
 
         public sealed class Key : Java.Lang.Object
         {
@@ -220,6 +347,11 @@ namespace Android.Hardware.Camera2
 
     public sealed class TotalCaptureResult : CaptureResult
     {
+        internal TotalCaptureResult(ControlAFState afState, ControlAEState aeState)
+        {
+            AfState = afState;
+            AeState = aeState;
+        }
     }
 
     public abstract class CameraCaptureSession : Java.Lang.Object
@@ -266,7 +398,11 @@ namespace Android.Hardware.Camera2.Params
 {
     public sealed class StreamConfigurationMap : Java.Lang.Object
     {
-        public Android.Util.Size[] GetOutputSizes(Java.Lang.Class klass) => Array.Empty<Android.Util.Size>();
+        private readonly Android.Util.Size[] sizes;
+
+        internal StreamConfigurationMap(params Android.Util.Size[] sizes) => this.sizes = sizes;
+
+        public Android.Util.Size[] GetOutputSizes(Java.Lang.Class klass) => (Android.Util.Size[])sizes.Clone();
     }
 
     public sealed class MeteringRectangle : Java.Lang.Object
@@ -305,24 +441,76 @@ namespace Android.Media
         Rotate270 = 8
     }
 
+    // Takes the frames a capture puts in its surface and hands them out as images; its listener hears of each on its handler.
     public class ImageReader : Java.Lang.Object
     {
-        private ImageReader()
+        private readonly Queue<Image> images = new Queue<Image>();
+        private readonly int width;
+        private readonly int height;
+        private IOnImageAvailableListener listener;
+        private Handler handler;
+
+        private ImageReader(int width, int height)
         {
+            this.width = width;
+            this.height = height;
+            Surface = new Surface(this);
         }
 
-        public Surface Surface { get; } = new Surface(null);
+        public Surface Surface { get; }
 
-        public static ImageReader NewInstance(int width, int height, ImageFormatType format, int maxImages) => new ImageReader();
+        // Only JPEG (the one format the camera code asks for) is produced.
+        public static ImageReader NewInstance(int width, int height, ImageFormatType format, int maxImages)
+            => format == ImageFormatType.Jpeg ? new ImageReader(width, height) : throw new ArgumentException($"Unsupported format {format}");
 
         public void SetOnImageAvailableListener(IOnImageAvailableListener listener, Handler handler)
         {
+            this.listener = listener;
+            this.handler = handler;
         }
 
-        public Image AcquireNextImage() => null;
+        public Image AcquireNextImage()
+        {
+            lock (images)
+                return images.Count > 0 ? images.Dequeue() : null;
+        }
 
         public void Close()
         {
+            lock (images)
+                images.Clear();
+            listener = null;
+        }
+
+        internal void Capture()
+        {
+            lock (images)
+                images.Enqueue(new JpegImage(Bitmap.BlankJpeg(width, height)));
+            var current = listener;
+            if (current != null)
+                Android.Hardware.Camera2.CameraManager.On(handler, () => current.OnImageAvailable(this));
+        }
+
+        private sealed class JpegImage : Image
+        {
+            private readonly byte[] data;
+
+            public JpegImage(byte[] data) => this.data = data;
+
+            public override Plane[] GetPlanes() => new Plane[] { new JpegPlane(data) };
+
+            public override void Close()
+            {
+            }
+
+            private sealed class JpegPlane : Plane
+            {
+                private readonly byte[] data;
+
+                public JpegPlane(byte[] data) => this.data = data;
+
+                public override Java.Nio.ByteBuffer Buffer => new Java.Nio.ByteBuffer(data);
+            }
         }
 
         public interface IOnImageAvailableListener : IJavaObject

@@ -107,10 +107,11 @@ namespace Android.OS
 
     // The main looper runs posted work on the thread that pumps it (Instrumentation does), one item at a time, with its
     // SynchronizationContext current, so an await in an activity comes back to the "UI thread" as on a phone. Other loopers
-    // (HandlerThread's) run their work on the thread pool.
+    // (HandlerThread's) run their work on the thread pool, one item after the other.
     public class Looper : Java.Lang.Object
     {
         private readonly BlockingCollection<Action> queue;
+        private Task background = Task.CompletedTask;
         private int pendingOperations;
 
         private Looper(bool main)
@@ -137,7 +138,8 @@ namespace Android.OS
         internal void Post(Action action)
         {
             if (queue == null)
-                Task.Run(action);
+                lock (this)
+                    background = background.ContinueWith(_ => Run(action), TaskScheduler.Default);
             else
                 queue.Add(action);
         }

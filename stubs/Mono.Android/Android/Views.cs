@@ -1,7 +1,11 @@
 // Stands in for Mono.Android's Android.Views (+ .InputMethods): views keep what is set on them (bounds, padding, colours, layout
-// parameters, children), nothing is drawn; gestures, orientation and the keyboard are inert.
+// parameters, children), are attached to the window with their parent, run their click and touch listeners, and are inflated from the
+// app's layout files; nothing is drawn; gestures, orientation and the keyboard are inert.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Xml.Linq;
 using Android.Content;
 using Android.Content.Res;
 using Android.Graphics;
@@ -141,6 +145,7 @@ namespace Android.Views
         public string ContentDescription { get; set; }
         public bool Enabled { get; set; } = true;
         public bool IsFocused { get; private set; }
+        public bool IsAttachedToWindow { get; private set; }
         public IViewParent Parent { get; internal set; }
         public IBinder WindowToken => null;
         public LayerType LayerType { get; private set; }
@@ -234,9 +239,23 @@ namespace Android.Views
 
         public virtual void Draw(Canvas canvas) => DispatchDraw(canvas);
 
-        public virtual bool OnTouchEvent(MotionEvent e) => TouchListener?.OnTouch(this, e) ?? false;
+        // A clickable view (one with a click handler) is clicked when the finger goes up on it.
+        public virtual bool OnTouchEvent(MotionEvent e) => e.Action == MotionEventActions.Up && Click != null && PerformClick();
 
-        public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
+        // As Android: the touch listener first; the view's own handling only if the listener did not take the event.
+        public virtual bool DispatchTouchEvent(MotionEvent e) => TouchListener?.OnTouch(this, e) == true || OnTouchEvent(e);
+
+        // The window takes the view in or lets it go: with its parent, as AddView/RemoveView on an attached parent do.
+        internal virtual void DispatchAttached(bool attached)
+        {
+            if (IsAttachedToWindow == attached)
+                return;
+            IsAttachedToWindow = attached;
+            if (attached)
+                OnAttachedToWindow();
+            else
+                OnDetachedFromWindow();
+        }
 
         protected virtual void OnMeasure(int widthMeasureSpec, int heightMeasureSpec)
         {
@@ -315,13 +334,33 @@ namespace Android.Views
             children.Add(child);
             child.Parent = this;
             OnViewAdded(child);
+            if (IsAttachedToWindow)
+                child.DispatchAttached(true);
         }
 
         public virtual void RemoveView(View child)
         {
-            if (children.Remove(child))
-                child.Parent = null;
+            if (!children.Remove(child))
+                return;
+            child.Parent = null;
+            child.DispatchAttached(false);
         }
+
+        public void RemoveAllViews()
+        {
+            foreach (var child in children.ToList())
+                RemoveView(child);
+        }
+
+        internal override void DispatchAttached(bool attached)
+        {
+            base.DispatchAttached(attached);
+            foreach (var child in children.ToList())
+                child.DispatchAttached(attached);
+        }
+
+        // The layout parameters this group gives a child inflated into it.
+        internal virtual LayoutParams GenerateLayoutParams(int width, int height) => new MarginLayoutParams(width, height);
 
         public virtual void OnViewAdded(View child) => ChildViewAdded?.Invoke(this, new ChildViewAddedEventArgs(this, child));
 
@@ -399,7 +438,12 @@ namespace Android.Views
 
     public class Window : Java.Lang.Object
     {
-        internal Window(Context context) => DecorView = new Android.Widget.FrameLayout(context) { Id = Android.Resource.Id.Content };
+        // The window is shown with its activity: what is added to its decor view is attached.
+        internal Window(Context context)
+        {
+            DecorView = new Android.Widget.FrameLayout(context) { Id = Android.Resource.Id.Content };
+            DecorView.DispatchAttached(true);
+        }
 
         public View DecorView { get; }
 
@@ -418,19 +462,76 @@ namespace Android.Views
         public SurfaceOrientation Rotation => SurfaceOrientation.Rotation0;
     }
 
-    // No layouts are compiled here: an inflated layout is an empty frame.
+    // Inflates the app's layouts as Android does from the compiled ones: the app's assembly (the one whose ResourceDesigner attribute
+    // names its Resource class) carries each layout file as the resource layout/<name>.xml, <name> being the Resource.Layout field of
+    // the id. Each element becomes the view class it names (a bare name from Android.Widget, Android.Views or Android.Webkit, else a
+    // full class name, either case), with the id android:id names in Resource.Id and the layout parameters its parent makes of
+    // android:layout_width and android:layout_height.
     public class LayoutInflater : Java.Lang.Object
     {
+        private static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
         private readonly Context context;
 
         public LayoutInflater(Context context) => this.context = context;
 
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
+
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = new Android.Widget.FrameLayout(context);
+            var name = Android.Runtime.ResourceDesignerAttribute.NameOf("Layout", resource)
+                ?? throw new Android.Content.Res.Resources.NotFoundException($"Resource ID #0x{resource:x}");
+            XElement layout;
+            using (var stream = Android.Runtime.ResourceDesignerAttribute.Application.Assembly.GetManifestResourceStream($"layout/{name}.xml")
+                ?? throw new Android.Content.Res.Resources.NotFoundException($"No layout file for {name}"))
+                layout = XElement.Load(stream);
+            var view = Create(layout, root);
             if (attachToRoot)
-                root?.AddView(view);
+                root.AddView(view);
             return view;
+        }
+
+        private View Create(XElement element, ViewGroup parent)
+        {
+            var type = ViewType(element.Name.LocalName) ?? throw new InflateException($"Error inflating class {element.Name.LocalName}");
+            var view = (View)(type.GetConstructor(new[] { typeof(Context), typeof(Android.Util.IAttributeSet) }) is ConstructorInfo withAttributes
+                ? withAttributes.Invoke(new object[] { context, null })
+                : Activator.CreateInstance(type, context));
+            var id = (string)element.Attribute(android + "id");
+            if (id != null)
+                view.Id = Android.Runtime.ResourceDesignerAttribute.ValueOf("Id", id.Substring(id.IndexOf('/') + 1));
+            if (parent != null)
+                view.LayoutParameters = parent.GenerateLayoutParams(Dimension(element, "layout_width"), Dimension(element, "layout_height"));
+            foreach (var child in element.Elements())
+                ((ViewGroup)view).AddView(Create(child, (ViewGroup)view));
+            return view;
+        }
+
+        private int Dimension(XElement element, string attribute)
+        {
+            var value = (string)element.Attribute(android + attribute) ?? "wrap_content";
+            if (value == "match_parent" || value == "fill_parent")
+                return ViewGroup.LayoutParams.MatchParent;
+            if (value == "wrap_content")
+                return ViewGroup.LayoutParams.WrapContent;
+            return value.EndsWith("dp") ? (int)Math.Round(float.Parse(value.Substring(0, value.Length - 2), System.Globalization.CultureInfo.InvariantCulture) * context.Resources.DisplayMetrics.Density)
+                : int.Parse(value.TrimEnd('p', 'x'), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static Type ViewType(string name)
+        {
+            if (!name.Contains('.'))
+                return new[] { "Android.Widget.", "Android.Views.", "Android.Webkit." }.Select(prefix => typeof(View).Assembly.GetType(prefix + name)).FirstOrDefault(t => t != null);
+            return AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+                .Select(a => a.GetType(name, false, true)).FirstOrDefault(t => t != null && typeof(View).IsAssignableFrom(t));
+        }
+    }
+
+    public class InflateException : Java.Lang.RuntimeException
+    {
+        public InflateException(string message) : base(message)
+        {
         }
     }
 
@@ -468,11 +569,16 @@ namespace Android.Views
         public abstract void GetOutline(View view, Outline outline);
     }
 
+    // Where frames go: a texture view's surface texture, or an image reader.
     public class Surface : Java.Lang.Object
     {
-        public Surface(SurfaceTexture surfaceTexture)
-        {
-        }
+        public Surface(SurfaceTexture surfaceTexture) => SurfaceTexture = surfaceTexture;
+
+        internal Surface(Android.Media.ImageReader reader) => Reader = reader;
+
+        internal SurfaceTexture SurfaceTexture { get; }
+
+        internal Android.Media.ImageReader Reader { get; }
     }
 
     public class TextureView : View
@@ -488,6 +594,29 @@ namespace Android.Views
         public Matrix Transform { get; private set; } = new Matrix();
 
         public void SetTransform(Matrix transform) => Transform = transform;
+
+        protected override void OnLayout(bool changed, int left, int top, int right, int bottom) => UpdateSurface();
+
+        internal override void DispatchAttached(bool attached)
+        {
+            base.DispatchAttached(attached);
+            UpdateSurface();
+        }
+
+        // As Android: the surface texture exists while the view is in a window and has a size, and its listener is told.
+        private void UpdateSurface()
+        {
+            if (IsAttachedToWindow && SurfaceTexture == null && Width > 0 && Height > 0)
+            {
+                SurfaceTexture = new SurfaceTexture();
+                SurfaceTextureListener?.OnSurfaceTextureAvailable(SurfaceTexture, Width, Height);
+            }
+            else if (!IsAttachedToWindow && SurfaceTexture != null)
+            {
+                SurfaceTextureListener?.OnSurfaceTextureDestroyed(SurfaceTexture);
+                SurfaceTexture = null;
+            }
+        }
 
         public interface ISurfaceTextureListener : IJavaObject
         {

@@ -205,6 +205,25 @@ namespace Android.Widget
         {
         }
 
+        internal override ViewGroup.LayoutParams GenerateLayoutParams(int width, int height) => new LayoutParams(width, height);
+
+        // Each child at the frame's top left, after its margins, sized by its layout parameters: match_parent (or none) takes the
+        // frame's size, wrap_content what the child measured, a number of pixels that size.
+        protected override void OnLayout(bool changed, int left, int top, int right, int bottom)
+        {
+            for (var i = 0; i < ChildCount; i++)
+            {
+                var child = GetChildAt(i);
+                var margins = child.LayoutParameters as MarginLayoutParams;
+                int x = margins?.LeftMargin ?? 0, y = margins?.TopMargin ?? 0;
+                child.Layout(x, y, x + Size(child.LayoutParameters?.Width, right - left - x, child.MeasuredWidth),
+                    y + Size(child.LayoutParameters?.Height, bottom - top - y, child.MeasuredHeight));
+            }
+        }
+
+        private static int Size(int? spec, int available, int measured)
+            => spec == null || spec == ViewGroup.LayoutParams.MatchParent ? available : spec == ViewGroup.LayoutParams.WrapContent ? measured : spec.Value;
+
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height)

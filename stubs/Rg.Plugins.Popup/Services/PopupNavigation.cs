@@ -21,6 +21,13 @@ namespace Rg.Plugins.Popup.Services
         Task RemovePageAsync(PopupPage page, bool animate = true);
     }
 
+    internal interface IPopupPlatform
+    {
+        void Add(PopupPage page);
+
+        void Remove(PopupPage page);
+    }
+
     public static class PopupNavigation
     {
         private static readonly Lazy<IPopupNavigation> instance = new Lazy<IPopupNavigation>(() => new PopupNavigationImpl());
@@ -28,11 +35,14 @@ namespace Rg.Plugins.Popup.Services
         public static IPopupNavigation Instance => instance.Value;
     }
 
-    // As on a phone, a pushed popup is parented to the Application (its resources apply) and gets
-    // Appearing; a removed one gets Disappearing and loses its parent. Work runs on the main thread.
+    // As on a phone, a pushed popup is parented to the Application (its resources apply), shown by the platform (Android's part, once
+    // Popup.Init has run) and gets Appearing; a removed one gets Disappearing, leaves the platform and loses its parent. Work runs on
+    // the main thread.
     internal class PopupNavigationImpl : IPopupNavigation
     {
         private readonly List<PopupPage> stack = new List<PopupPage>();
+
+        internal static IPopupPlatform Platform { get; set; }
 
         public IReadOnlyList<PopupPage> PopupStack
         {
@@ -55,6 +65,7 @@ namespace Rg.Plugins.Popup.Services
                     stack.Add(page);
                 }
                 page.Parent = Application.Current;
+                Platform?.Add(page);
                 page.SendAppearing();
             });
         }
@@ -89,6 +100,7 @@ namespace Rg.Plugins.Popup.Services
                         throw new InvalidOperationException("The page has not been pushed yet or has been removed already");
                 }
                 page.SendDisappearing();
+                Platform?.Remove(page);
                 page.Parent = null;
             });
         }

@@ -165,7 +165,14 @@ public sealed class ViewModelApp
     public static async Task<(ViewModelApp, ProjectsPageViewModel)> DownloadedAsync(long projectId)
     {
         var app = await LoggedInAsync();
-        var page = Assert.IsType<ProjectsPageViewModel>(await app.LaunchAsync());
+        return (app, await DownloadAsync(Assert.IsType<ProjectsPageViewModel>(await app.LaunchAsync()), projectId));
+    }
+
+    /// <summary>The app an Android start (<see cref="Droid.DroidApp"/>) joined, for its view models.</summary>
+    public static ViewModelApp Joined(IMvxIoCProvider ioc) => new ViewModelApp(ioc, false);
+
+    public static async Task<ProjectsPageViewModel> DownloadAsync(ProjectsPageViewModel page, long projectId)
+    {
         page.ChangeTabCommand.Execute(ProjectsTypeTab.Assigned);
         await Until(() => page.AssignedProjects.Any(p => p.ProjectId == projectId), "the assigned list");
 
@@ -174,7 +181,7 @@ public sealed class ViewModelApp
         await page.DownloadProjectCommand.ExecuteAsync(assigned);
         await Until(() => page.DownloadedProjects.Any(p => p.ProjectId == projectId && p.IsDownloaded), "the downloaded row");
         page.ChangeTabCommand.Execute(ProjectsTypeTab.Downloaded);
-        return (app, page);
+        return page;
     }
 
     /// <summary>
@@ -213,8 +220,13 @@ public sealed class ViewModelApp
     public static async Task<(ViewModelApp, HierarchyValueListPageViewModel)> HierarchyAsync()
     {
         var (app, projects) = await DownloadedAsync(NorthTower);
+        return (app, await app.OpenProjectAsync(projects));
+    }
+
+    public async Task<HierarchyValueListPageViewModel> OpenProjectAsync(ProjectsPageViewModel projects)
+    {
         await projects.ProjectSelectedCommand.ExecuteAsync(projects.DownloadedProjects.Single(p => p.ProjectId == NorthTower));
-        return (app, await Shown(app.Top<HierarchyValueListPageViewModel>()));
+        return await Shown(Top<HierarchyValueListPageViewModel>());
     }
 
     /// <summary>The items page of Room 101 (Tower A, Level 1), reached through the hierarchy lists and loaded.</summary>
@@ -223,9 +235,14 @@ public sealed class ViewModelApp
         var (app, list) = await HierarchyAsync();
         if (beforeOpening != null)
             await beforeOpening(app);
-        list = await Shown(await app.SelectAsync<HierarchyValueListPageViewModel>(list, "Tower A"));
-        list = await Shown(await app.SelectAsync<HierarchyValueListPageViewModel>(list, "Level 1"));
-        return (app, await Loaded(await app.SelectAsync<ItemsPageViewModel>(list, "Room 101")));
+        return (app, await app.OpenRoomAsync(list));
+    }
+
+    public async Task<ItemsPageViewModel> OpenRoomAsync(HierarchyValueListPageViewModel list)
+    {
+        list = await Shown(await SelectAsync<HierarchyValueListPageViewModel>(list, "Tower A"));
+        list = await Shown(await SelectAsync<HierarchyValueListPageViewModel>(list, "Level 1"));
+        return await Loaded(await SelectAsync<ItemsPageViewModel>(list, "Room 101"));
     }
 
     /// <summary>Taps the value titled so on a hierarchy list and returns the page that opens.</summary>
