@@ -1,4 +1,5 @@
-// Stands in for Mono.Android's java.lang binding: peers without a Java VM (Handle stays zero), boxed values, char sequences, exceptions.
+// Stands in for Mono.Android's java.lang binding: peers without a Java VM (a handle of their own, or the Java object's a binding made them
+// over: see JNIEnv), boxed values, char sequences, exceptions.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +15,7 @@ namespace Java.Lang
         private static long lastHandle;
 
         // A peer made from .NET gets a handle of its own (no VM here: it only tells live peers from disposed ones).
-        public Object() => Handle = (IntPtr)System.Threading.Interlocked.Increment(ref lastHandle);
+        public Object() => Handle = NewHandle();
 
         public Object(IntPtr handle, JniHandleOwnership transfer) => Handle = handle;
 
@@ -28,9 +29,11 @@ namespace Java.Lang
 
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer) => Handle = value;
 
-        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => null;
+        internal static IntPtr NewHandle() => (IntPtr)System.Threading.Interlocked.Increment(ref lastHandle);
 
-        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => null;
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => JNIEnv.GetObject<T>(handle);
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => JNIEnv.GetObject<T>(handle);
 
         public T[] ToArray<T>() => Value is IEnumerable values ? System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<T>(values)) : Array.Empty<T>();
 
