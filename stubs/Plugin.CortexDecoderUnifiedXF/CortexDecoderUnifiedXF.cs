@@ -1,6 +1,8 @@
-// Stands in for the Cortex decoder plug-in's implementation: the decoder is a device (a camera and a
-// licensed library), so here there is no camera and nothing is decoded. The licence always refuses:
-// SetLicenseKey answers LicenseInvalid and IsLicenseValid false, whatever key is given.
+// Stands in for the Cortex decoder plug-in's Forms-side part: CrossCortexDecoderUnifiedXF.Current is the implementation of the
+// plug-in's Android part (stubs/Plugin.CortexDecoderUnifiedXF.Android) where the app carries it, as the Android start's
+// RentaNia.Droid does. Without it, this implementation: the decoder is a device (a camera and a licensed library), so here
+// there is no camera and nothing is decoded. The licence always refuses: SetLicenseKey answers LicenseInvalid and
+// IsLicenseValid false, whatever key is given.
 using System;
 using Plugin.CortexDecoderUnifiedXF.Abstractions;
 
@@ -8,7 +10,9 @@ namespace Plugin.CortexDecoderUnifiedXF
 {
     public static class CrossCortexDecoderUnifiedXF
     {
-        public static ICortexDecoderUnifiedXF Current { get; } = new CortexDecoderUnifiedXFImplementation();
+        public static ICortexDecoderUnifiedXF Current { get; } = Type.GetType("Plugin.CortexDecoderUnifiedXF.Android.CortexDecoderUnifiedXFImplementation, Plugin.CortexDecoderUnifiedXF.Android", false) is Type android
+            ? (ICortexDecoderUnifiedXF)Activator.CreateInstance(android)
+            : new CortexDecoderUnifiedXFImplementation();
     }
 
     public class CortexDecoderUnifiedXFImplementation : ICortexDecoderUnifiedXF
