@@ -75,7 +75,7 @@ namespace RentaNia.Tests.Networking
 
             Assert.Equal(new long[] { 101, 102 }, projects.Select(p => p.ProjectId).OrderBy(id => id));
             Assert.Equal("North Tower", projects.Single(p => p.ProjectId == 101).ProjectName);
-            Assert.Equal("#1E64C8", (await app.Projects.GetSubProjectColorAsync(102, 2)).CategoryColor);
+            Assert.Equal("#1E64C8", (await app.Projects.GetSubProjectColorAsync(102, 3)).CategoryColor);
         }
 
         [Fact]

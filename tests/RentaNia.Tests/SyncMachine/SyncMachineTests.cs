@@ -184,7 +184,7 @@ public class SyncMachineTests
         ioc.Resolve<INotificationQueue>().ErrorOccurredEvent += (_, e) => conflicts.Add(e as SyncFailedErrorEventArgs);
         var item = new PenetrationEntity
         {
-            ProjectId = Tower, CategoryId = 1, PenetrationLabel = "P-clash", QrCode = "QR-0001", LocalUniqueId = ioc.Resolve<IIdProvider>().GetLocalUniqueId().ToString(),
+            ProjectId = Tower, CategoryId = 1, PenetrationLabel = "P-clash", QrCode = "QR0000000001", LocalUniqueId = ioc.Resolve<IIdProvider>().GetLocalUniqueId().ToString(),
             HierarchyLevelOneId = 141, PenetrationAttributes = new List<PenetrationAttributeEntity>(), PenetrationAdditionalProducts = new List<PenetrationProductEntity>()
         };
         await ioc.Resolve<IPenetrationService>().SaveAsync(item);
