@@ -125,6 +125,11 @@ namespace Server
         static async Task<IResult> Run(HttpContext http, ServerStore store, string name, Handler handler)
         {
             var call = new Call { Http = http, Store = store };
+            if (store.Down)
+            {
+                http.Abort();
+                return Results.Empty;
+            }
             if (!Anonymous.Contains(name))
             {
                 lock (store.Gate)

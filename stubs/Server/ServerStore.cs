@@ -116,6 +116,8 @@ namespace Server
         public TimeSpan SessionLifetime = TimeSpan.FromMinutes(30);
         /// <summary>How long a commit takes; while it runs the transaction reports COMMIT_IN_PROGRESS.</summary>
         public TimeSpan CommitDelay = TimeSpan.Zero;
+        /// <summary>While set, the server drops every connection before it answers, as a server that is down.</summary>
+        public bool Down;
         public int Logins;
 
         readonly Dictionary<string, Session> sessions = new Dictionary<string, Session>();

@@ -1,4 +1,6 @@
 using System;
+using System.Net;
+using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
 using CrossCutting;
@@ -21,7 +23,8 @@ namespace Networking.Providers
 
         /// <summary>
         /// On ApiException the same delegate goes to the subclass retry policy, so it may run twice
-        /// and must build its request fresh each time. Other exceptions propagate unchanged.
+        /// and must build its request fresh each time. A failed connection becomes
+        /// NoConnectionException; other exceptions propagate unchanged.
         /// </summary>
         protected async Task<TResult> ExecuteHttpCall<TResult>(Func<Task<TResult>> destinationRequest, CancellationToken? token = null)
         {
@@ -33,6 +36,11 @@ namespace Networking.Providers
             {
                 return await ReloginIfUnauthorizedAndRepeatRequest(exception, destinationRequest)
                     .ConfigureAwait(false);
+            }
+            catch (Exception exception) when (exception is WebException
+                                             || exception is HttpRequestException)
+            {
+                throw new NoConnectionException(exception.Message, exception);
             }
         }
     }

@@ -28,7 +28,7 @@ namespace Networking.Providers
             NpsHttpProvider = RestService.For<INpsHttpProvider>(new HttpClient
             {
                 BaseAddress = new Uri(Environment.NpsHost)
-            });
+            }, new RefitSettings { TransportExceptionFactory = (request, exception, token) => exception });
         }
 
         public NpsProvider(IConnection connection, ISurveyAuthenticator surveyAuthenticator)

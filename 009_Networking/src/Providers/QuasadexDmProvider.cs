@@ -42,7 +42,8 @@ namespace Networking.Providers
             };
 
             // Null properties are left out of bodies. The format string writes a literal 'Z' and
-            // does not convert the time itself.
+            // does not convert the time itself. A failed connection surfaces as the transport's own
+            // exception, which the no-connection catches below expect.
             var defaultSettings = new RefitSettings()
             {
                 ContentSerializer = new NewtonsoftJsonContentSerializer(
@@ -50,7 +51,8 @@ namespace Networking.Providers
                     {
                         NullValueHandling = NullValueHandling.Ignore,
                         DateFormatString = "yyyy-MM-dd'T'HH:mm:ss'Z'"
-                    })
+                    }),
+                TransportExceptionFactory = (request, exception, token) => exception
             };
 
             QuasadexDmHttpProvider = RestService.For<IQuasadexDmHttpProvider>(httpClient, defaultSettings);

@@ -12,6 +12,7 @@ using Models.Synchronization.Commands;
 using Models.Transactions;
 using RentaNia.Tests.BusinessLogic;
 using RentaNia.Tests.Networking;
+using RentaNia.Tests.ViewModels;
 using Server;
 using SyncMachine.Interfaces;
 using Xunit;
@@ -198,5 +199,22 @@ public class SyncMachineTests
         Assert.DoesNotContain(server.OnServer<PenetrationEntity>(Tower), p => p.LocalUniqueId == item.LocalUniqueId);
         Assert.Equal(SyncStatus.Updated, (await ioc.Local<PenetrationEntity>(p => p.LocalUniqueId == item.LocalUniqueId)).Single().SyncStatus);
         Assert.Empty(await ioc.Local<TransactionEntity>(t => t.ProjectId == Tower));
+    }
+
+    [Fact]
+    public async Task SyncWithTheServerDownKeepsItsCommandForTheResume()
+    {
+        var (ioc, errors) = await SyncApp.DownloadedAsync(server, Hall);
+
+        server.Server.Store.Down = true;
+        try
+        {
+            await ioc.Resolve<IProjectsService>().SynchronizeProjectAsync(Hall);
+            await ViewModelApp.Until(() => errors.Any(), "the sync's error");
+        }
+        finally { server.Server.Store.Down = false; }
+
+        Assert.Equal(ErrorState.BadConnections, Assert.Single(errors));
+        Assert.Equal(new[] { Hall }, await ioc.Resolve<ISyncMachineService>().GetSyncingProjects(SyncType.Synchronize));
     }
 }

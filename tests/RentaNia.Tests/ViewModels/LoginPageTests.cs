@@ -11,6 +11,10 @@ namespace RentaNia.Tests.ViewModels;
 [Collection(ServerCollection.Name)]
 public class LoginPageTests
 {
+    private readonly ServerFixture server;
+
+    public LoginPageTests(ServerFixture server) => this.server = server;
+
     private static async Task<(ViewModelApp, LoginPageViewModel)> OpenAsync()
     {
         var app = ViewModelApp.Start();
@@ -70,5 +74,20 @@ public class LoginPageTests
         Assert.Same(login, app.Navigation.TopViewModel);
         Assert.Equal($"{app.Text.GetText("InvalidCredentialsTitle")}: {app.Text.GetText("InvalidCredentials")}", Assert.Single(app.Dialogs.Alerts));
         Assert.False(app.Ioc.Resolve<ILoginService>().IsUserLogedIn());
+    }
+
+    [Fact]
+    public async Task WithTheServerDownLoginSaysOnlyNoInternetConnection()
+    {
+        var (app, login) = await OpenAsync();
+        Type(login, ServerFixture.Email, ServerFixture.Password);
+
+        server.Server.Store.Down = true;
+        try { await login.LoginCommand.ExecuteAsync(); }
+        finally { server.Server.Store.Down = false; }
+        await ViewModelApp.Until(() => app.Dialogs.Alerts.Any(), "the error alert");
+
+        Assert.Same(login, app.Navigation.TopViewModel);
+        Assert.Equal($": {app.Text.GetText("BadConnections")}", Assert.Single(app.Dialogs.Alerts));
     }
 }
