@@ -42,8 +42,9 @@ namespace CrossCutting.Services
 
         private void AddLogFilesToAttachments(IEmailMessage email)
         {
-            // Every file in _logs is attached as text/plain whatever its extension.
-            // Directory.GetFiles throws if the folder does not exist.
+            // Every file in _logs is attached as text/plain whatever its extension. The folder
+            // holds nothing until the log's first entry.
+            Directory.CreateDirectory(localStorageHelper.FileFolderPath + "/_logs/");
             string[] allFiles = Directory.GetFiles(localStorageHelper.FileFolderPath + "/_logs/", "*");
             foreach (var file in allFiles)
             {

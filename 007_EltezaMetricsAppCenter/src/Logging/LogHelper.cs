@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 
 namespace Elteza.Metrics.Logging
 {
@@ -17,11 +18,18 @@ namespace Elteza.Metrics.Logging
     }
 
     /// <summary>
-    /// Writes one entry to the trace listeners, tagged with its category and severity.
+    /// Writes one entry to the trace listeners, tagged with its category and severity, and appends
+    /// it to the log file in the _logs folder of the app's files folder (the personal folder, as
+    /// LocalStorageHelper names it), which the log mail attaches.
     /// </summary>
     public static class LogHelper
     {
         public static void WriteEntry(LogCategory category, string message, LogSeverity severity)
-            => Trace.WriteLine($"{DateTime.Now:O} [{category}] [{severity}] {message}");
+        {
+            var entry = $"{DateTime.Now:O} [{category}] [{severity}] {message}";
+            Trace.WriteLine(entry);
+            var folder = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "_logs"));
+            File.AppendAllText(Path.Combine(folder.FullName, "log.txt"), entry + Environment.NewLine);
+        }
     }
 }

@@ -5,6 +5,7 @@ using BusinessLogic.Interfaces;
 using CrossCutting.Interfaces;
 using MvvmCross;
 using MvvmCross.Navigation;
+using Plugin.Messaging;
 using RentaNia.Controls;
 using RentaNia.Tests.Networking;
 using RentaNia.Views;
@@ -90,5 +91,25 @@ public class StartTests
         Assert.True(new FileInfo(backup).Length > 0);
         var shared = Path.Combine(Android.OS.Environment.GetExternalStoragePublicDirectory(Android.OS.Environment.DirectoryDocuments).AbsolutePath, Path.GetFileName(backup));
         Assert.Equal(File.ReadAllBytes(backup), File.ReadAllBytes(shared));
+    }
+
+    [Fact]
+    public void ABackPressIsLoggedAndSendLogMailsTheLog()
+    {
+        server.Settings.IsTutorialCompleted = true;
+        using var app = DroidApp.Launch();
+        var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+        app.Instrumentation.RunOnMainSync(async () => await navigation.Navigate<global::ViewModels.SearchPageViewModel>());
+        app.Instrumentation.WaitForIdleSync();
+
+        app.Instrumentation.RunOnMainSync(() => app.Main.OnBackPressed());
+        app.Instrumentation.RunOnMainSync(async () => await navigation.Navigate<global::ViewModels.SettingsPageViewModel>());
+        app.Instrumentation.WaitForIdleSync();
+        var settings = Assert.IsType<global::ViewModels.SettingsPageViewModel>(Assert.IsType<SettingsPage>(app.Navigation.NavigationStack.Last()).ViewModel);
+        var sent = Directory.Exists(OutboxEmailTask.OutboxFolder) ? Directory.GetDirectories(OutboxEmailTask.OutboxFolder) : new string[0];
+        app.Instrumentation.RunOnMainSync(() => settings.SendLogCommand.Execute());
+
+        var mail = Assert.Single(Directory.GetDirectories(OutboxEmailTask.OutboxFolder).Except(sent));
+        Assert.Contains("[Debug] [Information] Back Button Pressed", File.ReadAllText(Path.Combine(mail, "log.txt")));
     }
 }
