@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using BusinessLogic.Interfaces;
 using MvvmCross;
+using MvvmCross.Commands;
 using MvvmCross.Forms.Views;
 using MvvmCross.ViewModels;
 using RentaNia.ExtendedControls;
@@ -95,6 +96,22 @@ public class AppTests
 
         await ViewModelApp.Until(() => app.CurrentPage is ProjectsPage, "the projects page");
         Assert.True(app.App.Ioc.Resolve<ILoginService>().IsUserLogedIn());
+    }
+
+    [Fact]
+    public async Task SearchRowsOfAnItemAndALevelAreBuiltFromTheListsTemplates()
+    {
+        var (app, items) = await FormsApp.RoomAsync();
+        await ((IMvxAsyncCommand)items.ViewModel.NavigateToSearchPageCommand).ExecuteAsync();
+        var search = await app.ShownAsync<SearchPage>(items);
+        await search.ViewModel.SearchCommand.ExecuteAsync("1");
+
+        // As the list's platform view does for each row it shows.
+        var list = FormsApp.Find<ListView>(search, "lstItems");
+        var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems.Cast<ViewCell>()
+            .Select(cell => string.Join(" | ", FormsApp.Descendants(cell.View).OfType<Label>().Select(l => l.Text))).ToList();
+        Assert.Contains(rows, r => r.StartsWith("Room 101 | ") && r.EndsWith("Level 1"));
+        Assert.Contains(rows, r => r.Contains("Fire stopping P-1 | "));
     }
 
     private static Type ViewModelTypeOf(Type pageType)
