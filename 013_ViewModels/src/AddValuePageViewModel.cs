@@ -57,7 +57,8 @@ namespace ViewModels
                 {InstanceAttributeType.TextBox, TextBoxMaxLength},
                 {InstanceAttributeType.NumericText, NumericTextMaxLength},
                 {InstanceAttributeType.SerialNumber, SerialNumberMaxLength},
-                {InstanceAttributeType.BatchNumber, BatchNumberMaxLength}
+                {InstanceAttributeType.BatchNumber, BatchNumberMaxLength},
+                {InstanceAttributeType.MainProduct, LoveMaxLength}
             };
         }
 

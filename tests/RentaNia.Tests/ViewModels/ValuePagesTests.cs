@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using RentaNia.Tests.Networking;
 using ViewModels;
 using ViewModels.SectionRows;
+using ViewModels.SubViewModels.ItemDetailsViewModels;
 using Xunit;
 using static RentaNia.Tests.ViewModels.ViewModelApp;
 
@@ -15,6 +16,10 @@ namespace RentaNia.Tests.ViewModels;
 [Collection(ServerCollection.Name)]
 public class ValuePagesTests
 {
+    private readonly ServerFixture server;
+
+    public ValuePagesTests(ServerFixture server) => this.server = server;
+
     /// <summary>P-1's details, with the row titled so tapped.</summary>
     private static async Task<(ViewModelApp, ItemDetailsPageViewModel)> TapAsync(string row)
     {
@@ -81,5 +86,28 @@ public class ValuePagesTests
 
         await Until(() => app.Navigation.TopViewModel == details, "both value pages to close");
         Assert.Equal("Mineral wool", Detail(details, "Seal type"));
+    }
+
+    [Fact]
+    public async Task AMainProductNameOfTheUsersOwnIsAddedSavedWithTheItemAndSent()
+    {
+        var (app, page) = await RoomAsync();
+        var details = await app.NewItemAsync(page);
+        var label = Unique("Own");
+        ((ItemDetailsInfoViewModel)details.ItemDetailsInfoViewModel).ItemLabel = label;
+        await Assert.IsType<TextWithActionCellViewModel>(Cell(details, "Main product")).OnClickCommand.ExecuteAsync();
+        var choose = app.Top<ChooseValuePageViewModel>();
+        Assert.True(choose.CanAddValue);
+        await choose.AddValueCommand.ExecuteAsync();
+        var add = app.Top<AddValuePageViewModel>();
+        await Opened();
+
+        add.Value = "Site mix mortar ";
+        await add.AddValueCommand.ExecuteAsync();
+        await Until(() => app.Navigation.TopViewModel == details, "both value pages to close");
+        Assert.Equal("Site mix mortar", Detail(details, "Main product"));
+
+        await details.SaveCommand.ExecuteAsync();
+        await UntilOnServer(server, p => p.PenetrationLabel == label && p.ProductName == "Site mix mortar" && p.ProductId == null, "the item with its own main product on the server");
     }
 }
