@@ -15,10 +15,22 @@ namespace Android.App
         private static readonly List<IActivityLifecycleCallbacks> callbacks = new List<IActivityLifecycleCallbacks>();
 
         // The process's start, as Xamarin.Android's runtime does it: .NET's personal folder (SpecialFolder.Personal/MyDocuments)
-        // is the application's files folder.
+        // is the application's files folder, and the app's assemblies (those it ships with) are loaded up front, so that Forms.Init
+        // finds the renderers and effects each exports.
         static Application()
         {
             System.Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", DataFolder.Sub("files"));
+            foreach (var file in System.IO.Directory.GetFiles(AppContext.BaseDirectory, "*.dll"))
+            {
+                try
+                {
+                    System.Reflection.Assembly.Load(System.Reflection.AssemblyName.GetAssemblyName(file));
+                }
+                catch (BadImageFormatException)
+                {
+                    // Not a managed assembly.
+                }
+            }
             Context = new Application();
         }
 

@@ -263,8 +263,10 @@ namespace Android.Content.Res
 
         public AssetManager Assets { get; } = new AssetManager();
 
-        // No compiled resources here: every name is unknown (0), as for a missing resource.
-        public int GetIdentifier(string name, string defType, string defPackage) => 0;
+        // The platform's ids of the views its stand-ins build (android:id/<name>); no other resources are compiled here, so any other
+        // name is unknown (0), as for a missing resource.
+        public int GetIdentifier(string name, string defType, string defPackage)
+            => name.StartsWith("android:id/") && Android.Widget.SearchView.PlatformIds.TryGetValue(name.Substring("android:id/".Length), out var id) ? id : 0;
 
         public class NotFoundException : Android.Util.AndroidException
         {

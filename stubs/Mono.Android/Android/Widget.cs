@@ -312,10 +312,25 @@ namespace Android.Widget
         }
     }
 
+    // Built as Android's search view: the magnifier, then the plate with the query text and the close button; these platform views
+    // are found by their android:id names (Resources.GetIdentifier).
     public class SearchView : LinearLayout
     {
+        internal static readonly Dictionary<string, int> PlatformIds = new Dictionary<string, int>
+        {
+            ["search_mag_icon"] = 16909337,
+            ["search_plate"] = 16909338,
+            ["search_src_text"] = 16909339,
+            ["search_close_btn"] = 16909340,
+        };
+
         public SearchView(Context context) : base(context)
         {
+            AddView(new ImageView(context) { Id = PlatformIds["search_mag_icon"] });
+            var plate = new LinearLayout(context) { Id = PlatformIds["search_plate"] };
+            plate.AddView(new EditText(context) { Id = PlatformIds["search_src_text"] });
+            plate.AddView(new ImageView(context) { Id = PlatformIds["search_close_btn"] });
+            AddView(plate);
         }
     }
 }
