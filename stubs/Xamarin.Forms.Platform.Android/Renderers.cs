@@ -4,11 +4,13 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Widget;
+using Xamarin.Forms.Internals;
 using AListView = Android.Widget.ListView;
 using AView = Android.Views.View;
 
@@ -314,7 +316,80 @@ namespace Xamarin.Forms.Platform.Android
         protected override void OnElementChanged(ElementChangedEventArgs<ListView> e)
         {
             EnsureNativeControl();
+            if (e.NewElement != null)
+                Control.Adapter = new ListViewAdapter(Context, e.NewElement);
             base.OnElementChanged(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Control != null)
+                CellFactory.Release(Control);
+            base.Dispose(disposing);
+        }
+    }
+
+    // As Forms' list adapter: a row for each cell of the list's templated items (with grouping, each group's header cell, then its
+    // cells), made again when they change.
+    internal sealed class ListViewAdapter : BaseAdapter
+    {
+        private readonly Context context;
+        private readonly ListView list;
+
+        public ListViewAdapter(Context context, ListView list)
+        {
+            this.context = context;
+            this.list = list;
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            items.CollectionChanged += (sender, e) => NotifyDataSetChanged();
+            items.GroupedCollectionChanged += (sender, e) => NotifyDataSetChanged();
+        }
+
+        public override int Count => Cells().Count();
+
+        public override AView GetView(int position, AView convertView, global::Android.Views.ViewGroup parent)
+            => CellFactory.GetCell(Cells().ElementAt(position), parent, context);
+
+        private IEnumerable<Cell> Cells()
+        {
+            var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            for (var i = 0; i < items.Count; i++)
+            {
+                if (!list.IsGroupingEnabled)
+                {
+                    yield return items[i];
+                    continue;
+                }
+                var group = items.GetGroup(i);
+                if (group.HeaderContent != null)
+                    yield return group.HeaderContent;
+                for (var j = 0; j < group.Count; j++)
+                    yield return group[j];
+            }
+        }
+    }
+
+    // The renderer of a cell: the one registered for its type (its ExportRenderer or ExportCell), else the view cell's or the
+    // stock one. A view cell's row is the renderer of its view, which goes (is disposed) with the row.
+    internal static class CellFactory
+    {
+        public static AView GetCell(Cell cell, global::Android.Views.ViewGroup parent, Context context)
+        {
+            var renderer = Registrar.Registered.GetHandlerForObject<CellRenderer>(cell) ?? (cell is ViewCell ? new ViewCellRenderer() : new CellRenderer());
+            return renderer.GetCell(cell, null, parent, context);
+        }
+
+        // The renderers of a list's rows, as the list goes.
+        public static void Release(global::Android.Views.ViewGroup rows)
+        {
+            for (var i = 0; i < rows.ChildCount; i++)
+            {
+                var row = rows.GetChildAt(i);
+                if (row is IVisualElementRenderer renderer)
+                    renderer.Dispose();
+                else if (row is global::Android.Views.ViewGroup group)
+                    Release(group);
+            }
         }
     }
 
@@ -334,8 +409,15 @@ namespace Xamarin.Forms.Platform.Android
         {
             EnsureNativeControl();
             if (e.NewElement != null)
-                Adapter = GetModelRenderer(Control, e.NewElement);
+                Control.Adapter = Adapter = GetModelRenderer(Control, e.NewElement);
             base.OnElementChanged(e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && Control != null)
+                CellFactory.Release(Control);
+            base.Dispose(disposing);
         }
     }
 
@@ -398,11 +480,24 @@ namespace Xamarin.Forms.Platform.Android
     {
     }
 
+    public class ViewCellRenderer : CellRenderer
+    {
+        protected override AView GetCellCore(Cell item, AView convertView, global::Android.Views.ViewGroup parent, Context context)
+        {
+            var view = ((ViewCell)item).View;
+            if (view == null)
+                return new AView(context);
+            Platform.GetRenderer(view)?.Dispose();
+            return Platform.CreateRendererWithContext(view, context).View;
+        }
+    }
+
     public class TextCellRenderer : CellRenderer
     {
     }
 
-    // A table's rows: each section's title as a TextCell, then its cells; each row as Forms lays it: [cell view, divider].
+    // A table's rows: each section's title as a TextCell, then its cells; each row as Forms lays it: [cell view, divider]; made
+    // again when the sections or their cells change.
     public class TableViewModelRenderer : BaseAdapter
     {
         protected readonly Context Context;
@@ -412,6 +507,9 @@ namespace Xamarin.Forms.Platform.Android
         {
             Context = context;
             this.view = view;
+            view.Root.CollectionChanged += (sender, e) => NotifyDataSetChanged();
+            foreach (var section in view.Root)
+                section.CollectionChanged += (sender, e) => NotifyDataSetChanged();
         }
 
         public override int Count
@@ -441,7 +539,7 @@ namespace Xamarin.Forms.Platform.Android
         public override AView GetView(int position, AView convertView, global::Android.Views.ViewGroup parent)
         {
             var row = new LinearLayout(Context);
-            var cell = new CellRenderer().GetCell(GetCellForPosition(position), null, row, Context);
+            var cell = CellFactory.GetCell(GetCellForPosition(position), row, Context);
             cell.LayoutParameters = new global::Android.Views.ViewGroup.LayoutParams(-1, -2);
             row.AddView(cell);
             row.AddView(new AView(Context));

@@ -245,13 +245,52 @@ namespace Android.Widget
     {
         public abstract int Count { get; }
 
+        internal event EventHandler DataSetChanged;
+
         public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        public void NotifyDataSetChanged() => DataSetChanged?.Invoke(this, EventArgs.Empty);
     }
 
+    // As Android's list, its rows are its adapter's views, made while it is in a window and made again when the adapter's data
+    // change; nothing scrolls here, so there is a row for every position.
     public class AbsListView : ViewGroup
     {
+        private BaseAdapter adapter;
+
         public AbsListView(Context context) : base(context)
         {
+        }
+
+        public BaseAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                if (adapter != null)
+                    adapter.DataSetChanged -= OnDataSetChanged;
+                adapter = value;
+                if (adapter != null)
+                    adapter.DataSetChanged += OnDataSetChanged;
+                FillRows();
+            }
+        }
+
+        internal override void DispatchAttached(bool attached)
+        {
+            base.DispatchAttached(attached);
+            FillRows();
+        }
+
+        private void OnDataSetChanged(object sender, EventArgs e) => FillRows();
+
+        private void FillRows()
+        {
+            RemoveAllViews();
+            if (!IsAttachedToWindow || adapter == null)
+                return;
+            for (var position = 0; position < adapter.Count; position++)
+                AddView(adapter.GetView(position, null, this));
         }
 
         public Color CacheColorHint { get; set; }
