@@ -22,17 +22,23 @@ namespace Rg.Plugins.Popup
 
             public void Add(PopupPage page)
             {
-                var renderer = Platform.CreateRendererWithContext(page, activity);
-                renderers[page] = renderer;
-                ((ViewGroup)activity.Window.DecorView).AddView(renderer.View);
+                lock (renderers)
+                {
+                    var renderer = Platform.CreateRendererWithContext(page, activity);
+                    renderers[page] = renderer;
+                    ((ViewGroup)activity.Window.DecorView).AddView(renderer.View);
+                }
             }
 
             public void Remove(PopupPage page)
             {
-                if (!renderers.Remove(page, out var renderer))
-                    return;
-                (renderer.View.Parent as ViewGroup)?.RemoveView(renderer.View);
-                renderer.Dispose();
+                lock (renderers)
+                {
+                    if (!renderers.Remove(page, out var renderer))
+                        return;
+                    (renderer.View.Parent as ViewGroup)?.RemoveView(renderer.View);
+                    renderer.Dispose();
+                }
             }
         }
     }

@@ -41,13 +41,16 @@ namespace Xamarin.Forms.Platform.Android
         // The main page's renderer (and through it its children's) is the activity's content; the one it replaces is disposed.
         private void ShowMainPage()
         {
-            var page = host?.Application.MainPage;
-            if (mainRenderer?.Element == page && page != null)
-                return;
-            mainRenderer?.Dispose();
-            mainRenderer = page == null ? null : Platform.CreateRendererWithContext(page, this);
-            if (mainRenderer != null)
-                SetContentView(mainRenderer.View);
+            lock (Platform.Gate)
+            {
+                var page = host?.Application.MainPage;
+                if (mainRenderer?.Element == page && page != null)
+                    return;
+                mainRenderer?.Dispose();
+                mainRenderer = page == null ? null : Platform.CreateRendererWithContext(page, this);
+                if (mainRenderer != null)
+                    SetContentView(mainRenderer.View);
+            }
         }
 
         public override void OnBackPressed()

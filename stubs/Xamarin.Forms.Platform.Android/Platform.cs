@@ -19,6 +19,10 @@ namespace Xamarin.Forms.Platform.Android
 
     public static class Platform
     {
+        // On a phone renderers are only made, changed and disposed on the UI thread. Here the app's work can reach them from other
+        // threads (Device.BeginInvokeOnMainThread runs at once off the main looper), so that work is serialized on this gate.
+        internal static readonly object Gate = new object();
+
         public static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), default(IVisualElementRenderer),
             propertyChanged: (bindable, oldValue, newValue) => ((VisualElement)bindable).IsPlatformEnabled = newValue != null);
 
@@ -44,10 +48,13 @@ namespace Xamarin.Forms.Platform.Android
 
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
-            var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context) ?? Stock(element, context);
-            renderer.SetElement(element);
-            SetRenderer(element, renderer);
-            return renderer;
+            lock (Gate)
+            {
+                var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context) ?? Stock(element, context);
+                renderer.SetElement(element);
+                SetRenderer(element, renderer);
+                return renderer;
+            }
         }
 
         private static IVisualElementRenderer Stock(VisualElement element, Context context)

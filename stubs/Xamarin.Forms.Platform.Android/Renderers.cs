@@ -104,20 +104,26 @@ namespace Xamarin.Forms.Platform.Android
         // A child element gets its renderer when it comes, and loses it when it goes.
         private void OnChildAdded(object sender, ElementEventArgs e)
         {
-            if (e.Element is VisualElement child && Platform.GetRenderer(child) == null)
+            lock (Platform.Gate)
             {
-                var renderer = Platform.CreateRendererWithContext(child, Context);
-                childRenderers.Add(renderer);
-                AddView(renderer.View);
+                if (Element != null && e.Element is VisualElement child && Platform.GetRenderer(child) == null)
+                {
+                    var renderer = Platform.CreateRendererWithContext(child, Context);
+                    childRenderers.Add(renderer);
+                    AddView(renderer.View);
+                }
             }
         }
 
         private void OnChildRemoved(object sender, ElementEventArgs e)
         {
-            if (e.Element is VisualElement child && Platform.GetRenderer(child) is IVisualElementRenderer renderer && childRenderers.Remove(renderer))
+            lock (Platform.Gate)
             {
-                RemoveView(renderer.View);
-                renderer.Dispose();
+                if (e.Element is VisualElement child && Platform.GetRenderer(child) is IVisualElementRenderer renderer && childRenderers.Remove(renderer))
+                {
+                    RemoveView(renderer.View);
+                    renderer.Dispose();
+                }
             }
         }
 
@@ -147,10 +153,13 @@ namespace Xamarin.Forms.Platform.Android
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && Element != null)
+            lock (Platform.Gate)
             {
-                Unhook(Element);
-                Element = null;
+                if (disposing && Element != null)
+                {
+                    Unhook(Element);
+                    Element = null;
+                }
             }
             base.Dispose(disposing);
         }
@@ -163,7 +172,10 @@ namespace Xamarin.Forms.Platform.Android
         {
             if (e.PropertyName == VisualElement.XProperty.PropertyName || e.PropertyName == VisualElement.YProperty.PropertyName
                 || e.PropertyName == VisualElement.WidthProperty.PropertyName || e.PropertyName == VisualElement.HeightProperty.PropertyName)
-                UpdateLayout();
+            {
+                lock (Platform.Gate)
+                    UpdateLayout();
+            }
             OnElementPropertyChanged(sender, e);
         }
     }
@@ -341,11 +353,17 @@ namespace Xamarin.Forms.Platform.Android
             this.context = context;
             this.list = list;
             var items = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
-            items.CollectionChanged += (sender, e) => NotifyDataSetChanged();
-            items.GroupedCollectionChanged += (sender, e) => NotifyDataSetChanged();
+            items.CollectionChanged += (sender, e) => OnChanged();
+            items.GroupedCollectionChanged += (sender, e) => OnChanged();
         }
 
         public override int Count => Cells().Count();
+
+        private void OnChanged()
+        {
+            lock (Platform.Gate)
+                NotifyDataSetChanged();
+        }
 
         public override AView GetView(int position, AView convertView, global::Android.Views.ViewGroup parent)
             => CellFactory.GetCell(Cells().ElementAt(position), parent, context);
@@ -507,9 +525,15 @@ namespace Xamarin.Forms.Platform.Android
         {
             Context = context;
             this.view = view;
-            view.Root.CollectionChanged += (sender, e) => NotifyDataSetChanged();
+            view.Root.CollectionChanged += (sender, e) => OnChanged();
             foreach (var section in view.Root)
-                section.CollectionChanged += (sender, e) => NotifyDataSetChanged();
+                section.CollectionChanged += (sender, e) => OnChanged();
+        }
+
+        private void OnChanged()
+        {
+            lock (Platform.Gate)
+                NotifyDataSetChanged();
         }
 
         public override int Count
