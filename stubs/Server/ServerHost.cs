@@ -72,6 +72,8 @@ namespace Server
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
             builder.WebHost.UseKestrel(options => options.Listen(IPAddress.Loopback, port));
             var app = builder.Build();
+            // A server that is down drops every connection, whatever it is asked.
+            app.Use(async (http, next) => { if (store.Down) http.Abort(); else await next(http); });
 
             var handlers = Handlers();
             foreach (var api in typeof(LoginProvider).Assembly.GetTypes().Where(t => t.IsInterface))
@@ -125,11 +127,6 @@ namespace Server
         static async Task<IResult> Run(HttpContext http, ServerStore store, string name, Handler handler)
         {
             var call = new Call { Http = http, Store = store };
-            if (store.Down)
-            {
-                http.Abort();
-                return Results.Empty;
-            }
             if (!Anonymous.Contains(name))
             {
                 lock (store.Gate)

@@ -514,12 +514,26 @@ namespace Android.Animation
 
 namespace Android.Webkit
 {
+    using System.Collections.Concurrent;
+    using System.Net.Http;
+    using System.Reflection;
+    using System.Text.RegularExpressions;
+    using System.Threading;
+    using System.Threading.Tasks;
+    using Android.OS;
+
     public enum CacheModes
     {
         Default = -1,
         NoCache = 2,
         CacheElseNetwork = 1,
         CacheOnly = 3
+    }
+
+    public enum ClientError
+    {
+        Connect = -6,
+        FileNotFound = -14
     }
 
     [AttributeUsage(AttributeTargets.Method)]
@@ -545,22 +559,146 @@ namespace Android.Webkit
         }
     }
 
+    // No browser engine: it keeps what it was told to load (Url; Data, an HTML string) and the scripts it was given (Scripts; none
+    // runs, so EvaluateJavascript answers null). A load requests what a browser fetches first, the URL (file:///android_asset/<path>
+    // from the app's assets) or the scripts the HTML string names, from the network, tells its client of each HTTP error or failed
+    // request, then that the page has finished, on the main looper. InvokeJavascriptInterface calls what the page's script would.
     public class WebView : ViewGroup
     {
+        private const string AssetPrefix = "file:///android_asset/";
+        private static readonly HttpClient Network = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+        private readonly Dictionary<string, Java.Lang.Object> interfaces = new Dictionary<string, Java.Lang.Object>();
+        private WebViewClient client;
+        private int loads;
+
         public WebView(Context context) : base(context)
         {
         }
 
         public WebSettings Settings { get; } = new WebSettings();
 
-        // No page runs here, so there is no script to call the app and nothing for a chrome client to show.
+        // The URL loaded, or the base URL of the HTML string.
+        public string Url { get; private set; }
+
+        // The HTML string it was given, else null.
+        public string Data { get; private set; }
+
+        // The scripts given to the page since it was loaded.
+        public ConcurrentQueue<string> Scripts { get; } = new ConcurrentQueue<string>();
+
+        // No page draws here, so there is nothing for a chrome client to show.
         public void SetWebChromeClient(WebChromeClient client)
         {
         }
 
-        public void AddJavascriptInterface(Java.Lang.Object @object, string name)
+        public void SetWebViewClient(WebViewClient client) => this.client = client;
+
+        public void AddJavascriptInterface(Java.Lang.Object @object, string name) => interfaces[name] = @object;
+
+        public void LoadUrl(string url) => Load(url, null);
+
+        public void LoadDataWithBaseURL(string baseUrl, string data, string mimeType, string encoding, string historyUrl) => Load(baseUrl, data);
+
+        public void Reload() => Load(Url, Data);
+
+        public void EvaluateJavascript(string script, IValueCallback resultCallback)
         {
+            Scripts.Enqueue(script);
+            new Handler(Looper.MainLooper).Post(() => resultCallback?.OnReceiveValue(null));
         }
+
+        // What the page's script does calling name.method(args): the method of the object added under name that is marked
+        // [JavascriptInterface] and exported under that method name.
+        public object InvokeJavascriptInterface(string name, string method, params object[] args)
+        {
+            var target = interfaces[name];
+            return target.GetType().GetMethods().Single(m => m.IsDefined(typeof(JavascriptInterfaceAttribute))
+                && (m.GetCustomAttribute<Java.Interop.ExportAttribute>()?.Name ?? m.Name) == method).Invoke(target, args);
+        }
+
+        // The load is work of the main looper in hand until the client has heard the page finish, so waiting for it to be idle waits
+        // for the page; the new page replaces the old one (and its scripts) when it is fetched; a later load stops it.
+        private void Load(string url, string data)
+        {
+            Url = url;
+            Data = data;
+            var load = Interlocked.Increment(ref loads);
+            var looper = Looper.MainLooper.SynchronizationContext;
+            looper.OperationStarted();
+            Task.Run(() => FetchAsync(url, data)).ContinueWith(reports => looper.Post(_ =>
+            {
+                try
+                {
+                    if (load != loads)
+                        return;
+                    Scripts.Clear();
+                    foreach (var report in reports.Result.Where(r => r != null))
+                        report(client);
+                    client?.OnPageFinished(this, url);
+                }
+                finally
+                {
+                    looper.OperationCompleted();
+                }
+            }, null));
+        }
+
+        private async Task<Action<WebViewClient>[]> FetchAsync(string url, string data)
+        {
+            if (data == null && url.StartsWith(AssetPrefix))
+            {
+                using (var asset = Android.Runtime.ResourceDesignerAttribute.Application.Assembly.GetManifestResourceStream("assets/" + url.Substring(AssetPrefix.Length)))
+                    return asset != null ? new Action<WebViewClient>[0] : new Action<WebViewClient>[] { c => c?.OnReceivedError(this, new WebResourceRequest(url), new WebResourceError(ClientError.FileNotFound)) };
+            }
+            var requests = data == null ? new[] { url } : Regex.Matches(data, @"<script[^>]*\ssrc=""([^""]+)""", RegexOptions.IgnoreCase)
+                .Select(m => url == null ? m.Groups[1].Value : new System.Uri(new System.Uri(url), m.Groups[1].Value).ToString()).ToArray();
+            return await Task.WhenAll(requests.Select(async request =>
+            {
+                try
+                {
+                    using (var response = await Network.GetAsync(request, HttpCompletionOption.ResponseHeadersRead))
+                    {
+                        var status = (int)response.StatusCode;
+                        return status < 400 ? null : (Action<WebViewClient>)(c => c?.OnReceivedHttpError(this, new WebResourceRequest(request), new WebResourceResponse(status)));
+                    }
+                }
+                catch (System.Exception e) when (e is HttpRequestException || e is TaskCanceledException || e is InvalidOperationException)
+                {
+                    return c => c?.OnReceivedError(this, new WebResourceRequest(request), new WebResourceError(ClientError.Connect));
+                }
+            }));
+        }
+    }
+
+    public interface IValueCallback : IJavaObject
+    {
+        void OnReceiveValue(Java.Lang.Object value);
+    }
+
+    public interface IWebResourceRequest : IJavaObject
+    {
+        Android.Net.Uri Url { get; }
+    }
+
+    internal sealed class WebResourceRequest : Java.Lang.Object, IWebResourceRequest
+    {
+        public WebResourceRequest(string url) => Url = Android.Net.Uri.Parse(url);
+
+        public Android.Net.Uri Url { get; }
+    }
+
+    public class WebResourceError : Java.Lang.Object
+    {
+        internal WebResourceError(ClientError errorCode) => ErrorCode = errorCode;
+
+        public ClientError ErrorCode { get; }
+    }
+
+    public class WebResourceResponse : Java.Lang.Object
+    {
+        internal WebResourceResponse(int statusCode) => StatusCode = statusCode;
+
+        public int StatusCode { get; }
     }
 
     public class WebChromeClient : Java.Lang.Object
@@ -569,5 +707,16 @@ namespace Android.Webkit
 
     public class WebViewClient : Java.Lang.Object
     {
+        public virtual void OnPageFinished(WebView view, string url)
+        {
+        }
+
+        public virtual void OnReceivedError(WebView view, IWebResourceRequest request, WebResourceError error)
+        {
+        }
+
+        public virtual void OnReceivedHttpError(WebView view, IWebResourceRequest request, WebResourceResponse errorResponse)
+        {
+        }
     }
 }

@@ -36,6 +36,8 @@ public class StartTests
     public async Task ALaunchOfALoggedInUserShowsTheProjects()
     {
         server.Settings.IsTutorialCompleted = true;
+        // Logged out, whatever test ran before: the first launch shows the login page.
+        server.Settings.DeleteUserCredentials();
         using (var first = DroidApp.Launch())
         {
             first.Page<LoginPage>();

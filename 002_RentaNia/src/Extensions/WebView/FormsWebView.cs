@@ -37,10 +37,10 @@ namespace RentaNia.Extensions.WebView
         public event EventHandler OnContentLoaded;
 
         // Set by the platform renderer: runs script in the loaded page and gives its result.
-        internal Func<string, Task<string>> OnJavascriptInjectionRequest;
+        public Func<string, Task<string>> OnJavascriptInjectionRequest;
 
         // Set by the platform renderer: reloads the page.
-        internal Action OnRefreshRequested;
+        public Action OnRefreshRequested;
 
         public WebViewContentType ContentType
         {
@@ -59,6 +59,9 @@ namespace RentaNia.Extensions.WebView
             get { return (string)GetValue(BaseUrlProperty); }
             set { SetValue(BaseUrlProperty, value); }
         }
+
+        // The names the page's script calls back by: the platform renderer gives the page a function of each name.
+        public IEnumerable<string> LocalCallbackNames => localCallbacks.Keys;
 
         public void AddLocalCallback(string functionName, Action<string> action)
         {
