@@ -1,12 +1,15 @@
 using System;
 using System.Linq;
 using System.Reflection;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using MvvmCross;
 using MvvmCross.Forms.Presenters;
 using MvvmCross.Platforms.Android.Core;
 using RentaNia.Droid;
+using RentaNia.Tests.Networking;
+using RentaNia.Tests.ViewModels;
 using Xamarin.Forms;
 
 namespace RentaNia.Tests.Droid;
@@ -48,6 +51,34 @@ public sealed class DroidApp : IDisposable
     public INavigation Navigation => Mvx.IoCProvider.Resolve<IMvxFormsPagePresenter>().CurrentPageTree.OfType<NavigationPage>().First().Navigation;
 
     public T Page<T>() where T : Page => Xunit.Assert.IsType<T>(CurrentPage);
+
+    /// <summary>
+    /// A launch of the logged-in user, who has no survey this time (nothing opens over the pages a test walks through), left as
+    /// the user leaves it.
+    /// </summary>
+    public static async Task WithoutSurveyAsync(ServerFixture server, Func<DroidApp, Task> test)
+    {
+        server.Settings.IsTutorialCompleted = true;
+        await server.LogInAsync();
+        var surveys = server.Server.Store.SurveyApplications.ToList();
+        server.Server.Store.SurveyApplications.Clear();
+        try
+        {
+            using var app = Launch();
+            await test(app);
+        }
+        finally
+        {
+            server.Server.Store.SurveyApplications.AddRange(surveys);
+        }
+    }
+
+    /// <summary>Waits as the phone's UI thread does, running what is posted to it meanwhile.</summary>
+    public Task Until(Func<bool> condition, string what) => ViewModelApp.Until(() =>
+    {
+        Instrumentation.WaitForIdleSync();
+        return condition();
+    }, what);
 
     /// <summary>The user leaves the app: MainActivity is paused, stopped and destroyed.</summary>
     public void Dispose()

@@ -27,26 +27,8 @@ public class RendererTests
     public RendererTests(ServerFixture server) => this.server = server;
 
     [Fact]
-    public async Task ThePhotoTakenWithTheCameraPagesButtonIsTheNewItemsPhoto()
+    public Task ThePhotoTakenWithTheCameraPagesButtonIsTheNewItemsPhoto() => DroidApp.WithoutSurveyAsync(server, async droid =>
     {
-        server.Settings.IsTutorialCompleted = true;
-        await server.LogInAsync();
-        // No survey for the user this time: nothing opens over the pages the test walks through.
-        var surveys = server.Server.Store.SurveyApplications.ToList();
-        server.Server.Store.SurveyApplications.Clear();
-        try
-        {
-            await TakePhotoAsync();
-        }
-        finally
-        {
-            server.Server.Store.SurveyApplications.AddRange(surveys);
-        }
-    }
-
-    private static async Task TakePhotoAsync()
-    {
-        using var droid = DroidApp.Launch();
         var app = Joined(Mvx.IoCProvider);
         var projects = await DownloadAsync(app.Top<ProjectsPageViewModel>(), NorthTower);
         app.Settings.IsTakePhotoByAddingItemEnabled = false;
@@ -59,11 +41,11 @@ public class RendererTests
         var renderer = Assert.IsType<CameraPageRenderer>(Platform.GetRenderer(camera));
         // As a user waits for the preview: the camera service's capture session is running.
         var service = Assert.IsType<RentaNia.Droid.CameraControl.Camera2Api.Camera2ApiService>(typeof(CameraPageRenderer).GetField("cameraService", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(renderer));
-        await UntilIdle(droid, () => service.CaptureSession != null, "the camera's preview");
+        await droid.Until(() => service.CaptureSession != null, "the camera's preview");
         droid.Instrumentation.RunOnMainSync(() => renderer.FindViewById(Resource.Id.takePhotoButton).PerformClick());
         droid.Instrumentation.WaitForIdleSync();
 
-        await UntilIdle(droid, () => droid.CurrentPage is SelectImageTypePage, "the photo's type page");
+        await droid.Until(() => droid.CurrentPage is SelectImageTypePage, "the photo's type page");
         var type = (SelectImageTypePage)droid.CurrentPage;
         droid.Instrumentation.RunOnMainSync(() => FormsApp.Tap(FormsApp.Find<Button>(type, "btnAddPostInstall")));
         droid.Instrumentation.WaitForIdleSync();
@@ -73,14 +55,7 @@ public class RendererTests
         Assert.Null(renderer.FindViewById<TextureView>(Resource.Id.texture).SurfaceTexture);
         var photo = Android.Graphics.BitmapFactory.DecodeFile(Assert.Single(photos.NewImages).Path);
         Assert.Equal((1440, 1080), (photo.Width, photo.Height));
-    }
-
-    /// <summary>Waits as the phone's UI thread does, running what is posted to it meanwhile.</summary>
-    private static Task UntilIdle(DroidApp droid, System.Func<bool> condition, string what) => Until(() =>
-    {
-        droid.Instrumentation.WaitForIdleSync();
-        return condition();
-    }, what);
+    });
 
     [Fact]
     public void AViewAddedToAShownPageGetsItsRendererAndLosesItWhenRemoved()

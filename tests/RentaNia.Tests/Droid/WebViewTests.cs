@@ -48,16 +48,16 @@ public class WebViewTests
         server.Settings.IsTutorialCompleted = true;
         await server.LogInAsync();
         using var droid = DroidApp.Launch();
-        await UntilIdle(droid, () => droid.CurrentPage is SurveyPage, "the survey over the projects");
+        await droid.Until(() => droid.CurrentPage is SurveyPage, "the survey over the projects");
         var survey = (SurveyPage)droid.CurrentPage;
         var web = WebViewOf(survey.FindByName<FormsWebView>("WebContent"));
-        await UntilIdle(droid, () => web.Data != null && web.Scripts.Any(), "the survey's page");
+        await droid.Until(() => web.Data != null && web.Scripts.Any(), "the survey's page");
 
         Assert.Equal((survey.ViewModel.SurveyPageString, survey.ViewModel.BaseUrl), (web.Data, web.Url));
         // The page has the function its script calls to close (window.closeSurvey); it calls the bridge so.
         Assert.Contains(web.Scripts, s => s.Contains("function closeSurvey("));
         web.InvokeJavascriptInterface("bridge", "invokeAction", JsonConvert.SerializeObject(new { action = "closeSurvey", data = "{\"submit\":false}" }));
-        await UntilIdle(droid, () => droid.CurrentPage is ProjectsPage, "the projects page again");
+        await droid.Until(() => droid.CurrentPage is ProjectsPage, "the projects page again");
     }
 
     [Fact]
@@ -81,7 +81,7 @@ public class WebViewTests
             droid.Instrumentation.RunOnMainSync(async () => await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<SurveyPageViewModel>());
 
             var offer = $"{app.Text.GetText("BadConnectionsTitle")}: {app.Text.GetText("BadConnections")}";
-            await UntilIdle(droid, () => dialogs.Confirms.Contains(offer), "the bad connection's offer of offline mode");
+            await droid.Until(() => dialogs.Confirms.Contains(offer), "the bad connection's offer of offline mode");
             Assert.IsType<SurveyPage>(droid.CurrentPage);
         }
         finally
@@ -93,25 +93,8 @@ public class WebViewTests
     }
 
     [Fact]
-    public async Task APlainPlansPageGetsThePlanAndMarkersAndTheMarkerItSetsIsTheItemsOnTheServer()
+    public Task APlainPlansPageGetsThePlanAndMarkersAndTheMarkerItSetsIsTheItemsOnTheServer() => DroidApp.WithoutSurveyAsync(server, async droid =>
     {
-        server.Settings.IsTutorialCompleted = true;
-        await server.LogInAsync();
-        var surveys = server.Server.Store.SurveyApplications.ToList();
-        server.Server.Store.SurveyApplications.Clear();
-        try
-        {
-            await MarkerThroughThePageAsync();
-        }
-        finally
-        {
-            server.Server.Store.SurveyApplications.AddRange(surveys);
-        }
-    }
-
-    private async Task MarkerThroughThePageAsync()
-    {
-        using var droid = DroidApp.Launch();
         var app = Joined(Mvx.IoCProvider);
         var projects = await DownloadAsync(app.Top<ProjectsPageViewModel>(), SouthHall);
         await projects.ProjectSelectedCommand.ExecuteAsync(projects.DownloadedProjects.Single(p => p.ProjectId == SouthHall));
@@ -119,21 +102,21 @@ public class WebViewTests
         var details = await app.OpenItemAsync(await Loaded(await app.SelectAsync<ItemsPageViewModel>(hall, "Axis 4")), Anchor);
         details.ChangeTabCommand.Execute(ItemDetailsTypeTab.Marker);
         var marker = (ItemDetailsMarkerViewModel)details.ItemDetailsMarkerViewModel;
-        await UntilIdle(droid, () => marker.IsAbleToAddFloorPlan, "the anchor's marker tab");
+        await droid.Until(() => marker.IsAbleToAddFloorPlan, "the anchor's marker tab");
         await marker.AddMarkerCommand.ExecuteAsync();
-        await UntilIdle(droid, () => app.Navigation.TopViewModel is ChooseFloorPlanPageViewModel, "the plans to choose from");
+        await droid.Until(() => app.Navigation.TopViewModel is ChooseFloorPlanPageViewModel, "the plans to choose from");
         var choose = app.Top<ChooseFloorPlanPageViewModel>();
         var plans = (ChooseFloorPlanSectionViewModel)choose.ChooseFloorPlanSectionViewModel;
         plans.SelectedValueChangedCommand.Execute(plans.Source.Single());
         await choose.DoneCommand.ExecuteAsync();
-        await UntilIdle(droid, () => droid.CurrentPage is ItemDetailsPage, "the anchor again");
+        await droid.Until(() => droid.CurrentPage is ItemDetailsPage, "the anchor again");
         var selector = FormsApp.Find<FloorPlanControlSelector>(droid.CurrentPage, "ctrlFloorPlan");
         FormsWebView PlanView() => (selector.Content as FloorPlanControl)?.FindByName<FormsWebView>("WebContent");
-        await UntilIdle(droid, () => PlanView() != null && Platform.GetRenderer(PlanView()) != null, "the plain plan's web floor plan");
+        await droid.Until(() => PlanView() != null && Platform.GetRenderer(PlanView()) != null, "the plain plan's web floor plan");
         var web = WebViewOf(PlanView());
 
         // Loaded, the page gets the plan: its image is the file the download fetched.
-        await UntilIdle(droid, () => web.Scripts.Any(s => s.StartsWith("setMapSource(")), "the plan in the page");
+        await droid.Until(() => web.Scripts.Any(s => s.StartsWith("setMapSource(")), "the plan in the page");
         Assert.Equal("file:///android_asset/index.html", web.Url);
         var plan = JObject.Parse(JsonConvert.DeserializeObject<string>(web.Scripts.First(s => s.StartsWith("setMapSource(")).Substring("setMapSource(".Length).TrimEnd(')')));
         Assert.Equal(HallBPlan, (long)plan["Id"]);
@@ -141,26 +124,19 @@ public class WebViewTests
 
         // As the page's script does once the image shows, then when the user taps the plan.
         web.InvokeJavascriptInterface("bridge", "invokeAction", "{\"action\":\"onMapLoaded\"}");
-        await UntilIdle(droid, () => web.Scripts.Any(s => s.StartsWith("setMarkers(")), "the markers in the page");
+        await droid.Until(() => web.Scripts.Any(s => s.StartsWith("setMarkers(")), "the markers in the page");
         web.InvokeJavascriptInterface("bridge", "invokeAction", "{\"action\":\"setCoordinatesToSelectedMarker\",\"data\":\"120.5,80.25,120.5,80.25\"}");
-        await UntilIdle(droid, () => details.Penetration.Coordinates != null && web.Scripts.Any(s => s.StartsWith("setSelectedItemMarker(")), "the marker on the plan");
+        await droid.Until(() => details.Penetration.Coordinates != null && web.Scripts.Any(s => s.StartsWith("setSelectedItemMarker(")), "the marker on the plan");
         Assert.Equal(("120.5,80.25,120.5,80.25", HallBPlan), (details.Penetration.Coordinates, details.Penetration.FloorPlanEntityId));
         // The page the app ships has each function the control ran in it.
         var index = new StreamReader(typeof(FormsWebViewRenderer).Assembly.GetManifestResourceStream("assets/index.html")).ReadToEnd();
         Assert.All(web.Scripts.Where(s => !s.StartsWith("function ")), s => Assert.Contains($"function {s.Substring(0, s.IndexOf('('))}(", index));
 
         await details.SaveCommand.ExecuteAsync();
-        await UntilIdle(droid, () => server.OnServer<PenetrationEntity>(SouthHall).Single(p => p.Id == Anchor).Coordinates != null, "the marker on the server");
+        await droid.Until(() => server.OnServer<PenetrationEntity>(SouthHall).Single(p => p.Id == Anchor).Coordinates != null, "the marker on the server");
         var stored = server.OnServer<PenetrationEntity>(SouthHall).Single(p => p.Id == Anchor);
         Assert.Equal(("120.5,80.25,120.5,80.25", HallBPlan), (stored.Coordinates, stored.FloorPlanEntityId));
-    }
+    });
 
     private static Android.Webkit.WebView WebViewOf(FormsWebView view) => Assert.IsType<FormsWebViewRenderer>(Platform.GetRenderer(view)).Control;
-
-    /// <summary>Waits as the phone's UI thread does, running what is posted to it meanwhile.</summary>
-    private static Task UntilIdle(DroidApp droid, System.Func<bool> condition, string what) => Until(() =>
-    {
-        droid.Instrumentation.WaitForIdleSync();
-        return condition();
-    }, what);
 }
