@@ -289,7 +289,7 @@ namespace Android.Widget
             RemoveAllViews();
             if (!IsAttachedToWindow || adapter == null)
                 return;
-            for (var position = 0; position < adapter.Count; position++)
+            for (int position = 0, count = adapter.Count; position < count; position++)
                 AddView(adapter.GetView(position, null, this));
         }
 
