@@ -59,7 +59,7 @@ namespace BusinessLogic.Services
                 HierarchyValueLocalUniqueId = hierarchyValue.LocalUniqueId,
                 HierarchyValueId = hierarchyValue.Id.Value,
                 HierarchyValueName = hierarchyValue.Name,
-                MobileLocalDate = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'"),
+                MobileLocalDate = DateTime.Now.ToString("yyyy-MM-dd'T'HH:mm:ss'Z'", CultureInfo.InvariantCulture.DateTimeFormat),
                 ProjectId = hierarchyValue.ProjectId,
                 Status = AuditItemStatus.Created,
                 SyncStatus = SyncStatus.Updated,
