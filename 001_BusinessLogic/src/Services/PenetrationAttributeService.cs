@@ -181,7 +181,7 @@ namespace BusinessLogic.Services
             var dateAttribute = attributeList.FirstOrDefault(a => a.Name == "Date");
             if (dateAttribute != null)
             {
-                dateAttribute.SelectedValue = DateTime.Now.ToString("yyyy-MM-dd");
+                dateAttribute.SelectedValue = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture.DateTimeFormat);
             }
         }
 
