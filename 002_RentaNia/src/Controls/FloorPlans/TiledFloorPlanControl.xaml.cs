@@ -105,7 +105,8 @@ namespace RentaNia.Controls.FloorPlans
             {
                 // The stored rotation is applied before the tiles load, so a new source keeps the
                 // user's orientation.
-                RotateTo(ViewModel.Rotation);
+                if (ViewModel != null)
+                    RotateTo(ViewModel.Rotation);
                 InitTiles();
             }
         }
@@ -178,10 +179,16 @@ namespace RentaNia.Controls.FloorPlans
                 if (content is Marker marker && ViewModel != null && IsAbleNavigateToDetailsByTap)
                 {
                     isClicked = true;
-                    // Markers with Id 0 are not opened, but the tap is still counted as handled.
-                    if (marker.Id != 0)
-                        await ViewModel.NavigateToItemDetails(marker);
-                    isClicked = false;
+                    try
+                    {
+                        // Markers with Id 0 are not opened, but the tap is still counted as handled.
+                        if (marker.Id != 0)
+                            await ViewModel.NavigateToItemDetails(marker);
+                    }
+                    finally
+                    {
+                        isClicked = false;
+                    }
                 }
             }
         }
@@ -673,12 +680,12 @@ namespace RentaNia.Controls.FloorPlans
             }
         }
 
-        private async void TimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
+        private void TimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // System.Timers.Timer repeats by default and raises Elapsed on a pool thread. Stopping
-            // it first makes each long press fire once.
+            // it first makes each long press fire once. The press itself runs on the UI thread.
             timer.Stop();
-            await OnLongPress();
+            Device.BeginInvokeOnMainThread(async () => await OnLongPress());
         }
 
         private void StopTimerIfTouchMoved(TouchedEventArgs e)
