@@ -41,6 +41,12 @@ namespace RentaNia.Controls
 
         private List<View> animationViews;
 
+        private TapGestureRecognizer syncTapGestureRecognizer;
+
+        private TapGestureRecognizer detailTapGestureRecognizer;
+
+        private TapGestureRecognizer removeTapGestureRecognizer;
+
         public static readonly BindableProperty TitleProperty = BindableProperty.Create(nameof(Title), typeof(string),
             typeof(ListViewItemWithSwipedMenu), null, BindingMode.OneWay, null, TitlePropertyChanged);
 
@@ -137,7 +143,12 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tapGestureRecognizer = new TapGestureRecognizer();
+            if (control.syncTapGestureRecognizer != null)
+            {
+                return;
+            }
+
+            var tapGestureRecognizer = control.syncTapGestureRecognizer = new TapGestureRecognizer();
             // The handler reads SyncCommand and CommandParameter at tap time, so it uses whatever
             // is bound then.
             tapGestureRecognizer.Tapped += (sender, eventArgs) =>
@@ -155,7 +166,12 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tapGestureRecognizer = new TapGestureRecognizer();
+            if (control.detailTapGestureRecognizer != null)
+            {
+                return;
+            }
+
+            var tapGestureRecognizer = control.detailTapGestureRecognizer = new TapGestureRecognizer();
             tapGestureRecognizer.Tapped += (sender, eventArgs) =>
             {
                 control.DetailCommand?.Execute(control.CommandParameter);
@@ -171,7 +187,12 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tapGestureRecognizer = new TapGestureRecognizer();
+            if (control.removeTapGestureRecognizer != null)
+            {
+                return;
+            }
+
+            var tapGestureRecognizer = control.removeTapGestureRecognizer = new TapGestureRecognizer();
             tapGestureRecognizer.Tapped += (sender, eventArgs) =>
             {
                 // Unlike sync and details, closing starts before the command runs.
