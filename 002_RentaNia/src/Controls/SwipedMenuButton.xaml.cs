@@ -53,7 +53,7 @@ namespace RentaNia.Controls {
         
         private static void TitlePropertyChanged(BindableObject bindable, object oldValue, object newValue) {
             if (bindable is SwipedMenuButton button) {
-                button.buttonTitle.Text = newValue.ToString();
+                button.buttonTitle.Text = newValue?.ToString();
             }
         }
         
@@ -66,7 +66,7 @@ namespace RentaNia.Controls {
         
         private static void ImageSourcePropertyChanged(BindableObject bindable, object oldValue, object newValue) {
             if (bindable is SwipedMenuButton button) {
-                button.imageSource = newValue.ToString();
+                button.imageSource = newValue?.ToString();
             }
         }
 
