@@ -41,7 +41,7 @@ namespace RentaNia.Controls
 
         public bool Check
         {
-            get { return (bool)GetValue(CheckProperty); }
+            get { return (bool?)GetValue(CheckProperty) ?? false; }
             set { SetValue(CheckProperty, value); }
         }
 
