@@ -24,7 +24,11 @@ namespace RentaNia.ExtendedControls
             get => (string)GetValue(ErrorTextProperty);
             set => SetValue(ErrorTextProperty, value);
         }
-        public Color ErrorColor { get; set; }
+        public Color ErrorColor
+        {
+            get => (Color)GetValue(ErrorColorProperty);
+            set => SetValue(ErrorColorProperty, value);
+        }
         public Color UnderlineColor
         {
             get => (Color)GetValue(UnderlineColorProperty);
