@@ -244,8 +244,9 @@ namespace RentaNia.ViewModels
                 var isTaskVisible = IsTaskVisible();
                 if (isTaskVisible && !string.IsNullOrEmpty(searchText))
                 {
-                    // Both sides are lowercased so the match ignores case. A null field on any
-                    // item throws, and the whole search is abandoned in the catch.
+                    // Both sides are lowercased so the match ignores case. A missing note, location
+                    // or tool name never matches; a null in any other task field throws, and the
+                    // whole search is abandoned in the catch.
                     searchText = searchText.ToLower();
                     if (search == 1)
                     {
@@ -253,18 +254,18 @@ namespace RentaNia.ViewModels
                         // is OR-ed the result is the same.
                         ArrTaskList = new ObservableCollection<DmoTaskModel>(ObjSyncFilterModel.DmoTaskList.Where(x => (x.InstallationTaskId.ToLower().StartsWith(searchText) ||
                        x.TaskTypeText.ToLower().StartsWith(searchText) ||
-                       x.Notes.ToLower().StartsWith(searchText) ||
-                       x.LocationDescription.ToLower().StartsWith(searchText) ||
-                       x.ToolName.ToLower().StartsWith(searchText)) ||
+                       (x.Notes ?? string.Empty).ToLower().StartsWith(searchText) ||
+                       (x.LocationDescription ?? string.Empty).ToLower().StartsWith(searchText) ||
+                       (x.ToolName ?? string.Empty).ToLower().StartsWith(searchText)) ||
                        x.TaskStatus.ToLower().StartsWith(searchText)).ToList());
                     }
                     else
                     {
                         ArrTaskList = new ObservableCollection<DmoTaskModel>(ObjSyncFilterModel.DmoTaskList.Where(x => (x.InstallationTaskId.ToLower().Contains(searchText) ||
                          x.TaskTypeText.ToLower().Contains(searchText) ||
-                        x.Notes.ToLower().Contains(searchText) ||
-                        x.LocationDescription.ToLower().Contains(searchText) ||
-                        x.ToolName.ToLower().Contains(searchText)) ||
+                        (x.Notes ?? string.Empty).ToLower().Contains(searchText) ||
+                        (x.LocationDescription ?? string.Empty).ToLower().Contains(searchText) ||
+                        (x.ToolName ?? string.Empty).ToLower().Contains(searchText)) ||
                        x.TaskStatus.ToLower().Contains(searchText)).ToList());
                     }
                     // Unsynced items are listed first, ordered by descending RecorderStatus value.
@@ -280,13 +281,13 @@ namespace RentaNia.ViewModels
                     searchText = searchText.ToLower();
                     if (search == 1)
                     {
-                        ArrOrdersList = new ObservableCollection<OrderMenuItemModel>(ObjSyncFilterModel.Orders.Where(x => (x.orderId.ToLower().StartsWith(searchText) ||
-                        x.productName.ToLower().StartsWith(searchText))).ToList());
+                        ArrOrdersList = new ObservableCollection<OrderMenuItemModel>(ObjSyncFilterModel.Orders.Where(x => ((x.orderId ?? string.Empty).ToLower().StartsWith(searchText) ||
+                        (x.productName ?? string.Empty).ToLower().StartsWith(searchText))).ToList());
                     }
                     else
                     {
-                        ArrOrdersList = new ObservableCollection<OrderMenuItemModel>(ObjSyncFilterModel.Orders.Where(x => (x.orderId.ToLower().Contains(searchText) ||
-                         x.productName.ToLower().Contains(searchText))).ToList());
+                        ArrOrdersList = new ObservableCollection<OrderMenuItemModel>(ObjSyncFilterModel.Orders.Where(x => ((x.orderId ?? string.Empty).ToLower().Contains(searchText) ||
+                         (x.productName ?? string.Empty).ToLower().Contains(searchText))).ToList());
                     }
 
                     base.CheckForSyncStatusInfo = true;
