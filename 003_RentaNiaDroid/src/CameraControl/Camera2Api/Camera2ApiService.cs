@@ -192,6 +192,7 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
             {
                 if (this.activity == null || this.CameraDevice == null)
                 {
+                    this.photoTakenTaskCompletionSource?.TrySetResult(true);
                     return;
                 }
 
@@ -247,10 +248,12 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
             catch (CameraAccessException e)
             {
                 logger.ErrorException("Camera2ApiService Camera access issue while capturing still picture", e);
+                this.photoTakenTaskCompletionSource?.TrySetResult(true);
             }
             catch (Exception e)
             {
                 logger.ErrorException("Camera2ApiService Failed to capture still picture", e);
+                this.photoTakenTaskCompletionSource?.TrySetResult(true);
             }
         }
 
@@ -329,6 +332,7 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
                         catch (Exception ex)
                         {
                             logger.ErrorException("Camera failed writing image to file with exception", ex);
+                            return;
                         }
                     }
 
@@ -378,6 +382,7 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
             this.SetUpCameraOutputs();
 
             var manager = (CameraManager)this.activity.GetSystemService(Context.CameraService);
+            var releaseLock = false;
 
             try
             {
@@ -388,7 +393,9 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
                     throw new Java.Lang.RuntimeException("Time out waiting to lock camera opening.");
                 }
 
+                releaseLock = true;
                 manager.OpenCamera(this.cameraType.ToString(), this.mStateCallback, this.BackgroundHandler);
+                releaseLock = false;
                 // The permit taken above is not released here. It stays held until the camera
                 // state callback or CloseCamera releases it.
                 this.UpdateOrientation();
@@ -404,6 +411,13 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
             catch (Exception e)
             {
                 logger.ErrorException("Camera2ApiService Failed to prepare and start camera", e);
+            }
+            finally
+            {
+                if (releaseLock)
+                {
+                    this.CameraOpenCloseLock.Release();
+                }
             }
         }
 
@@ -650,10 +664,12 @@ namespace RentaNia.Droid.CameraControl.Camera2Api
             catch (CameraAccessException e)
             {
                 logger.ErrorException("Camera2ApiService Camera access issue while locking focus", e);
+                this.photoTakenTaskCompletionSource.TrySetResult(true);
             }
             catch (Exception e)
             {
                 logger.ErrorException("Camera2ApiService Failed to lock focus", e);
+                this.photoTakenTaskCompletionSource.TrySetResult(true);
             }
         }
 
