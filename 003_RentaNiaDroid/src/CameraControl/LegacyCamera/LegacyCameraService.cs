@@ -281,6 +281,7 @@ namespace RentaNia.Droid.CameraControl.LegacyCamera
                 cameraParams.JpegQuality = 100;
                 #endregion
 
+                camera.SetParameters(cameraParams);
                 camera.SetPreviewTexture(textureView.SurfaceTexture);
                 camera.StartPreview();
 
