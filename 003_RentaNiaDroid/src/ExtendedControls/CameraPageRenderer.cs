@@ -444,12 +444,12 @@ namespace RentaNia.Droid.ExtendedControls
 
         /// <summary>
         /// Handlers are removed before closing so no tap reaches a page that is being closed;
-        /// returns null when no close command exists.
+        /// returns a completed task when no close command exists.
         /// </summary>
         private Task BackButtonAction()
         {
             UnsubscribeEventHandlers();
-            return cameraPage.ClosePageCommand?.ExecuteAsync();
+            return cameraPage.ClosePageCommand?.ExecuteAsync() ?? Task.CompletedTask;
         }
 
         private void ToggleFlashButtonTapped(object sender, EventArgs e)
