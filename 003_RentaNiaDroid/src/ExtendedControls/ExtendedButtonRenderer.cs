@@ -40,7 +40,7 @@ namespace RentaNia.Droid.ExtendedControls
                     Control.Elevation = 0f;
 
                     var buttonBottomBorderHeight = DpToPxHelper.DpToPx(customButton.BottomBorderHeight, this.Context);
-                    Control.SetLineSpacing(0, buttonBottomBorderHeight);
+                    Control.SetLineSpacing(buttonBottomBorderHeight, 1f);
                     SetBottomBorder(customButton.BackgroundColor.ToAndroid(), customButton.BottomBorderColor.ToAndroid(), buttonBottomBorderHeight);
                 }
             }
@@ -57,12 +57,12 @@ namespace RentaNia.Droid.ExtendedControls
                 if(customButton!=null)
                 {
                     var buttonBottomBorderHeight = DpToPxHelper.DpToPx(customButton.BottomBorderHeight, this.Context);
-                    Control.SetLineSpacing(0, buttonBottomBorderHeight);
+                    Control.SetLineSpacing(buttonBottomBorderHeight, 1f);
                 }
             }
             // Rebuilds the whole background from the current BackgroundColor, BottomBorderColor
             // and height.
-            if (e.PropertyName == Button.TextColorProperty.PropertyName|| e.PropertyName == ButtonExtendedControl.BottomBorderColorProperty.PropertyName)
+            if (e.PropertyName == Button.TextColorProperty.PropertyName|| e.PropertyName == Button.BackgroundColorProperty.PropertyName || e.PropertyName == ButtonExtendedControl.BottomBorderColorProperty.PropertyName)
             {
                 if (Element != null)
                 {
