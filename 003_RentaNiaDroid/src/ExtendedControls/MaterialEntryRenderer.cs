@@ -533,7 +533,7 @@ namespace RentaNia.Droid.ExtendedControls
             {
                 // An unknown name gives id 0, for which no drawable is found.
                 int resId = Context.Resources.GetIdentifier(imageName.ToLowerInvariant(), imageType, package);
-                Android.Graphics.Drawables.Drawable drawable = AndroidX.Core.Content.ContextCompat.GetDrawable(Context, resId);
+                Android.Graphics.Drawables.Drawable drawable = resId != 0 ? AndroidX.Core.Content.ContextCompat.GetDrawable(Context, resId) : null;
                 this.EditText.SetCompoundDrawablesWithIntrinsicBounds(null, null, drawable, null);
             }
             else if (imageName != null)
