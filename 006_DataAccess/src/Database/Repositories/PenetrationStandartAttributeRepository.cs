@@ -22,11 +22,13 @@ namespace DataAccess.Database.Repositories
         public new async Task<List<PenetrationStandardAttributesEntity>> GetAllWithAttributeValuesAsync(Expression<Func<PenetrationStandardAttributesEntity, bool>> match = null)
         {
             var connection = contextProvider.AsyncContext;
-            // match defaults to null and is passed straight to Where, so callers should pass a
-            // condition.
-            var stdAttributes = await connection.Table<PenetrationStandardAttributesEntity>()
-                                                .Where(match)
-                                                .ToListAsync();
+            // match defaults to null, in which case all standard attributes are loaded.
+            var stdQuery = connection.Table<PenetrationStandardAttributesEntity>();
+            if (match != null)
+            {
+                stdQuery = stdQuery.Where(match);
+            }
+            var stdAttributes = await stdQuery.ToListAsync();
             var stdIds = stdAttributes.Select(a => a.Id).ToList();
 
             var conditionalAttributes = await connection.Table<ConditionalAttributeEntity>()
