@@ -114,10 +114,12 @@ namespace DataAccess.Providers
         public async Task<string> CompressAndCopyImageToProjectFolder(string sourceImagePath, string imgLocation, long projectId)
         {
             var targetImagePath = CombinePathFor(imgLocation, projectId);
+            var targetCreated = false;
             try
             {
                 using (var targetImageStream = new FileStream(targetImagePath, FileMode.CreateNew))
                 {
+                    targetCreated = true;
                     var sourceImageSize = GetFileSize(sourceImagePath);
                     // This only records a metric for large sources and never rejects them.
                     ValidateImageAllocation(sourceImageSize);
@@ -129,7 +131,7 @@ namespace DataAccess.Providers
             {
                 log.ErrorException("LocalStorageProvider: Possible problem with disk spaсe during compressing", ex);
                 // Removes the partly written target so that a retry does not fail on CreateNew.
-                DeleteFile(targetImagePath);
+                if (targetCreated) DeleteFile(targetImagePath);
                 throw;
             }
             catch (Exception ex)
