@@ -9,6 +9,7 @@ using Refit;
 using System;
 using System.Net;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
 using Environment = CrossCutting.Services.Environment;
 
@@ -22,6 +23,7 @@ namespace Networking.Providers
 	{
 		static readonly HttpClientHandler quasadexDmHttpHandler;
 		static readonly HttpClient httpClient;
+		static readonly SemaphoreSlim reloginSemaphore = new SemaphoreSlim(1, 1);
 		readonly ILoginProvider loginProvider;
 
         /// <summary>
@@ -85,7 +87,7 @@ namespace Networking.Providers
 			{
 				if (apiException.StatusCode == HttpStatusCode.Unauthorized && loginProvider.IsUserLogedIn())
 				{
-					var login = await loginProvider.Login().ConfigureAwait(false);
+					var login = await RunExclusively(() => loginProvider.Login()).ConfigureAwait(false);
 					if (login.ErrorId == 0)
                     {
                         return await destinationRequest.Invoke().ConfigureAwait(false);
@@ -106,6 +108,19 @@ namespace Networking.Providers
                 throw new NoConnectionException(exception.Message, exception);
             }
 		}
+
+        private static async Task<T> RunExclusively<T>(Func<Task<T>> action)
+        {
+            await reloginSemaphore.WaitAsync().ConfigureAwait(false);
+            try
+            {
+                return await action().ConfigureAwait(false);
+            }
+            finally
+            {
+                reloginSemaphore.Release();
+            }
+        }
 
         /// <summary>
         /// Changes the shared client, so the header goes out on every later request from every
