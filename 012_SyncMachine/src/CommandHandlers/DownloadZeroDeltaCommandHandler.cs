@@ -42,10 +42,10 @@ namespace SyncMachine.CommandHandlers
         private async Task DeleteProjectAndSetError(SyncCommandEntity command, ErrorState errorState)
         {
             var project = await this.projectDetailsRepository.GetAsync(x => x.ProjectId == command.ProjectId).ConfigureAwait(false);
-            // If no details row exists, the deletion still runs, but building the notification
-            // then fails on the missing record.
+            // If no details row exists, the deletion still runs and the notification is sent
+            // without a project name.
             await deleteService.DeleteProjectDataByIdAsync(command.ProjectId);
-            this.notificationQueue.SetError(errorState, project.ProjectId, project.ProjectName);
+            this.notificationQueue.SetError(errorState, command.ProjectId, project?.ProjectName);
         }
     }
 }
