@@ -335,13 +335,13 @@ namespace SyncMachine.Services
 
         /// <summary>
         /// Prefers the first Updated project, then the first Created one. The project is read from
-        /// the database only when the delta carries neither list.
+        /// the database only when neither list holds a project.
         /// </summary>
         private async Task<ProjectEntity> GetProjectFromBeanOrDatabase(Bean<ProjectEntity> projectsBean, long projectId)
         {
-            return projectsBean.Updated == null && projectsBean.Created == null
-                ? await this.projectRepository.GetByIdAsync(projectId).ConfigureAwait(false)
-                : projectsBean.Updated?.FirstOrDefault() ?? projectsBean.Created?.FirstOrDefault();
+            return projectsBean.Updated?.FirstOrDefault()
+                ?? projectsBean.Created?.FirstOrDefault()
+                ?? await this.projectRepository.GetByIdAsync(projectId).ConfigureAwait(false);
         }
 
         /// <summary>
