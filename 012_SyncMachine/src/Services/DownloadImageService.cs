@@ -159,7 +159,8 @@ namespace SyncMachine.Services
 
     private async Task DownloadImages()
     {
-      while (downloadQueue.Any())
+      var token = cancellationTokenSource.Token;
+      while (!token.IsCancellationRequested && downloadQueue.Any())
       {
         // The project is peeked rather than dequeued so it stays visible to CancelDownloadImages
         // and FillQueue while its images download.
@@ -174,17 +175,31 @@ namespace SyncMachine.Services
               this.log.Info($"{nameof(DownloadImageService)} finished download images for {project.Id}");
             }
           }
+          catch (Exception ex)
+          {
+            this.log.Error($"{nameof(DownloadImageService)} failed download images for {project.Id}: {ex}");
+          }
           finally
           {
             // Dequeued in finally so a failing project is removed and the loop cannot repeat it
             // forever.
-            downloadQueue.TryDequeue(out var result);
+            lock (keyLock)
+            {
+              if (!token.IsCancellationRequested)
+              {
+                downloadQueue.TryDequeue(out var result);
+              }
+            }
           }
         }
       }
       
       lock (keyLock)
       {
+        if (token.IsCancellationRequested)
+        {
+          return;
+        }
         syncTask = null;
       }
 
