@@ -102,7 +102,7 @@ namespace SyncMachine.Services
                 if (syncTask != null)
                     return;
 
-                syncTask = backgroundModeService.RunInBackgroundAsync(Synchronize);
+                syncTask = backgroundModeService.RunInBackgroundAsync(RunSynchronization);
                 logger.Info("SyncMachineService Sync task created");
             }
         }
@@ -118,7 +118,7 @@ namespace SyncMachine.Services
         {
             await LoadCommandsFromStorage().ConfigureAwait(false);
 
-            while (syncQueue.Any())
+            while (!TryReleaseSyncTask())
             {
                 if (!syncQueue.TryPeek(out var command))
                     continue;
@@ -195,12 +195,36 @@ namespace SyncMachine.Services
                     logger.Info($"{nameof(SyncMachineService)} Sync command processing finished. Project {command?.ProjectId}, type {command?.Type}, Id {command?.Id}");
                 }
             }
+        }
 
+        private bool TryReleaseSyncTask()
+        {
             lock (keyLock)
             {
-                // Cleared under the same lock as Start, so a later Start can create a new loop
-                // once this one has drained the queue.
+                // Cleared under the same lock as Start, and only when the queue is empty, so a
+                // later Start can create a new loop once this one has drained the queue.
+                if (!syncQueue.IsEmpty)
+                    return false;
+
                 syncTask = null;
+                return true;
+            }
+        }
+
+        private async Task RunSynchronization()
+        {
+            try
+            {
+                await Synchronize().ConfigureAwait(false);
+            }
+            catch
+            {
+                lock (keyLock)
+                {
+                    syncTask = null;
+                }
+
+                throw;
             }
         }
 
