@@ -14,9 +14,9 @@ namespace ViewModels.Extensions.Comparers
 
         public int Compare(string s1, string s2)
         {
-            // A null or empty side compares equal to anything, including a non-empty string.
+            // A null or empty side sorts before any non-empty string; two such sides compare equal.
             if (string.IsNullOrEmpty(s1) || string.IsNullOrEmpty(s2))
-                return 0;
+                return string.IsNullOrEmpty(s1) ? (string.IsNullOrEmpty(s2) ? 0 : -1) : 1;
 
             var thisMarker = 0;
             var thatMarker = 0;
