@@ -238,20 +238,31 @@ namespace ViewModels
         private async Task SynchronizeProjectCommandExecute()
         {
             IsSyncNow = true;
-            await Task.Run(async () =>
+            try
             {
-                if (connection.IsOnline)
+                await Task.Run(async () =>
                 {
-                    await projectsService.SynchronizeProjectAsync(NavigationParameters.ProjectDetails.ProjectId).ConfigureAwait(false);
-                }
-                else
-                {
-                    await ShowForceErrorConnectionMessage().ConfigureAwait(false);
-                }
-            });
-            // The flag is bound to the UI, so it is reset on the main thread after the background
-            // sync ends.
-            await InvokeOnMainThreadAsync(() => IsSyncNow = false);
+                    if (connection.IsOnline)
+                    {
+                        await projectsService.SynchronizeProjectAsync(NavigationParameters.ProjectDetails.ProjectId).ConfigureAwait(false);
+                    }
+                    else
+                    {
+                        await ShowForceErrorConnectionMessage().ConfigureAwait(false);
+                    }
+                });
+            }
+            catch (Exception ex)
+            {
+                Log.ErrorException("Failed to synchronize project", ex);
+                notificationQueue.SetError(ErrorState.UnknownException);
+            }
+            finally
+            {
+                // The flag is bound to the UI, so it is reset on the main thread after the background
+                // sync ends.
+                await InvokeOnMainThreadAsync(() => IsSyncNow = false);
+            }
         }
 
         private async Task<bool> CheckIfCurrentHierarchyNotDeleted()
@@ -316,7 +327,7 @@ namespace ViewModels
             IsLoaderVisible = true;
 
             HierarchyEntity hierarchy;
-            if (NavigationParameters.Id == null)
+            if (NavigationParameters.Id == null && string.IsNullOrEmpty(NavigationParameters.LocalId))
             {
                 // With no parent, a new value belongs to the first level.
                 hierarchy = NavigationParameters.ProjectDetails.Project.Hierarchies.FirstOrDefault();
