@@ -377,9 +377,9 @@ namespace ViewModels
                         }
                     }
 
-                    executedSaving = true;
+                    executedSaving = savedItemSuccessfully && savedImageSuccessfully;
 
-                    if (isClosePage)
+                    if (executedSaving && isClosePage)
                     {
                         await CloseViewAndStartSync().ConfigureAwait(false);
                     }
