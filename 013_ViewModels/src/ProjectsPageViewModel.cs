@@ -530,15 +530,25 @@ namespace ViewModels
         }
 
         /// <summary>
-        /// async void, so callers continue at once; the loader is hidden again only when
-        /// LoadAssignedList returns without an exception.
+        /// async void, so callers continue at once; the loader is hidden again when
+        /// LoadAssignedList ends, whether or not it throws.
         /// </summary>
         private async void LoadAssignedListWithLoader()
         {
             metrics.TrackEvent("Click on Load Assigned Projects");
             IsLoaderVisible = true;
-            await LoadAssignedList().ConfigureAwait(false);
-            IsLoaderVisible = false;
+            try
+            {
+                await LoadAssignedList().ConfigureAwait(false);
+            }
+            catch (Exception e)
+            {
+                Log.ErrorException("ProjectsPageViewModel Failed to load assigned projects", e);
+            }
+            finally
+            {
+                IsLoaderVisible = false;
+            }
         }
 
         private async Task RefreshAssignedProjectsCommandExecute()
