@@ -254,7 +254,7 @@ namespace ViewModels
                 new ItemDetailsViewModelNavigationParameter
                 {
                     ProjectId = penetrationEntity.ProjectId,
-                    PenetrationId = penetrationEntity.Id.Value,
+                    PenetrationId = penetrationEntity.Id.GetValueOrDefault(),
                     PenetrationLocalId = penetrationEntity.LocalUniqueId,
                     HierarchyId = penetrationHierarchyId,
                 }));
