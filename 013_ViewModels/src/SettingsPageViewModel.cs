@@ -449,10 +449,17 @@ namespace ViewModels
             {
                 IsLoaderVisible = true;
                 Log.Info($"CreateBackupDataCommand called {deviceInfoService.FullDeviceInfo}");
-                // If CreateBackup throws, the loader and IsBackUpCreating stay set, and back
-                // navigation remains blocked.
-                await backupDataService.CreateBackup().ConfigureAwait(false);
-                IsLoaderVisible = false;
+                // If CreateBackup throws, the loader and IsBackUpCreating are still cleared, so back
+                // navigation is not left blocked.
+                try
+                {
+                    await backupDataService.CreateBackup().ConfigureAwait(false);
+                }
+                finally
+                {
+                    IsLoaderVisible = false;
+                    IsBackUpCreating = false;
+                }
             }
             else
             {
