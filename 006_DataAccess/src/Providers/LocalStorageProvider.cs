@@ -7,6 +7,7 @@ using CrossCutting.Interfaces;
 using DataAccess.Interfaces;
 using Elteza.Metrics.Common;
 using MvvmCross.Logging;
+using Models.Constants;
 
 namespace DataAccess.Providers
 {
@@ -145,7 +146,7 @@ namespace DataAccess.Providers
         public void ValidateImageAllocation(long targetImageStreamLength)
         {
             // The threshold is decimal bytes: 10,000,000, not 10 × 1024 × 1024.
-            if (targetImageStreamLength > 10000000)
+            if (targetImageStreamLength > KeyConstants.MaxImageBytesLength)
             {
                 metrics.TrackEvent("Image exceed 10 MB size", new System.Collections.Generic.Dictionary<string, string> { { "Image size", targetImageStreamLength.ToString() } });
             }

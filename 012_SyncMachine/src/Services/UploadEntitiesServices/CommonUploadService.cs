@@ -7,6 +7,7 @@ using Models;
 using Models.Transactions;
 using MvvmCross.Logging;
 using SyncMachine.Interfaces;
+using Models.Constants;
 
 namespace SyncMachine.Services.UploadEntitiesServices
 {
@@ -32,9 +33,9 @@ namespace SyncMachine.Services.UploadEntitiesServices
             int batchNumber = 0;
             // An empty list sends nothing. For example, 2500 entities go as batches of 1000, 1000
             // and 500.
-            while (batchNumber * 1000 < entitiesToUpload.Count)
+            while (batchNumber * KeyConstants.UploadBatchSize < entitiesToUpload.Count)
             {
-                var batch = entitiesToUpload.Skip(batchNumber * 1000).Take(1000).ToList();
+                var batch = entitiesToUpload.Skip(batchNumber * KeyConstants.UploadBatchSize).Take(KeyConstants.UploadBatchSize).ToList();
 
                 List<T> batchToUpload = batch;
                 if (mapFunc != null)

@@ -9,6 +9,7 @@ using Models.Transactions;
 using MvvmCross.Logging;
 using Networking.Interfaces.UploadEntitiesProviders;
 using SyncMachine.Interfaces;
+using Models.Constants;
 
 namespace SyncMachine.Services.UploadEntitiesServices
 {
@@ -72,9 +73,9 @@ namespace SyncMachine.Services.UploadEntitiesServices
             int batchNumber = 0;
             // The same 1000-record batching as CommonUploadService. Each batch is marked Sent only
             // after its upload succeeds.
-            while (batchNumber * 1000 < entitiesToUpload.Count)
+            while (batchNumber * KeyConstants.UploadBatchSize < entitiesToUpload.Count)
             {
-                var batch = entitiesToUpload.Skip(batchNumber * 1000).Take(1000).ToList();
+                var batch = entitiesToUpload.Skip(batchNumber * KeyConstants.UploadBatchSize).Take(KeyConstants.UploadBatchSize).ToList();
 
                 await uploadFunc(batch, transactionId).ConfigureAwait(false);
                 log.Info($"{nameof(UploadAuditService)} Sent entities {batch.Count}");
