@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
+using Models.Constants;
 
 namespace BusinessLogic.Helpers
 {
@@ -99,7 +100,7 @@ namespace BusinessLogic.Helpers
 
         private int GetDiffForPenetrationLabelLength(string label, string additionalText)
         {
-            return additionalText.Length + label.Length - 20;
+            return additionalText.Length + label.Length - KeyConstants.MaxItemLabelLength;
         }
     }
 }

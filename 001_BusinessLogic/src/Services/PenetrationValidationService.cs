@@ -9,6 +9,7 @@ namespace BusinessLogic.Services
 {
     using CrossCutting.Interfaces;
     using Models;
+    using Models.Constants;
     using Models.Extensions;
 
     /// <summary>
@@ -40,7 +41,7 @@ namespace BusinessLogic.Services
         /// <summary>
         /// Labels longer than 20 characters are rejected.
         /// </summary>
-        public int ItemLabelMaxLength => 20;
+        public int ItemLabelMaxLength => KeyConstants.MaxItemLabelLength;
 
         /// <summary>
         /// Rules run in a fixed order: blank label, then length, then uniqueness. This way the
