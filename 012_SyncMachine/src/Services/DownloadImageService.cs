@@ -143,7 +143,7 @@ namespace SyncMachine.Services
       var projects = await this.projectDetailsRepository.GetProjectsForImagesForDownload().ConfigureAwait(false);
       // Projects currently in a SynchronizeProject sync are skipped so images are not downloaded
       // for them mid-sync.
-      var deletingProjects = await syncMachineService.GetSyncingProjects(SyncType.Synchronize);
+      var syncingProjects = await syncMachineService.GetSyncingProjects(SyncType.Synchronize);
 
       if (!projects.Any())
       {
@@ -151,7 +151,7 @@ namespace SyncMachine.Services
       }
 
       // A project already in the queue is not added twice.
-      foreach (var project in projects.Where(x => !deletingProjects.Contains(x.Id) && downloadQueue.All(d => d.Id != x.Id)))
+      foreach (var project in projects.Where(x => !syncingProjects.Contains(x.Id) && downloadQueue.All(d => d.Id != x.Id)))
       {
         downloadQueue.Enqueue(project);
       }
