@@ -35,33 +35,27 @@ namespace DataAccess.Database.Repositories
 
         public Task<T> GetAsync(Expression<Func<T, bool>> match)
         {
-            var result = RetryService.RetrySQLiteException(() =>
+            return RetryService.RetrySQLiteException(() =>
             {
                 return contextProvider.AsyncContext.Table<T>().Where(match).FirstOrDefaultAsync();
 
             });
-
-            return result;
         }
 
         public Task<List<T>> GetAllAsync()
         {
-            var result = RetryService.RetrySQLiteException(() =>
+            return RetryService.RetrySQLiteException(() =>
             {
                 return contextProvider.AsyncContext.Table<T>().ToListAsync();
             });
-
-            return result;
         }
 
         public Task<List<T>> GetAllAsync(Expression<Func<T, bool>> match)
         {
-            var result = RetryService.RetrySQLiteException(() =>
+            return RetryService.RetrySQLiteException(() =>
             {
                 return contextProvider.AsyncContext.Table<T>().Where(match).ToListAsync();
             });
-
-            return result;
         }
 
         /// <summary>
@@ -70,12 +64,10 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task<T> GetByIdAsync(long id)
         {
-            var result = RetryService.RetrySQLiteException(() =>
+            return RetryService.RetrySQLiteException(() =>
             {
                 return contextProvider.AsyncContext.FindAsync<T>(id);
             });
-
-            return result;
         }
 
         /// <summary>
@@ -84,34 +76,28 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task<T> GetFullByIdAsync(long id)
         {
-            var result = RetryService.RetrySQLiteException(() =>
+            return RetryService.RetrySQLiteException(() =>
             {
                 return contextProvider.AsyncContext.FindWithChildrenAsync<T>(id);
             });
-
-            return result;
         }
 
         public Task RemoveAsync(T item)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 await contextProvider.AsyncContext.DeleteAsync(item)
                       .ConfigureAwait(false);
             });
-
-            return result;
         }
 
         public Task UpdateAsync(T item)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 await contextProvider.AsyncContext.UpdateAsync(item)
                       .ConfigureAwait(false);
             });
-
-            return result;
         }
 
         /// <summary>
@@ -119,25 +105,21 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task RemoveRangeAsync(Expression<Func<T, bool>> match)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 await contextProvider.AsyncContext.Table<T>().DeleteAsync(match)
                .ConfigureAwait(false);
             });
-
-            return result;
         }
 
         public Task RemoveRangeAsync(List<T> entities)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 // The second argument is false, so related child rows are not deleted along with
                 // the entities.
                 await contextProvider.AsyncContext.DeleteAllAsync(entities, false).ConfigureAwait(false);
             });
-
-            return result;
         }
 
         /// <summary>
@@ -146,13 +128,11 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task<bool> AnyAsync(Expression<Func<T, bool>> match)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 return (await contextProvider.AsyncContext.Table<T>().Where(match).ToListAsync()
                       .ConfigureAwait(false)).Any();
             });
-
-            return result;
         }
 
         /// <summary>
@@ -160,18 +140,16 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task<bool> AnyAsync()
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 return (await contextProvider.AsyncContext.Table<T>().ToListAsync()
                        .ConfigureAwait(false)).Any();
             });
-
-            return result;
         }
 
         public Task AddRangeAsync(List<T> items)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 var context = contextProvider.AsyncContext;
                 context.Table<T>();
@@ -181,33 +159,27 @@ namespace DataAccess.Database.Repositories
                 await context.InsertAllAsync(items, true)
                        .ConfigureAwait(false);
             });
-
-            return result;
         }
 
         public Task UpdateRangeAsync(List<T> items)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 // The updates run in one transaction, as in AddRangeAsync.
                 await contextProvider.AsyncContext.UpdateAllAsync(items, true)
                        .ConfigureAwait(false);
             });
-
-            return result;
         }
 
         public Task AddOrUpdateAsync(T item)
         {
-            var result = RetryService.RetrySQLiteException(async () =>
+            return RetryService.RetrySQLiteException(async () =>
             {
                 // Replaces a row that has the same primary key, or inserts a new one. A replace
                 // overwrites every column with the item's values.
                 await contextProvider.AsyncContext.InsertOrReplaceAsync(item)
                        .ConfigureAwait(false);
             });
-
-            return result;
         }
 
     }
