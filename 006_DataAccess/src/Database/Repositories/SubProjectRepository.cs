@@ -18,9 +18,7 @@ namespace DataAccess.Database.Repositories
         {
             // Loads matching sub-projects with their related entities. This call is not retried,
             // so a SQLite error reaches the caller directly.
-            var result = contextProvider.AsyncContext.GetAllWithChildrenAsync(match);
-
-            return result;
+            return contextProvider.AsyncContext.GetAllWithChildrenAsync(match);
         }
     }
 }
