@@ -294,12 +294,12 @@ namespace DataAccess.Database.Repositories
         /// </summary>
         public Task<List<PenetrationEntity>> GetConflictPenetrations(List<PenetrationEntity> penetrationsList, long projectId, long categoryId)
         {
-            var sqlRequestSB = new List<object> { projectId, categoryId };
-            sqlRequestSB.AddRange(penetrationsList.Select(x => x.PenetrationLabel));
+            var queryParameters = new List<object> { projectId, categoryId };
+            queryParameters.AddRange(penetrationsList.Select(x => x.PenetrationLabel));
             var questionMarks = string.Join(", ", Enumerable.Repeat("?", penetrationsList.Count));
             var sql = string.Format(GetConflictPenetrationsPattern, questionMarks);
 
-            return contextProvider.AsyncContext.QueryAsync<PenetrationEntity>(sql, sqlRequestSB.ToArray());
+            return contextProvider.AsyncContext.QueryAsync<PenetrationEntity>(sql, queryParameters.ToArray());
         }
     }
 }
