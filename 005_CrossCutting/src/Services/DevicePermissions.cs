@@ -19,8 +19,8 @@ namespace CrossCutting.Services
         {
             try
             {
-                var res = await CrossPermissions.Current.CheckPermissionStatusAsync((Plugin.Permissions.Abstractions.Permission)permission);
-                return (DevicePermissionStatus)res;
+                var status = await CrossPermissions.Current.CheckPermissionStatusAsync((Plugin.Permissions.Abstractions.Permission)permission);
+                return (DevicePermissionStatus)status;
             }
             catch (KeyNotFoundException)
             {
@@ -34,14 +34,14 @@ namespace CrossCutting.Services
             // aligned with the plugin's.
             var permissionsConverted = Array.ConvertAll(permissions, value => (Plugin.Permissions.Abstractions.Permission)value);
             var results = await CrossPermissions.Current.RequestPermissionsAsync(permissionsConverted);
-            var res1 = new Dictionary<DevicePermission, DevicePermissionStatus>();
+            var statuses = new Dictionary<DevicePermission, DevicePermissionStatus>();
 
-            foreach (var vv in results)
+            foreach (var requestResult in results)
             {
-                res1.Add((DevicePermission)vv.Key, (DevicePermissionStatus)vv.Value);
+                statuses.Add((DevicePermission)requestResult.Key, (DevicePermissionStatus)requestResult.Value);
             }
 
-            return res1;
+            return statuses;
         }
 
         /// <summary>
