@@ -11,9 +11,9 @@ namespace CrossCutting.Services
 
         public virtual float GetTargetImageQuality(string sourceImagePath)
         {
-            var fileSizeBytes = new FileInfo(sourceImagePath);
+            var fileInfo = new FileInfo(sourceImagePath);
 
-            float size = fileSizeBytes.Length;
+            float size = fileInfo.Length;
 
             // Quality falls in proportion to size above 1,000,000 bytes: a 2,500,000-byte file
             // gives 100 / 2.5 = 40. Smaller files, and empty ones (100/0 is infinity), cap at 100.
