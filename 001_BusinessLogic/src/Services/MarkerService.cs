@@ -131,13 +131,13 @@ namespace BusinessLogic.Services
         private List<Marker> GetMarkersDistinctMixed(List<Marker> items)
         {
             List<Marker> result = new List<Marker>();
-            var groupby = items.GroupBy(x => x.QrCode);
+            var qrCodeGroups = items.GroupBy(x => x.QrCode);
 
-            foreach (var gitem in groupby)
+            foreach (var qrCodeGroup in qrCodeGroups)
             {
-                var groupedItems = gitem.ToList();
+                var groupedItems = qrCodeGroup.ToList();
                 // Markers without a QR code are never merged, even if they look identical.
-                if (string.IsNullOrWhiteSpace(gitem.Key))
+                if (string.IsNullOrWhiteSpace(qrCodeGroup.Key))
                 {
                     result.AddRange(groupedItems);
                 }
@@ -146,10 +146,10 @@ namespace BusinessLogic.Services
                     //// grouped by QRCode could have both locations - created and synced
                     //// some items(created local, but update_required) could be double.
                     //// update_required items are not saved in createdSet
-                    var result2 = groupedItems.GroupBy(x => x.CategoryId);
+                    var categoryGroups = groupedItems.GroupBy(x => x.CategoryId);
                     // Within one QR code, one marker is kept per category, so different categories
                     // sharing a code stay separate.
-                    result.AddRange(result2.Select(x => this.GetEarliestItem(x)));
+                    result.AddRange(categoryGroups.Select(x => this.GetEarliestItem(x)));
                 }
             }
 
