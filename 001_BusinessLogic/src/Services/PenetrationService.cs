@@ -539,12 +539,12 @@ namespace BusinessLogic.Services
                 // The starting index depends on existing records whose labels are found through
                 // the source label. It is computed once, and the generator gets the loop index for
                 // each copy.
-                var maxLabel = await GetMaxIndex(penetration).ConfigureAwait(false);
+                var startingIndex = await GetMaxIndex(penetration).ConfigureAwait(false);
 
                 for (var i = 0; i < copyCount; i++)
                 {
                     var newPenetration = CreateCopyOfPenetration(penetration, firstPenetrationNumber + i);
-                    newPenetration.PenetrationLabel = penetrationLabelGenerator.GeneratePenetrationLabel(penetration.PenetrationLabel, maxLabel, i);
+                    newPenetration.PenetrationLabel = penetrationLabelGenerator.GeneratePenetrationLabel(penetration.PenetrationLabel, startingIndex, i);
 
                     var copiedAdditionalProducts = productsService.CopyPenetrationAdditionalProducts(newPenetration,
                         penetration.PenetrationAdditionalProducts);
