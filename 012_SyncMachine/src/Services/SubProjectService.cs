@@ -43,7 +43,7 @@ namespace SyncMachine.Services
       var deactivatedSubProjectsInfo = new List<SubProjectInfo>();
       var unassiagnedSubProjectsInfo = new List<SubProjectInfo>();
 
-      var assignedCategories = assignments != null
+      var unassignedCategories = assignments != null
           ? assignments.Select(x => x.CategoryId).ToList()
           : new List<long>();
       var updateInactiveCategories =
@@ -55,7 +55,7 @@ namespace SyncMachine.Services
       {
         // Sub-projects whose category appears in the assignment list are the ones flagged as
         // unassigned; with a null list none are.
-        if (assignedCategories.Contains(existingSubProject.CategoryId))
+        if (unassignedCategories.Contains(existingSubProject.CategoryId))
         {
           unassiagnedSubProjectsInfo.Add(new SubProjectInfo
           {
