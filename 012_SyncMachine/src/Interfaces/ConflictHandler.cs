@@ -193,10 +193,10 @@ namespace SyncMachine.Interfaces
         {
             // The error body is read as a hierarchy value only to find its project for the
             // notification text.
-            var error = syncFailedError.ErrorItemBody.ToObject<HierarchyValueEntity>();
-            if (error != null)
+            var hierarchyValue = syncFailedError.ErrorItemBody.ToObject<HierarchyValueEntity>();
+            if (hierarchyValue != null)
             {
-                var project = await this.projectRepository.GetByIdAsync(error.ProjectId).ConfigureAwait(false);
+                var project = await this.projectRepository.GetByIdAsync(hierarchyValue.ProjectId).ConfigureAwait(false);
                 if (project != null)
                 {
                     this.notificationQueue.SetError(errorState, project.Id.Value, project.ProjectName);
