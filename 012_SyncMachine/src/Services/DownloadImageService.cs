@@ -53,7 +53,7 @@ namespace SyncMachine.Services
     private object keyLock = new object();
 
     public DownloadImageService(IPenetrationImageRepository imagesRepository,
-        IProjectDetailsRepository projectRepository,
+        IProjectDetailsRepository projectDetailsRepository,
         IFileService fileService,
         IBackgroundTaskService backgroundModeService,
         ISyncMachineService syncMachineService,
@@ -69,7 +69,7 @@ namespace SyncMachine.Services
       this.connection = connection;
       this.notificationQueue = notificationQueue;
       this.log = log;
-      this.projectDetailsRepository = projectRepository;
+      this.projectDetailsRepository = projectDetailsRepository;
       this.cancellationTokenSource = new CancellationTokenSource();
       this.syncMachineService.SyncFinished += this.SyncMachine_SyncFinished;
       this.connection.ConnectionChanged += this.SyncMachine_SyncRestarted;
