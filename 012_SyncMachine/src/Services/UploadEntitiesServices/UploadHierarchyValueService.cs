@@ -52,11 +52,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
                 await UploadAndSetStatus(transaction.Id.Value, createdHierarchyValuesList.First()).ConfigureAwait(false);
                 // Skip(1) is lazy and re-enumerates the source; it holds the rest of the list,
                 // e.g. 5 records give 1 sequential and 4 concurrent uploads.
-                var skipped = createdHierarchyValuesList.Skip(1);
-                if (skipped.Any())
+                var remaining = createdHierarchyValuesList.Skip(1);
+                if (remaining.Any())
                 { 
                     //Concurrent upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async hierarchyValue =>
                         {
                             await UploadAndSetStatus(transaction.Id.Value, hierarchyValue).ConfigureAwait(false);
