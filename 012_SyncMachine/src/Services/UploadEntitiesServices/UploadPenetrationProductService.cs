@@ -53,11 +53,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
             if (createdPenetrationProductList != null && createdPenetrationProductList.Any())
             {
                 await UploadAndSetStatus(transaction.Id.Value, createdPenetrationProductList.First()).ConfigureAwait(false);
-                var skipped = createdPenetrationProductList.Skip(1);
-                if(skipped.Any())
+                var remaining = createdPenetrationProductList.Skip(1);
+                if(remaining.Any())
                 {
                     //Concurrent upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async product =>
                         {
                             await UploadAndSetStatus(transaction.Id.Value, product).ConfigureAwait(false);
@@ -79,11 +79,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
             if (validDeletedPenetrationProductList.Any())
             {
                 await UploadAndSetStatus(transaction.Id.Value, validDeletedPenetrationProductList.First()).ConfigureAwait(false);
-                var skipped = validDeletedPenetrationProductList.Skip(1);
-                if(skipped.Any())
+                var remaining = validDeletedPenetrationProductList.Skip(1);
+                if(remaining.Any())
                 {
                     //Concurrent upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async product =>
                         {
                             await UploadAndSetStatus(transaction.Id.Value, product).ConfigureAwait(false);
