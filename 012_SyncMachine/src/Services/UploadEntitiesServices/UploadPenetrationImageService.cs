@@ -56,11 +56,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
                 // These awaits have no ConfigureAwait(false), unlike the rest of the method, so
                 // they resume on the captured context if there is one.
                 await UploadImageAndSetSyncStatus(transaction.Id.Value, createdPenetrationImagesList.First());
-                var skipped = createdPenetrationImagesList.Skip(1);
-                if(skipped.Any())
+                var remaining = createdPenetrationImagesList.Skip(1);
+                if(remaining.Any())
                 {
                     //Concurrent image upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async image =>
                         {
                             await UploadImageAndSetSyncStatus(transaction.Id.Value, image);
