@@ -57,11 +57,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
                 // One record goes first on its own; only the rest are spread over
                 // NetworkConstants.ConcurrentmaxDegreeOfParallelism parallel uploads.
                 await UploadAndSetStatus(transaction.Id.Value, createdPenetrationAttributeList.First()).ConfigureAwait(false);
-                var skipped = createdPenetrationAttributeList.Skip(1);
-                if (skipped.Any())
+                var remaining = createdPenetrationAttributeList.Skip(1);
+                if (remaining.Any())
                 {
                     //Concurrent upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async penetrationAttribute =>
                         {
                             await UploadAndSetStatus(transaction.Id.Value, penetrationAttribute).ConfigureAwait(false);
@@ -82,11 +82,11 @@ namespace SyncMachine.Services.UploadEntitiesServices
             if (updatedPenetrationAttributeList != null && updatedPenetrationAttributeList.Any())
             {
                 await UploadAndSetStatus(transaction.Id.Value, updatedPenetrationAttributeList.First()).ConfigureAwait(false);
-                var skipped = updatedPenetrationAttributeList.Skip(1); 
-                if (skipped.Any())
+                var remaining = updatedPenetrationAttributeList.Skip(1); 
+                if (remaining.Any())
                 {
                     //Concurrent upload
-                    await skipped.ParallelForEachAsync(
+                    await remaining.ParallelForEachAsync(
                         async penetrationAttribute =>
                         {
                             await UploadAndSetStatus(transaction.Id.Value, penetrationAttribute).ConfigureAwait(false);
