@@ -146,10 +146,10 @@ namespace SyncMachine.Services
       try
       {
         // An already existing local file is reused instead of downloading again.
-        var fileName = localStorageProvider.GetPathIfExist(imageEntity.Location, imageEntity.ProjectId);
-        if (!string.IsNullOrEmpty(fileName))
+        var existingPath = localStorageProvider.GetPathIfExist(imageEntity.Location, imageEntity.ProjectId);
+        if (!string.IsNullOrEmpty(existingPath))
         {
-          imageEntity.Path = fileName;
+          imageEntity.Path = existingPath;
         }
 
         // Also returns early when Path from an earlier run still points at a file.
@@ -182,12 +182,12 @@ namespace SyncMachine.Services
     {
       try
       {
-        var fileName = localStorageProvider.GetPathIfExist(floorPlanEntity.Location, floorPlanEntity.ProjectId);
-        if (!string.IsNullOrEmpty(fileName))
+        var existingPath = localStorageProvider.GetPathIfExist(floorPlanEntity.Location, floorPlanEntity.ProjectId);
+        if (!string.IsNullOrEmpty(existingPath))
         {
           // A floor plan is always re-downloaded, since an update may have replaced the file on
           // the server.
-          this.localStorageProvider.DeleteFile(fileName);
+          this.localStorageProvider.DeleteFile(existingPath);
         }
 
         var floorPlanId = floorPlanEntity.Id.GetValueOrDefault();
