@@ -25,7 +25,7 @@ namespace Networking.Providers
             // freshly forced token instead of reusing the stale value.
             return await ExecuteHttpCall(async () =>
             {
-                var accessToken = await GetAuthorizationHeaderValue()
+                var authorizationHeader = await GetAuthorizationHeaderValue()
                     .ConfigureAwait(false);
 
                 // Uses the offline-cancelled source, so going offline aborts the survey check.
@@ -34,7 +34,7 @@ namespace Networking.Providers
                                                                    regionId,
                                                                    userId, 
                                                                    userName,
-                                                                   accessToken, 
+                                                                   authorizationHeader, 
                                                                    cancellationTokenSource.Token)
                     .ConfigureAwait(false);
             })
