@@ -532,9 +532,9 @@ namespace ViewModels
             await Task.Run(async () =>
             {
                 // When an update is needed, the account refresh is skipped entirely.
-                var isUpdated = await appUpdateService.IsNeededToUpdate(needNotifyUser: true).ConfigureAwait(false);
+                var isUpdateNeeded = await appUpdateService.IsNeededToUpdate(needNotifyUser: true).ConfigureAwait(false);
 
-                if (isUpdated)
+                if (isUpdateNeeded)
                 {
                     return;
                 }
