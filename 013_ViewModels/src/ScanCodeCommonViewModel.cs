@@ -150,12 +150,12 @@ namespace ViewModels
 
         private Task<bool> ShowTryAgainPopup()
         {
-            var btnSave = TextSource.GetText("ButtonTryAgainText");
+            var btnTryAgain = TextSource.GetText("ButtonTryAgainText");
             var btnCancel = TextSource.GetText("ButtonCancelText");
             var title = TextSource.GetText(TitleMessageKey);
             var text = TextSource.GetText(TextMessageKey);
 
-            return userMessages.ShowConfirmMessageAsync(text, title, btnSave, btnCancel);
+            return userMessages.ShowConfirmMessageAsync(text, title, btnTryAgain, btnCancel);
         }
 
         private void ToggleFlashLightCommandExecute()
