@@ -54,9 +54,9 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
         /// </summary>
         protected override string Validate(string scanResult)
         {
-            var isItValidPin = dmcCodeService.IsDmcCodeValid(scanResult);
+            var isDmcCodeValid = dmcCodeService.IsDmcCodeValid(scanResult);
 
-            if (isItValidPin == false)
+            if (isDmcCodeValid == false)
             {
                 return string.Empty;
             }
