@@ -98,13 +98,13 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
             return this.NavigateTo<EditPhotoPageViewModel, string>(ImagePath);
         }
 
-        private void ImageEdited(ImageEditedMessage obj)
+        private void ImageEdited(ImageEditedMessage message)
         {
-            var val = this.ImagePath;
+            var path = this.ImagePath;
             // The path is set to null and back because the edited file keeps the same path;
             // without this the setter would ignore the value and the image would not reload.
             this.ImagePath = null;
-            this.ImagePath = val;
+            this.ImagePath = path;
             Unsubscribe();
         }
 
