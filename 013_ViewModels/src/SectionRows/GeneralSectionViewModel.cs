@@ -50,16 +50,16 @@ namespace ViewModels.SectionRows
         {
             // The date attribute is looked up by "Date" or by the localised sorting label. A
             // missing value falls back to the current time, so the row is never empty.
-            var attribute = Attributes.GetAttribute("Date", TextSource.GetText("ItemsSortingTypeDate"))?.SelectedValue;
+            var dateText = Attributes.GetAttribute("Date", TextSource.GetText("ItemsSortingTypeDate"))?.SelectedValue;
 
-            if (attribute == null)
+            if (dateText == null)
             {
-                attribute = DateTime.Now.ToString(CultureInfo.InvariantCulture.DateTimeFormat);
+                dateText = DateTime.Now.ToString(CultureInfo.InvariantCulture.DateTimeFormat);
             }
 
             // If the stored value cannot be parsed as an invariant-culture date, the raw "Date"
             // value is shown unformatted.
-            if (!DateTime.TryParse(attribute, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None, out var dateValue))
+            if (!DateTime.TryParse(dateText, CultureInfo.InvariantCulture.DateTimeFormat, DateTimeStyles.None, out var dateValue))
             {
                 return Attributes.GetAttribute("Date")?.SelectedValue;
             }
