@@ -14,22 +14,22 @@ namespace RentaNia.Converters
         {
             // A null value throws on the unboxing cast.
             ImageCategory category = (ImageCategory)value;
-            object x;
+            object color;
             switch (category)
             {
                 case ImageCategory.Pre:
-                    // If the resource key is missing, TryGetValue leaves x null and the binding
+                    // If the resource key is missing, TryGetValue leaves color null and the binding
                     // receives null.
-                    Application.Current.Resources.TryGetValue("Burgundy", out x);
+                    Application.Current.Resources.TryGetValue("Burgundy", out color);
                     break;
                 case ImageCategory.Post:
-                    Application.Current.Resources.TryGetValue("Blue", out x);
+                    Application.Current.Resources.TryGetValue("Blue", out color);
                     break;
                 default:
-                    x = Color.White;
+                    color = Color.White;
                     break;
             }
-            return x;
+            return color;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
