@@ -60,9 +60,9 @@ namespace RentaNia.Controls
         /// </summary>
         private static void CommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            var uc = (TextCellWithCheckActionView)bindable;
-            uc.TapRecognizer.Command = newValue as ICommand;
-            uc.TapRecognizer.CommandParameter = uc.Title;
+            var cell = (TextCellWithCheckActionView)bindable;
+            cell.TapRecognizer.Command = newValue as ICommand;
+            cell.TapRecognizer.CommandParameter = cell.Title;
         }
 
         /// <summary>
