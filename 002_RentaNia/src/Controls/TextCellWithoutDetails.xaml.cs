@@ -114,10 +114,10 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tcddView = (TextCellWithoutDetails)bindable;
+            var cell = (TextCellWithoutDetails)bindable;
             // The parameter is forwarded on its own, so it takes effect whether it is set before
             // or after Command.
-            tcddView.TapRecognizer.CommandParameter = newValue;
+            cell.TapRecognizer.CommandParameter = newValue;
         }
 
         private static void CommandPropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -127,9 +127,9 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tcddView = (TextCellWithoutDetails)bindable;
+            var cell = (TextCellWithoutDetails)bindable;
             // A value that is not an ICommand leaves the recognizer's Command null.
-            tcddView.TapRecognizer.Command = newValue as ICommand;
+            cell.TapRecognizer.Command = newValue as ICommand;
         }
 
         private static void TitleStylePropertyChanged(BindableObject bindable, object oldValue, object newValue)
@@ -139,9 +139,9 @@ namespace RentaNia.Controls
                 return;
             }
 
-            var tcddView = (TextCellWithoutDetails)bindable;
+            var cell = (TextCellWithoutDetails)bindable;
             // This replaces the label's XAML style.
-            tcddView.title.Style = (Style)newValue;
+            cell.title.Style = (Style)newValue;
         }
         #endregion
     }
