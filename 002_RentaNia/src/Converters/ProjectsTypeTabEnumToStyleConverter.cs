@@ -18,10 +18,9 @@ namespace RentaNia.Converters
             object activeTabButtonStyle;
             Application.Current.Resources.TryGetValue("ActiveTabButtonStyle", out activeTabButtonStyle);
 
-            // Despite the names, these hold projects tabs.
-            ProjectsTypeTab targetItemsSection = (ProjectsTypeTab)value;
-            ProjectsTypeTab itemOrHierarchySelected = (ProjectsTypeTab)parameter;
-            if (targetItemsSection != itemOrHierarchySelected)
+            ProjectsTypeTab targetProjectsSection = (ProjectsTypeTab)value;
+            ProjectsTypeTab projectsSectionSelected = (ProjectsTypeTab)parameter;
+            if (targetProjectsSection != projectsSectionSelected)
                 return inactiveTabButtonStyle;
             return activeTabButtonStyle;
         }
