@@ -14,8 +14,8 @@ namespace RentaNia.Converters
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             ItemsSectionType targetItemsSection = (ItemsSectionType)value;
-            ItemsSectionType itemOrHierarchySelected = (ItemsSectionType)parameter;
-            return targetItemsSection == itemOrHierarchySelected;
+            ItemsSectionType itemsSectionSelected = (ItemsSectionType)parameter;
+            return targetItemsSection == itemsSectionSelected;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
