@@ -104,7 +104,7 @@ namespace RentaNia.Controls
             {
                 // A null Detail shows as an empty label. The label text is only updated here, so
                 // while Detail stays at its null default the label shows no text.
-                control.detail.Text = (string)newValue == null ? string.Empty : newValue.ToString();
+                control.detail.Text = newValue == null ? string.Empty : newValue.ToString();
             }
         }
 
@@ -122,7 +122,7 @@ namespace RentaNia.Controls
             {
                 // A null Title shows as an empty label. The label text is only updated here, so
                 // while Title stays at its null default the label shows no text.
-                control.title.Text = (string)newValue == null ? string.Empty : newValue.ToString();
+                control.title.Text = newValue == null ? string.Empty : newValue.ToString();
             }
         }
 
