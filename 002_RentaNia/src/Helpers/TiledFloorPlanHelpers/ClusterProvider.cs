@@ -69,12 +69,12 @@ namespace RentaNia.Helpers.TiledFloorPlanHelpers
             for (int i = 0; i < currentFeatures.Count; i++)
             {
                 double r = currentFeatures.ElementAt(i).Key;
-                double buff = Math.Abs(resolution - r);
+                double distance = Math.Abs(resolution - r);
 
-                if (buff <= accuracy && r > minVisible)
+                if (distance <= accuracy && r > minVisible)
                 {
                     key = r;
-                    accuracy = buff;
+                    accuracy = distance;
                 }
             }
 
