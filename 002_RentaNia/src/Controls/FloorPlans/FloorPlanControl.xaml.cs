@@ -29,9 +29,9 @@ namespace RentaNia.Controls.FloorPlans
             {
                 await OnMapLoaded();
             });
-            WebContent.AddLocalCallback("setCoordinatesToSelectedMarker", async (str) =>
+            WebContent.AddLocalCallback("setCoordinatesToSelectedMarker", async (coordinates) =>
             {
-                await SetCoordinatesToSelectedMarker(str);
+                await SetCoordinatesToSelectedMarker(coordinates);
             });
             WebContent.AddLocalCallback("navigateTo", async (markerInfoEncoded) =>
             {
