@@ -50,8 +50,8 @@ namespace RentaNia.Droid.ExtendedControls
             {
                 // This relies on the base TextCell layout, where child 0 holds the text area and
                 // its child 1 holds the title TextView first.
-                var textViewParentLayout = (LinearLayout)((LinearLayout)(cell as LinearLayout)?.GetChildAt(0));
-                var textView = ((LinearLayout)((LinearLayout)textViewParentLayout)?.GetChildAt(1))?.GetChildAt(0) as TextView;
+                var textViewParentLayout = (LinearLayout)(cell as LinearLayout)?.GetChildAt(0);
+                var textView = ((LinearLayout)textViewParentLayout?.GetChildAt(1))?.GetChildAt(0) as TextView;
                 var layoutParam = textViewParentLayout.LayoutParameters;
 
                 // Heights are in dp. Headers with text get the middle height. Empty headers get
