@@ -24,7 +24,7 @@ namespace RentaNia.Droid.ExtendedControls
                 this.Control?.SetSelector(Android.Resource.Color.Transparent);
 
                 //SwipeRefreshLayout android id = swipe_refresh_layout
-                var loView = this.Control?.Parent as AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout;
+                var refreshLayout = this.Control?.Parent as AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout;
                 var myView = this.Element as RentaNia.ExtendedControls.ColoredRefreshListView;
 
                 if (myView != null)
@@ -32,7 +32,7 @@ namespace RentaNia.Droid.ExtendedControls
                     // Falls back to the theme accent colour when AndroidRefreshColor is the
                     // default colour.
                     var colorAccent = myView.AndroidRefreshColor.ToAndroid(Android.Resource.Attribute.ColorAccent, Context);
-                    loView?.SetColorSchemeColors((int)colorAccent);
+                    refreshLayout?.SetColorSchemeColors((int)colorAccent);
                 }
             }
             catch (Exception)
