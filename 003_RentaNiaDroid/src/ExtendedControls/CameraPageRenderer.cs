@@ -198,17 +198,17 @@ namespace RentaNia.Droid.ExtendedControls
 
          private bool IsFlashAvailable()
          {
-             var character = GetCameraCharacteristics(cameraType);
+             var characteristics = GetCameraCharacteristics(cameraType);
              // Unboxes a Java Boolean; a null characteristic object yields false instead of
              // throwing.
-             return character != null && (bool)character.Get(CameraCharacteristics.FlashInfoAvailable);
+             return characteristics != null && (bool)characteristics.Get(CameraCharacteristics.FlashInfoAvailable);
          }
 
         private bool IsFrontCameraAvailable()
         {
             // Probes camera id "1"; it is treated as available only if its LensFacing value is 0.
-            var character = GetCameraCharacteristics(1);
-            return character != null && (int)character.Get(CameraCharacteristics.LensFacing) == 0;
+            var characteristics = GetCameraCharacteristics(1);
+            return characteristics != null && (int)characteristics.Get(CameraCharacteristics.LensFacing) == 0;
         }
 
          /// <summary>
