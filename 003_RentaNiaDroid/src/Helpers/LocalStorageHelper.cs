@@ -94,14 +94,14 @@ namespace RentaNia.Droid.Helpers
                 return Application.Context.ContentResolver.OpenOutputStream(fileUri);
             }
 
-            var filePath = Android.OS.Environment.GetExternalStoragePublicDirectory(relativeLocation).AbsolutePath;
-            if (!Directory.Exists(filePath))
+            var folderPath = Android.OS.Environment.GetExternalStoragePublicDirectory(relativeLocation).AbsolutePath;
+            if (!Directory.Exists(folderPath))
             {
-                Directory.CreateDirectory(filePath);
+                Directory.CreateDirectory(folderPath);
             }
 
             // On older versions a file of the same name is overwritten.
-            return new FileStream(System.IO.Path.Combine(filePath, fileName), FileMode.Create, FileAccess.Write);
+            return new FileStream(System.IO.Path.Combine(folderPath, fileName), FileMode.Create, FileAccess.Write);
         }
 
         private string GetFileNameFromPath(string filePath)
