@@ -138,8 +138,8 @@ namespace RentaNia.Droid.ExtendedControls
 
             // -1 and -2 are MatchParent and WrapContent, so Cancel spans the dialog width.
             // Clearing the parent's padding lets it reach the edges.
-            LinearLayout.LayoutParams neutralButtonLL = new LinearLayout.LayoutParams(-1, -2);
-            cancelButton.LayoutParameters = neutralButtonLL;
+            LinearLayout.LayoutParams cancelButtonLayoutParams = new LinearLayout.LayoutParams(-1, -2);
+            cancelButton.LayoutParameters = cancelButtonLayoutParams;
             ((Android.Views.View)cancelButton.Parent).SetPadding(0, 0, 0, 0);
         }
 
