@@ -105,13 +105,13 @@ namespace RentaNia.Droid.ExtendedControls
             {
                 return false;
             }
-            if (imageView.Context is Activity contexts)
+            if (imageView.Context is Activity activity)
             {
-                if (contexts.IsFinishing)
+                if (activity.IsFinishing)
                 {
                     return false;
                 }
-                if (contexts.IsDestroyed)
+                if (activity.IsDestroyed)
                 {
                     return false;
                 }
