@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using BusinessLogic.Interfaces;
+using DataAccess.Database.Repositories;
 using Models;
 using Models.Service;
 using RentaNia.Tests.Networking;
@@ -15,7 +16,8 @@ namespace RentaNia.Tests.ViewModels;
 
 /// <summary>
 /// An item's details: its four tabs; saving, which a bad label stops and a good one completes; a QR
-/// code scanned from the QR tab (a scan that is no app QR code is offered again).
+/// code scanned from the QR tab (a scan that is no app QR code is offered again), and a stored code that
+/// is none.
 /// </summary>
 [Collection(ServerCollection.Name)]
 public class ItemDetailsPageTests
@@ -82,6 +84,21 @@ public class ItemDetailsPageTests
         Assert.Same(page, app.Navigation.TopViewModel);
         await Until(() => List(page).CurrentItems.Any(i => i.Title == good), "the new item in the list");
         await UntilOnServer(server, p => p.PenetrationLabel == good && p.HierarchyLevelThreeId == 143, "the new item on the server");
+    }
+
+    [Fact]
+    public async Task AnItemStoredWithACodeThatIsNoAppCodeOpensOnTheNoCodeView()
+    {
+        var (app, page) = await RoomAsync(async app =>
+        {
+            var items = app.Ioc.Resolve<IPenetrationRepository>();
+            var item = await items.GetByIdAsync(181);
+            item.QrCode = "QR1";
+            await items.UpdateAsync(item);
+        });
+        var qr = (ItemDetailsQrCodeViewModel)(await app.OpenItemAsync(page, 181)).ItemDetailsQrCodeViewModel;
+
+        await Until(() => qr.ErrorDisplayData.IsVisible, "the no-code view for the stored code", 10);
     }
 
     [Fact]

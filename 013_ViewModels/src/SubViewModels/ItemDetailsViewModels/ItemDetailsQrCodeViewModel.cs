@@ -147,9 +147,9 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
         #region Public methods
         public void Setup(PenetrationEntity penetrationEntity, INavigator navigator)
         {
-            // Setting QrCode here validates it, but penetration is still null at this point, so
-            // ValidateQrCodeAndSetErrorsIfNeed returns early and the error view is not updated for
-            // the initial code.
+            // The item is stored first, so setting QrCode validates the initial code and shows the
+            // error view for an invalid one.
+            this.penetration = penetrationEntity;
             if (!string.IsNullOrWhiteSpace(penetrationEntity.QrCode))
             {
                 this.QrCode = penetrationEntity.QrCode;
@@ -159,7 +159,6 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
                 SetErrorViewOrQrView(false);
             }
             this.isQrCodeSetuped = true;
-            this.penetration = penetrationEntity;
             this.navigator = navigator;
         }
         public async Task ValidateQrCodeAndSetErrorsIfNeed()
