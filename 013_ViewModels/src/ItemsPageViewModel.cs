@@ -271,25 +271,30 @@ namespace ViewModels
                 }
             });
 
-            await Task.Run(async () =>
+            try
             {
-                await penetrationService.CopyPenetration(
-                        item.PenetrationInfo.Id, item.PenetrationInfo.LocalUniqueId, copyCount)
-                    .ConfigureAwait(false);
-
-                await FillItems().ConfigureAwait(false);
-                // Runs after FillItems so the list shows the new copies even when the device is
-                // offline.
-                await StartSyncProject(false).ConfigureAwait(false);
-            });
-
-            await InvokeOnMainThreadAsync(() =>
-            {
-                lock (keyLock)
+                await Task.Run(async () =>
                 {
-                    IsLoaderVisible = false;
-                }
-            });
+                    await penetrationService.CopyPenetration(
+                            item.PenetrationInfo.Id, item.PenetrationInfo.LocalUniqueId, copyCount)
+                        .ConfigureAwait(false);
+
+                    await FillItems().ConfigureAwait(false);
+                    // Runs after FillItems so the list shows the new copies even when the device is
+                    // offline.
+                    await StartSyncProject(false).ConfigureAwait(false);
+                });
+            }
+            finally
+            {
+                await InvokeOnMainThreadAsync(() =>
+                {
+                    lock (keyLock)
+                    {
+                        IsLoaderVisible = false;
+                    }
+                });
+            }
         }
 
         public Task<bool> IsSyncInProgress()
@@ -478,8 +483,7 @@ namespace ViewModels
 
         private async Task FillItemsAndCategories()
         {
-            // The loader is switched off only after success. If a load throws, the loader stays
-            // visible.
+            // The loader is switched off also when a load throws; the failure is logged.
             IsLoaderVisible = true;
             await semaphoreSlim.WaitAsync();
             try
@@ -487,12 +491,15 @@ namespace ViewModels
                 await FillCategories().ConfigureAwait(false);
                 await FillItems().ConfigureAwait(false);
             }
+            catch (Exception ex)
+            {
+                Log.ErrorException("ItemsPageViewModel Failed to load items", ex);
+            }
             finally
             {
                 semaphoreSlim.Release();
+                IsLoaderVisible = false;
             }
-
-            IsLoaderVisible = false;
         }
 
         private async Task FillItems()
