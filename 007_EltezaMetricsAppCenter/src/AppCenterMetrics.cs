@@ -31,13 +31,10 @@ namespace Elteza.Metrics.AppCenter
 
         public void TrackError(string description, Dictionary<string, string> properties = null, Exception exception = null)
         {
-            if (properties == null)
-                properties = new Dictionary<string, string>();
-            // Add throws ArgumentException if the caller's dictionary already has a "Platform" or
-            // "description" key, and it writes into the caller's own dictionary, so reusing one
-            // across calls fails on the second call.
-            properties.Add("Platform", Enum.GetName(typeof(Platform), platform));
-            properties.Add("description", description);
+            // A copy is tagged, so the caller's dictionary stays as it was and can be reused.
+            properties = properties == null ? new Dictionary<string, string>() : new Dictionary<string, string>(properties);
+            properties["Platform"] = Enum.GetName(typeof(Platform), platform);
+            properties["description"] = description;
             Crashes.TrackError(exception, properties);
         }
 
@@ -53,9 +50,8 @@ namespace Elteza.Metrics.AppCenter
 
         public void TrackEvent(string eventName, Dictionary<string, string> properties = null)
         {
-            if (properties == null)
-                properties = new Dictionary<string, string>();
-            properties.Add("Platform", Enum.GetName(typeof(Platform), platform));
+            properties = properties == null ? new Dictionary<string, string>() : new Dictionary<string, string>(properties);
+            properties["Platform"] = Enum.GetName(typeof(Platform), platform);
             Analytics.TrackEvent(eventName, properties);
         }
 
