@@ -379,8 +379,8 @@ namespace ViewModels.SubViewModels.ItemDetailsViewModels
         private async void OnCategoryChanged(object sender, long categoryId)
         {
             IsViewModelBusyEvent?.Invoke(this, true);
-            // The type and color are set before CategoryId is updated. SetColor reads
-            // Penetration.CategoryId, so the color is looked up with the old category.
+            // The category section has already set Penetration.CategoryId, so SetColor looks the
+            // color up with the new category.
             ItemType = PenetrationExtensions.CategoryToType(categoryId);
 
             SetColor();
